@@ -1,0 +1,418 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Put on a fired bullet. Its first collision applies the hit for the target's tag, and then the
+/// bullet destroys itself.
+/// </summary>
+public class DestroyBullet : MonoBehaviour 
+{
+	private string MyName;
+	private string girlname;
+	private string policename;
+	private string zombie;
+	private string mafiacanvas;
+	private string policecanvas;
+	private string girlcanvas;
+	private string zombiecanvas;
+	
+	private GameObject tempgirl;
+	private GameObject tempmale;
+	
+	public GameObject money;
+	/// <summary>
+	/// This runs once for every bullet spawned, so each new shot hides the health canvases of all
+	/// mafia characters again. That includes canvases a previous hit has just shown.
+	/// </summary>
+	void Start () 
+	{
+		#region Mafia
+		GameObject []MyGameObjectArray1 = GameObject.FindGameObjectsWithTag("mafia");
+		foreach(GameObject gg1 in MyGameObjectArray1)
+		{
+			// The leading slash makes Find look from the scene root, so the canvas must be a
+			// direct child of Male_Character/<name>.
+			mafiacanvas="/Male_Character/"+gg1.name+"/canvas";
+			GameObject mgo = GameObject.Find(mafiacanvas);
+			if(mgo)
+			{
+				Canvas cvv = mgo.GetComponent<Canvas>();
+				if(cvv)
+				{
+					cvv.enabled=false;
+				}
+			}
+			
+		}
+		
+		GameObject []MyGameObjectArray12 = GameObject.FindGameObjectsWithTag("mafia_fight");
+		foreach(GameObject gg1 in MyGameObjectArray12)
+		{
+			mafiacanvas="/Male_Character/"+gg1.name+"/canvas";
+			GameObject mgo = GameObject.Find(mafiacanvas);
+			if(mgo)
+			{
+				Canvas cvv = mgo.GetComponent<Canvas>();
+				if(cvv)
+				{
+					cvv.enabled=false;
+				}
+			}
+		}
+		#endregion //Mafia
+		
+		#region bagman
+		GameObject []MyGameObjectArray2 = GameObject.FindGameObjectsWithTag("bagman");
+		foreach(GameObject gg2 in MyGameObjectArray2)
+		{
+			// The path is fixed, so every bagman hides the same single canvas. The loop only
+			// repeats that once per tagged object.
+			GameObject gc2= GameObject.Find("/male_2_with_bag/canvas");
+			Canvas cv2 = gc2.GetComponent<Canvas>();
+			cv2.enabled=false;
+		}
+		#endregion
+		
+		#region Police 
+		GameObject []MyGameObjectArray4 = GameObject.FindGameObjectsWithTag("police");
+		foreach(GameObject gg4 in MyGameObjectArray4)
+		{
+			
+			GameObject gc4= GameObject.Find("/police_walk/canvas");
+			Canvas cv4 = gc4.GetComponent<Canvas>();
+			cv4.enabled=false;
+		}
+		#endregion
+		
+		#region Brifecamsn
+		GameObject []MyGameObjectArray11 = GameObject.FindGameObjectsWithTag("brifcaseman");
+		foreach(GameObject gg11 in MyGameObjectArray11)
+		{
+
+			GameObject gc11= GameObject.Find("/male_brifcase/canvas");
+			Canvas cv11 = gc11.GetComponent<Canvas>();
+			cv11.enabled=false;
+		}
+	
+		#endregion
+		
+		
+	}
+	
+	void Update () 
+	{
+		
+	}
+	public void OnCollisionEnter(Collision col)
+	{
+		// Tags are compared as exact strings and only the first matching branch runs. A tag not
+		// listed here just removes the bullet.
+		if(col.gameObject.tag == "mafia")
+			{
+				tempmale=col.gameObject;
+				MyName = "Male_Character/"+col.gameObject.name;
+				GameObject go1 = GameObject.Find(MyName);
+				
+				mafiaFightControl mafiaFC = go1.GetComponent<mafiaFightControl>();
+				
+				
+				
+				
+				mafiacanvas="/Male_Character/"+col.gameObject.name+"/canvas";
+				GameObject mgo = GameObject.Find(mafiacanvas);
+				Canvas cvv = mgo.GetComponent<Canvas>();
+				cvv.enabled=true;
+				StartCoroutine(DisableCanas(col.gameObject));
+				
+				col.gameObject.GetComponent<Animation>().CrossFade("kali_death");
+				
+				mafiaFC.mafiaTakeDamage(35f);
+				Destroy(go1.GetComponent<CharacterController>());
+				
+				GameObject forSound = GameObject.Find("ForSound");
+				BGSound bGSound = forSound.GetComponent<BGSound>();
+				bGSound.ManHitPlay();
+				
+				
+			}
+		else if(col.gameObject.tag == "mafia_fight")
+			{
+				tempmale=col.gameObject;
+				MyName = "Male_Character/"+col.gameObject.name;
+				GameObject go2 = GameObject.Find(MyName);
+				
+				mafia_bag_gang_fight MBGF = go2.GetComponent<mafia_bag_gang_fight>();
+				
+				mafiacanvas="/Male_Character/"+col.gameObject.name+"/canvas";
+				GameObject mgo = GameObject.Find(mafiacanvas);
+				Canvas cvv = mgo.GetComponent<Canvas>();
+				cvv.enabled=true;
+				StartCoroutine(DisableCanas(col.gameObject));
+				
+				col.gameObject.GetComponent<Animation>().CrossFade("kali_receive");
+				
+				MBGF.policeTakeDamage(35f);
+				
+				
+				// The money spawns 0.1 units above the target's origin rather than at it.
+				Vector3 poss = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y+0.1f,col.gameObject.transform.position.z);
+				GameObject clonelog = Instantiate(money, poss, Quaternion.identity) as GameObject;
+				
+				
+				GameObject forSound = GameObject.Find("ForSound");
+				BGSound bGSound = forSound.GetComponent<BGSound>();
+				bGSound.ManHitPlay();
+				
+				
+				// The death block runs only while health is within (-50, 0]. Setting health to
+				// 1000 moves it out of that window, so KILL_TARGET is not counted again until
+				// health drops back into it.
+				if(MBGF.policeHealth <=0 && MBGF.policeHealth >-50)
+				{
+
+					
+					go2.GetComponent<Animation>().CrossFade("kali_death");
+					
+					Destroy(go2.GetComponent<CharacterController>());
+					Destroy(go2.GetComponent<SphereCollider>());
+					MBGF.policeHealth =1000;
+					gamehandle.KILL_TARGET++;
+				}
+
+				
+			}
+		else if(col.gameObject.tag == "police")
+			{
+				tempmale=col.gameObject;
+				// This looks up the scene's police_walk object by name, not the collided object.
+				// The damage therefore always goes to that one object.
+				GameObject go4 = GameObject.Find("police_walk");
+				policefight pf = go4.GetComponent<policefight>();
+				
+				Vector3 poss = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y+0.1f,col.gameObject.transform.position.z);
+				GameObject clonelog = Instantiate(money, poss, Quaternion.identity) as GameObject;
+				
+				
+				StartCoroutine(DisableCanas(col.gameObject));
+				col.gameObject.GetComponent<Animation>().CrossFade("kali_death");
+				
+				pf.mafiaTakeDamage(35f);
+				Destroy(go4.GetComponent<CharacterController>());
+				
+				GameObject forSound = GameObject.Find("ForSound");
+				BGSound bGSound = forSound.GetComponent<BGSound>();
+				bGSound.ManHitPlay();
+			}
+		else if(col.gameObject.tag == "bagman")
+			{
+				tempmale=col.gameObject;
+				GameObject go6 = GameObject.Find("male_2_with_bag");
+				bag_man_death bmd = go6.GetComponent<bag_man_death>();
+				
+				GameObject go7 = GameObject.Find("male_2_with_bag");
+				Canvas cvv1 = go7.GetComponent<Canvas>();
+				cvv1.enabled=true;
+				
+				Vector3 possa = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y+0.1f,col.gameObject.transform.position.z);
+				GameObject clonelog = Instantiate(money, possa, Quaternion.identity) as GameObject;
+				
+				StartCoroutine(DisableCanas(col.gameObject));
+				col.gameObject.GetComponent<Animation>().CrossFade("male2_3_death");
+				
+				bmd.MaleTakeDamage(35f);
+				Destroy(go6.GetComponent<CharacterController>());
+				
+				GameObject forSound = GameObject.Find("ForSound");
+				BGSound bGSound = forSound.GetComponent<BGSound>();
+				bGSound.ManHitPlay();
+			}
+		else if(col.gameObject.tag == "brifcaseman")
+		{
+			tempmale=col.gameObject;
+			GameObject go8 = GameObject.Find("male_brifcase");
+			male_brifcast mb = go8.GetComponent<male_brifcast>();
+			
+			GameObject go9 = GameObject.Find("male_brifcase");
+			if(go9)
+			{
+				Canvas cvv1 = go9.GetComponent<Canvas>();
+				if(cvv1)
+				{
+					cvv1.enabled=true;
+				}
+			}
+			
+			Vector3 poss1 = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y+0.1f,col.gameObject.transform.position.z);
+			GameObject clonelog = Instantiate(money, poss1, Quaternion.identity) as GameObject;
+			
+			StartCoroutine(DisableCanas(col.gameObject));
+			col.gameObject.GetComponent<Animation>().CrossFade("male2_3_death");
+			
+			mb.MaleTakeDamage(35f);
+			Destroy(go8.GetComponent<CharacterController>());
+			
+			GameObject forSound = GameObject.Find("ForSound");
+			BGSound bGSound = forSound.GetComponent<BGSound>();
+			bGSound.ManHitPlay();
+		}
+		else if(col.gameObject.tag == "girl_citizen")
+			{
+				
+				tempmale=col.gameObject;
+				MyName = "Citizen_character/"+col.gameObject.name;
+				GameObject go10 = GameObject.Find(MyName);
+				GirlFightControl fc1 = go10.GetComponent<GirlFightControl>();
+				// The coroutine is started on the target's own component. It keeps running after
+				// this bullet is destroyed later in this method.
+				fc1.StartCoroutine("maleDeath");
+				go10.GetComponent<Animation>().CrossFade("girl_death");
+			
+				WanderMale  wanderMale = go10.GetComponent<WanderMale>();
+				wanderMale.enabled = false;
+				
+				GameObject forSound = GameObject.Find("ForSound");
+				BGSound bGSound = forSound.GetComponent<BGSound>();
+				bGSound.GirlHitPlay();
+				
+				
+				
+				fc1.MaleTakeDamage(100f);
+				
+				Vector3 poss1 = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y+0.1f,col.gameObject.transform.position.z);
+				GameObject clonelog = Instantiate(money, poss1, Quaternion.identity) as GameObject;
+				
+				Destroy(go10.GetComponent<CharacterController>());
+				// The citizen is removed 5 seconds later, which leaves time for the death
+				// animation.
+				Destroy(col.gameObject,5.0f);
+				// GetInt returns 0 when the key does not exist yet, so the first reward stores
+				// 100. The total persists through PlayerPrefs across sessions.
+				PlayerPrefs.SetInt("Total_Money",PlayerPrefs.GetInt("Total_Money")+100);
+			}
+		else if(col.gameObject.tag == "male_citizen")
+			{
+				tempmale=col.gameObject;
+				
+				MyName = "Citizen_character/"+col.gameObject.name;
+				GameObject go11 = GameObject.Find(MyName);
+				
+				MaleFightControl fc2 = go11.GetComponent<MaleFightControl>();
+				fc2.StartCoroutine("maleDeath");
+				go11.GetComponent<Animation>().CrossFade("male2_3_death");
+			
+				WanderMale  wanderMale = go11.GetComponent<WanderMale>();
+				wanderMale.enabled = false;
+				
+				GameObject forSound = GameObject.Find("ForSound");
+				BGSound bGSound = forSound.GetComponent<BGSound>();
+				bGSound.ManHitPlay();
+				
+				fc2.MaleTakeDamage(100f);
+				
+				Vector3 poss1 = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y+0.1f,col.gameObject.transform.position.z);
+				GameObject clonelog = Instantiate(money, poss1, Quaternion.identity) as GameObject;
+				
+				Destroy(go11.GetComponent<CharacterController>());
+				Destroy(col.gameObject,5.0f);
+				PlayerPrefs.SetInt("Total_Money",PlayerPrefs.GetInt("Total_Money")+100);
+			}
+		else if(col.gameObject.tag == "woman_citizen")
+			{
+				
+				tempmale=col.gameObject;
+				MyName = "Citizen_character/"+col.gameObject.name;
+				GameObject go12 = GameObject.Find(MyName);
+				womanFightControl1 fc3 = go12.GetComponent<womanFightControl1>();
+				fc3.StartCoroutine("maleDeath");
+				go12.GetComponent<Animation>().CrossFade("woman2_death");
+				
+				
+				WanderMale wanderMale = go12.GetComponent<WanderMale>();
+				wanderMale.enabled = false;
+				
+				GameObject forSound = GameObject.Find("ForSound");
+				BGSound bGSound = forSound.GetComponent<BGSound>();
+				bGSound.GirlHitPlay();
+				
+				fc3.MaleTakeDamage(100f);
+				
+				Vector3 poss1 = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y+0.1f,col.gameObject.transform.position.z);
+				GameObject clonelog = Instantiate(money, poss1, Quaternion.identity) as GameObject;
+				
+				Destroy(go12.GetComponent<CharacterController>());
+				PlayerPrefs.SetInt("Total_Money",PlayerPrefs.GetInt("Total_Money")+100);
+				Destroy(col.gameObject,5.0f);
+			}
+		else if(col.gameObject.tag == "policecar")
+			{
+				Debug.Log("tuch");
+				tempmale=col.gameObject;
+				cardamage cd = col.gameObject.GetComponent<cardamage>();
+				
+				GameObject forSound = GameObject.Find("ForSound");
+				BGSound bGSound = forSound.GetComponent<BGSound>();
+				bGSound.tankblastPlay();
+				
+				// Every hit on a police car deals 10 damage to the car and adds 100 to the stored
+				// money.
+				cd.carTakeDamage(10f);
+				
+				
+				PlayerPrefs.SetInt("Total_Money",PlayerPrefs.GetInt("Total_Money")+100);
+			}
+			
+			
+		// Both branches destroy the bullet, so any collision at all removes it.
+		if(col.gameObject.tag=="Untagged")
+		{
+			
+			Destroy(gameObject);
+			
+		}
+		else
+		{
+			Destroy(gameObject);
+		}
+			
+	}
+	/// <summary>
+	/// After 5 seconds this hides the canvases of every mafia and mafia_fight character, whichever
+	/// target was hit.
+	/// </summary>
+	IEnumerator DisableCanas(GameObject tempG)
+	{
+		// The wait is measured in scaled game time, so pausing with timeScale 0 also pauses it.
+		yield return new WaitForSeconds(5);
+		
+		#region Mafia
+		GameObject []MyGameObjectArray1 = GameObject.FindGameObjectsWithTag("mafia");
+		foreach(GameObject gg1 in MyGameObjectArray1)
+		{
+			mafiacanvas="/Male_Character/"+gg1.name+"/canvas";
+			GameObject mgo = GameObject.Find(mafiacanvas);
+			Canvas cvv = mgo.GetComponent<Canvas>();
+			cvv.enabled=false;
+		}
+		
+		GameObject []MyGameObjectArray12 = GameObject.FindGameObjectsWithTag("mafia_fight");
+		foreach(GameObject gg1 in MyGameObjectArray12)
+		{
+			mafiacanvas="/Male_Character/"+gg1.name+"/canvas";
+			GameObject mgo = GameObject.Find(mafiacanvas);
+			Canvas cvv = mgo.GetComponent<Canvas>();
+			cvv.enabled=false;
+		}
+		#endregion //Mafia
+		
+		
+		
+		
+	}
+	
+	IEnumerator mafia_animation()
+	{
+		yield return new WaitForSeconds(0.5f);
+		MyName = "Male_Character/"+tempmale.name;
+	GameObject go1 = GameObject.Find(MyName);
+	}
+}

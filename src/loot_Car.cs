@@ -1,0 +1,380 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+
+/// <summary>
+/// Car that drives only while IsDriveUser is true; otherwise Update leaves the wheels alone.
+/// </summary>
+public class loot_Car : MonoBehaviour  {
+
+	public float speed;
+
+	private float currentSpeed1;
+	private float currentSpeed;
+	public Vector3 centerofMass1;
+	public Rigidbody MyCarRB;
+
+	public WheelCollider FrontLeftWheel;
+	public WheelCollider FrontRightWheel;
+	public WheelCollider RearLeftWheel;
+	public WheelCollider RearRightWheel;
+
+	public Renderer R1;
+
+	public bool IsRunnable;
+	public bool IsDriveUser;
+	public bool IsAccelator;
+	public bool IsBreak;
+	public bool AheadPlayer;
+	public float UserSteer;
+	private Vector3 MyLastPosition;
+	private bool CarInAir;
+
+	private WheelHit WheelHitRL;
+	private WheelHit WheelHitRR;
+	private WheelHit WheelHitFL;
+	private WheelHit WheelHitFR;
+
+	private string MyName;
+	private GameObject tempmale;
+
+	//Car Setup Data
+	private float maxTroque =15;
+	private float topSpeed =25;
+	private float decellarationSpeed = 20;
+	private float maxsteer = 50;
+	private float ResetTime = 10;
+
+	public GameObject smoke1;
+	public GameObject smoke2;
+
+
+	private bool checkSkid;
+
+	// Use this for initialization
+	void Start () 
+	{
+		// centerofMass1 replaces the Rigidbody's computed centre of mass and is given in local
+		// space.
+		MyCarRB.centerOfMass = centerofMass1;
+		IsDriveUser = false;
+		AheadPlayer = false;
+		IsBreak = false;
+		MyLastPosition = transform.position;
+
+		smoke1.gameObject.SetActive (false);
+		smoke2.gameObject.SetActive (false);
+		// Started by name so it can be stopped by name. IsRunnable turns true after 1 s.
+		StartCoroutine ("Jalrolix");
+	}
+
+	IEnumerator Jalrolix()
+	{	
+		yield return new WaitForSeconds(1f);
+		
+		IsRunnable = true;
+	}
+	
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		// While airborne, each frame spins 8 degrees per axis, rises 0.15 and drifts 0.05 on x and
+		// z.
+		if (CarInAir) {
+			this.transform.Rotate (8, 8, 8);
+			this.transform.position = new Vector3 (transform.position.x + 0.05f, transform.position.y + 0.15f, transform.position.z + 0.05f);
+		}
+
+		if (IsDriveUser == false) 
+		{
+		
+		}
+		else if(IsDriveUser)
+		{
+			// Driving by the user overwrites the setup values every frame, and they stay changed
+			// afterwards.
+			topSpeed = 45;
+			maxTroque = 65;
+			decellarationSpeed = 50;
+
+			DriveByUser();
+
+			GameObject player = GameObject.Find ("ForSound");
+			BGSound MyPlayer = player.GetComponent<BGSound> ();
+			MyPlayer.CurentSpeed = (int)speed;
+
+			// Absolute scene paths. Renaming AI_Car_1 or its wheel children makes Find return null
+			// here.
+			GameObject CanvasElements = GameObject.Find ("/AI_Car_1/collider/RL1 (1)");
+			cskid rightskid = CanvasElements.GetComponent<cskid> ();
+			rightskid.enabled = true;
+
+			GameObject CanvasElements1 = GameObject.Find ("/AI_Car_1/collider/RR1 (1)");
+			cskid leftskid = CanvasElements1.GetComponent<cskid> ();
+			leftskid.enabled = true;
+		}
+
+	}
+
+	public void InAirAnim()
+	{
+		CarInAir = true;
+		StartCoroutine (CarInAirAnimStop ());
+	}
+	IEnumerator CarInAirAnimStop()
+	{
+		yield return new WaitForSeconds (0.5f);
+		
+		CarInAir = false;
+	}
+
+	void RunJeep()
+	{ 
+		// Converts m/s to km/h, so 10 m/s gives 36.
+		speed = GetComponent<Rigidbody> ().velocity.magnitude * 3.6f;
+
+		// Above topSpeed, torque is cut and the brake applied, holding speed near the cap.
+		if (speed <= topSpeed) {
+
+			RearLeftWheel.motorTorque = maxTroque;
+			RearRightWheel.motorTorque = maxTroque;
+
+			RearLeftWheel.brakeTorque = 0;
+			RearRightWheel.brakeTorque = 0;
+		} 
+		else {
+			RearLeftWheel.motorTorque =  0;
+			RearRightWheel.motorTorque =  0;
+
+			RearLeftWheel.brakeTorque = decellarationSpeed;
+			RearRightWheel.brakeTorque = decellarationSpeed;
+		}
+	}
+
+	void DriveByUser()
+	{
+
+
+		// Steering takes UserSteer directly, in degrees.
+		FrontLeftWheel.steerAngle =  UserSteer;
+		FrontRightWheel.steerAngle = UserSteer;
+
+		speed = GetComponent<Rigidbody> ().velocity.magnitude * 3.6f;
+
+		// The brake is checked before the accelerator, so holding both reverses. Negative torque
+		// drives backward up to topSpeed.
+		if (IsBreak || Input.GetKey ("down")) {
+			
+			if (RearLeftWheel.rpm > 1) {
+				RearLeftWheel.brakeTorque = 50;
+				RearRightWheel.brakeTorque = 50;
+
+			}
+
+			if (speed <= topSpeed) {
+
+
+				RearLeftWheel.motorTorque =  (maxTroque) * (-1);
+				RearRightWheel.motorTorque =  (maxTroque)* (-1);
+
+				RearLeftWheel.brakeTorque = 0;
+				RearRightWheel.brakeTorque = 0;
+
+
+			} else {
+				RearLeftWheel.motorTorque =  (0);
+				RearRightWheel.motorTorque =  (0);
+				RearLeftWheel.brakeTorque = decellarationSpeed;
+				RearRightWheel.brakeTorque = decellarationSpeed;
+			}
+		} else if (IsAccelator || Input.GetKey ("up")) {
+			
+			if(RearLeftWheel.rpm < -1)
+			{
+				RearLeftWheel.brakeTorque = 50;
+				RearRightWheel.brakeTorque = 50;	
+			}
+
+			if (speed <= topSpeed) {
+				
+				
+				RearLeftWheel.motorTorque = (maxTroque) *(1);
+				RearRightWheel.motorTorque =  (maxTroque) *(1);
+				
+				RearLeftWheel.brakeTorque = 0;
+				RearRightWheel.brakeTorque = 0;
+				
+				
+			} else {
+				RearLeftWheel.motorTorque =  (0);
+				RearRightWheel.motorTorque =  (0);
+				RearLeftWheel.brakeTorque = decellarationSpeed;
+				RearRightWheel.brakeTorque = decellarationSpeed;
+			}
+		} 
+		else {
+			// With no input the car is slowed by decellarationSpeed instead of rolling freely.
+			RearLeftWheel.motorTorque = 0;
+			RearRightWheel.motorTorque = 0;
+			RearLeftWheel.brakeTorque = decellarationSpeed;
+			RearRightWheel.brakeTorque = decellarationSpeed;
+		}
+
+
+	}
+
+
+	public void OnCollisionEnter(Collision col)
+	{
+		Debug.Log ("eneter");
+
+		if (col.gameObject.tag == "girl_citizen") 
+		{
+			tempmale = col.gameObject;
+			// The hit citizen is looked up again by name under Citizen_character, so names there
+			// must be unique.
+			MyName = "Citizen_character/" + col.gameObject.name;
+			GameObject TempMale1 = GameObject.Find (MyName);
+
+			GirlFightControl MyControl = TempMale1.GetComponent<GirlFightControl>();
+			MyControl.StartCoroutine("maleDeath");
+		
+			Destroy (TempMale1.GetComponent<CharacterController> ());
+
+			Instantiate (Resources.Load("BLOODY"),transform.position,transform.rotation);
+
+			TempMale1.GetComponent<Animation>().CrossFade("girl_death");
+
+			WanderMale Mywander12 = TempMale1.GetComponent<WanderMale>();
+			Mywander12.enabled = false;
+
+			// Each kill also adds 100 to the Total_Money saved in PlayerPrefs.
+			MyControl.MaleTakeDamage(100);
+
+			// Girl bodies are removed after 10 s; other citizens after 60 s.
+			Destroy(col.gameObject,10f);
+			GameObject player = GameObject.Find ("ForSound");
+			BGSound MyPlayer = player.GetComponent<BGSound> ();
+			MyPlayer.GirlHitPlay ();
+			PlayerPrefs.SetInt ("Total_Money", PlayerPrefs.GetInt("Total_Money") + 100);
+		}
+		else if(col.gameObject.tag == "male_citizen")
+		{
+			tempmale = col.gameObject;
+			string Name = "Citizen_character/" + col.gameObject.name;
+			GameObject TempMale1 = GameObject.Find (Name);
+			Instantiate (Resources.Load("BLOODY"),transform.position,transform.rotation);
+			MaleFightControl MyControl = TempMale1.GetComponent<MaleFightControl>();
+			
+			MyControl.StartCoroutine("maleDeath");
+			TempMale1.GetComponent<Animation>().CrossFade("male2_3_death");
+			
+			WanderMale Mywander12 = TempMale1.GetComponent<WanderMale>();
+			Mywander12.enabled = false;
+			MyControl.MaleTakeDamage(100);
+
+			Destroy(col.gameObject,60f);
+			Destroy(TempMale1.GetComponent<CharacterController>());
+
+				// The hit sound plays only when R1's bounds lie inside the main camera's frustum.
+				if (IsVisibleFrom (R1, Camera.main)) {
+					GameObject player = GameObject.Find ("ForSound");
+					BGSound MyPlayer = player.GetComponent<BGSound> ();
+					MyPlayer.ManHitPlay ();
+			}
+
+				Destroy(TempMale1.GetComponent<CharacterController>());
+			PlayerPrefs.SetInt ("Total_Money", PlayerPrefs.GetInt("Total_Money") + 100);
+		}else if(col.gameObject.tag == "woman_citizen"){
+			tempmale = col.gameObject;
+			MyName = "Citizen_character/" + col.gameObject.name;
+			
+			GameObject MyGirl = GameObject.Find (MyName);
+
+			Instantiate(Resources.Load ("BLOODY"),transform.position,transform.rotation);
+
+			womanFightControl1 MyControl1 =  MyGirl.GetComponent<womanFightControl1>();
+			MyControl1.StartCoroutine("maleDeath");
+			MyGirl.GetComponent<Animation>().CrossFade("woman2_death");
+			WanderMale Mywander1 = MyGirl.GetComponent<WanderMale>();
+			Mywander1.enabled = false;
+			MyControl1.MaleTakeDamage(100);
+
+			Destroy(col.gameObject,60f);
+			if (IsVisibleFrom (R1, Camera.main)) {
+				GameObject player = GameObject.Find ("ForSound");
+				BGSound MyPlayer = player.GetComponent<BGSound> ();
+				MyPlayer.GirlHitPlay ();
+			}
+			
+			Destroy(MyGirl.GetComponent<CharacterController>());
+			PlayerPrefs.SetInt ("Total_Money", PlayerPrefs.GetInt("Total_Money") + 100);
+		}else if(col.gameObject.tag == "mafia")
+		{
+			GetComponent<Animation>().CrossFade("kali_death");
+			// Mafia paths are built from this car's own name, not from the collided object's name.
+			string mafiatrigger = "Male_Character/" + gameObject.name +"/mafia_trigger";
+			GameObject mafialove1 = GameObject.Find(mafiatrigger);
+			
+			mafia_bag_gang_fight mafia123 = mafialove1.GetComponent<mafia_bag_gang_fight>();
+			Canvas aaa = mafialove1.GetComponent<Canvas>();
+			aaa.enabled = true;
+			
+			mafia123.policeTakeDamage(100);
+			mafia123.GetComponent<Animation>().CrossFade("kali_death");
+			Destroy(GetComponent<CharacterController>());
+			Destroy(col.gameObject,2f);
+		}
+		else if(col.gameObject.tag == "mafia_fight")
+		{
+			string mafiatrigger = "Male_Character/" + gameObject.name +"/mafia_trigger";
+			GameObject mafialove1 = GameObject.Find(mafiatrigger);
+			mafialove1.GetComponent<SphereCollider>().enabled = false;
+
+			string MyName = "Male_Character/" + gameObject.name;
+			GameObject MafiaMe = GameObject.Find(MyName);
+			
+			MafiaMe.GetComponent<Animation>().Stop("kali_run");
+			MafiaMe.GetComponent<Animation>().Play("kali_idle");
+			GetComponent<Animation>().CrossFade("kali_receive");
+
+			Instantiate(Resources.Load ("BLOODY"),transform.position,transform.rotation);
+			if (IsVisibleFrom (R1, Camera.main)) {
+				GameObject player = GameObject.Find ("ForSound");
+				BGSound MyPlayer = player.GetComponent<BGSound> ();
+				MyPlayer.ManHitPlay ();
+			}
+			
+			// mafiarun turns the mafia trigger back on after 20 s.
+			StartCoroutine("mafiarun");
+		}
+		else if(col.gameObject.tag == "dust" || col.gameObject.tag == "wood" || col.gameObject.tag == "Untagged" || col.gameObject.tag == "ground" || col.gameObject.tag == "ENEMY")
+		{
+			
+			if (IsVisibleFrom (R1, Camera.main)) {
+				GameObject player = GameObject.Find ("ForSound");
+				BGSound MyPlayer = player.GetComponent<BGSound> ();
+				MyPlayer.carAccsidentPlay ();
+			}
+		}
+		
+
+	}
+
+	public bool IsVisibleFrom(Renderer renderer, Camera camera) {
+		// The bounding box is tested against the frustum only, so objects hidden behind geometry
+		// still count as visible.
+		Plane[] planes = GeometryUtility.CalculateFrustumPlanes(camera);
+		return GeometryUtility.TestPlanesAABB(planes, renderer.bounds);
+		}
+	
+	IEnumerator mafiarun()
+	{	
+		yield return new WaitForSeconds(20f);
+		
+		string mafiatrigger = "Male_Character/" + gameObject.name +"/mafia_trigger";
+		GameObject mafiatrigger1 = GameObject.Find(mafiatrigger);
+		mafiatrigger1.GetComponent<SphereCollider>().enabled = true;
+	}
+}

@@ -1,0 +1,183 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+
+/// <summary>
+/// Gang member that loses health from player hits, pays out 200 money on death and is removed 8
+/// seconds later.
+/// </summary>
+public class mafia_bag_gang_fight : MonoBehaviour
+{
+
+	public Scrollbar maleHealthBar;
+	public Canvas maleHealthcanvas;
+
+	string mafia1;
+	public float policeHealth = 100f;
+
+	string MyName;
+	public	bool IsFight = true;
+	bool CarInAir;
+
+	/// <summary>
+	/// Hides every mafia-tagged character's health canvas at scene start so bars show only once a
+	/// fight begins.
+	/// </summary>
+	void Start()
+	{
+	
+		foreach(GameObject tempg in GameObject.FindGameObjectsWithTag("mafia"))
+		{
+			
+			// Path is absolute from the scene root, so the mafia object must sit directly under
+			// Male_Character with a child named canvas.
+			mafia1 ="/Male_Character/"+tempg.name+"/canvas";
+			GameObject mgo= GameObject.Find(mafia1);
+			
+			if(mgo)
+			{
+				Canvas cvv= mgo.GetComponent<Canvas>();
+				
+				if(cvv)
+					cvv.enabled=false;
+			}	
+		}			
+
+	}
+	void Update () 
+	{
+
+	
+		// Death is handled here once per kill: health is set to 3 so this block does not run again
+		// on the next frame and pay out twice.
+		if(policeHealth <= 0f)
+		{
+			GetComponent<Animation>().Play("kali_death");
+		
+			// Disabling the sphere trigger stops this character from starting new fights while the
+			// death animation plays.
+			string mafiatrigger1 ="Male_Character/"+((GameObject)this.gameObject).name+"/mafia_trigger";
+			GameObject trigger2= GameObject.Find(mafiatrigger1);
+			Collider coll2= trigger2.GetComponent<SphereCollider>();
+			coll2.enabled=false;
+
+			string kali1 ="Male_Character/"+((GameObject)this.gameObject).name+"/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand";
+			GameObject kli= GameObject.Find(kali1);
+		
+			// Removes the CharacterController on the right hand bone, which is what deals melee
+			// hits.
+			Destroy(kli.GetComponent<CharacterController>());
+			policeHealth=3f;
+			gamehandle.KILL_TARGET++;
+			// Each kill adds 200 to the saved Total_Money.
+			PlayerPrefs.SetInt("Total_Money",PlayerPrefs.GetInt("Total_Money")+200);
+			Destroy(GetComponent<CharacterController>());
+			// Delay leaves time for the death animation before the object is destroyed.
+			Destroy(gameObject,8f);
+		}
+
+
+	}
+	
+
+	public void OnCollisionEnter(Collision col)
+	{
+	
+		if(col.gameObject.tag =="Player" && col.gameObject.tag=="ENEMY")
+		{
+			GetComponent<Animation>().CrossFade("kali_death");
+
+			string mafiatrigger ="Male_Character/"+((GameObject)this.gameObject).name+"/mafia_trigger";
+			GameObject trigger1= GameObject.Find(mafiatrigger);
+			Canvas cc1= trigger1.GetComponent<Canvas>();
+			cc1.enabled=true;
+
+			policeTakeDamage(30f);
+			Destroy(GetComponent<CharacterController>());
+			Destroy(col.gameObject,2f);
+			StartCoroutine(DisableCanas(col.gameObject));
+		}
+		
+		else  if((col.gameObject.tag =="ENEMY" && MapHandle.MeDrive==true) &&(col.gameObject.name==MapHandle.DriveName))
+		{
+		
+			Debug.Log("collision enter");
+
+			string mafiatrigger ="Male_Character/"+((GameObject)this.gameObject).name+"/mafia_trigger";
+			GameObject trigger1= GameObject.Find(mafiatrigger);
+			Collider cc1= trigger1.GetComponent<SphereCollider>();
+			cc1.enabled=false;
+
+			string mafiaanim ="Male_Character/"+((GameObject)this.gameObject).name;
+			GameObject trigger11= GameObject.Find(mafiaanim);
+
+			trigger11.GetComponent<Animation>().Stop("kali_run");
+			trigger11.GetComponent<Animation>().Play("kali_idle");
+			GetComponent<Animation>().CrossFade("kali_receive");
+		
+			Instantiate (Resources.Load("BLOODY"), transform.position, transform.rotation);
+		
+			GameObject ss = GameObject.Find("ForSound");
+			BGSound bss =  (BGSound )ss.GetComponent("BGSound");
+			bss.ManHitPlay();
+		
+			// Trigger stays off for 20 seconds after a car hit, then mafiarun turns it back on.
+			StartCoroutine("mafiarun");
+		
+		}
+	}
+	
+
+	IEnumerator mafiarun()
+	{
+		yield return new WaitForSeconds(20f);
+		string mafiatrigger1 ="Male_Character/"+((GameObject)this.gameObject).name+"/mafia_trigger";
+		GameObject trigger2= GameObject.Find(mafiatrigger1);
+		Collider cc2= trigger2.GetComponent<SphereCollider>();
+		cc2.enabled=true;
+	}
+
+	/// <summary>
+	/// Waits 5 seconds, then hides every mafia health canvas again; the passed object is not used.
+	/// </summary>
+	IEnumerator DisableCanas(GameObject tempG)
+	{
+	
+		yield return new WaitForSeconds(5f);
+		foreach(GameObject gg1 in GameObject.FindGameObjectsWithTag("mafia"))
+		{
+		
+			mafia1 ="/Male_Character/"+gg1.name+"/canvas";
+			GameObject mgo= GameObject.Find(mafia1);
+		
+			if(mgo)
+			{
+				Canvas cvv= mgo.GetComponent<Canvas>();
+			
+				if(cvv)
+					cvv.enabled=false;
+			}	
+		}
+	}
+	/// <summary>
+	/// Health bar size is health over 100, so 70 health shows a bar at 0.7.
+	/// </summary>
+	public void policeTakeDamage(float amount)
+	{
+		policeHealth  -= amount;
+		// Bar is set before clamping, so a hit past zero can pass a negative size to the
+		// scrollbar.
+		maleHealthBar.size = (policeHealth / 100f);
+		GetComponent<Animation>().CrossFade("kali_receive");
+
+		// Health is clamped to 0..100 after the hit.
+		if(policeHealth < 0)
+		{
+			policeHealth=0;
+			Destroy(GetComponent<CharacterController>());
+			GetComponent<Animation>().Play("kali_death");
+		}
+		else if(policeHealth>100)
+			policeHealth=100;
+	}
+}

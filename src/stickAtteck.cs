@@ -1,0 +1,571 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Trigger script on the hand weapon. Each tag reached in OnTriggerEnter gets its own hit reaction,
+/// damage, sounds and drops, and any of them can run many times on the same target.
+/// </summary>
+public class stickAtteck : MonoBehaviour {
+
+	string MyName;
+
+	string girlname;
+
+	string policename;
+
+	string zombie;
+
+	string malecanvas;
+	
+	string policecanvas;
+	
+	string girlcanvas;
+	
+	string zombiecanvas;
+
+	public GameObject money;
+	
+	
+	GameObject tempgirl;
+	GameObject tempmale;
+	
+
+
+	// Use this for initialization
+	void Start()
+	{
+		
+
+		// Health canvases of the mafia_fight characters begin hidden and are shown only while one
+		// of them is being hit.
+		foreach (GameObject gg1 in GameObject.FindGameObjectsWithTag("mafia_fight")) 
+		{
+		 // The canvas is looked up by absolute hierarchy path, so the character must sit directly
+		 // under a root object named Male_Character.
+		 malecanvas = "/Male_Character/" +gg1.name + "/canvas";
+			
+			GameObject mgo = GameObject.Find(malecanvas);
+			// Objects without a canvas child, or without a Canvas on it, are skipped here, unlike
+			// the loops below.
+			if (mgo) 
+			{
+				Canvas cvv  = mgo.GetComponent<Canvas>();
+				
+				if(cvv)
+				{
+					cvv.enabled = false;
+				}
+				
+			}
+		}
+
+		// Each loop below finds the same single canvas by a fixed path, however many objects carry
+		// the tag. If that path is absent, Find gives null and GetComponent throws.
+		foreach (GameObject gg1 in GameObject.FindGameObjectsWithTag("bagman")) 
+		{
+			GameObject mgo = GameObject.Find("/male_2_with_bag/canvas");
+			
+			Canvas cvv  = mgo.GetComponent<Canvas>();
+			
+			cvv.enabled = false;
+			
+		}
+		
+		foreach (GameObject gg1 in GameObject.FindGameObjectsWithTag("brifcaseman")) 
+		{
+			GameObject mgo = GameObject.Find("/male_brifcase/canvas");
+			
+			Canvas cvv  = mgo.GetComponent<Canvas>();
+			
+			cvv.enabled = false;
+			
+		}
+		
+		foreach (GameObject gg1 in GameObject.FindGameObjectsWithTag("police")) 
+		{
+			GameObject mgo = GameObject.Find("/police_walk/canvas");
+			
+			Canvas cvv  = mgo.GetComponent<Canvas>();
+			
+			cvv.enabled = false;
+			
+		}
+		
+	
+
+
+	}
+
+
+	
+	// Update is called once per frame
+	void Update ()
+	{
+
+
+	}
+
+	
+	/// <summary>
+	/// Fires on every overlap, so a swing that touches a target twice deals damage, spawns drops
+	/// and plays sounds twice.
+	/// </summary>
+	public void OnTriggerEnter(Collider col)
+	{
+		if (col.gameObject.tag == "mafia") 
+		{
+
+
+			tempmale = col.gameObject;	
+		
+			// The script object is found by the collider's name under Male_Character, so the
+			// collider's object must share its name with a child of that root.
+			MyName = "Male_Character/" +col.gameObject.name;
+
+
+
+
+			GameObject mafiaFightMale = GameObject.Find(MyName);
+			
+			mafiaFightControl mafiaFightMaleScript = mafiaFightMale.GetComponent<mafiaFightControl>();
+
+
+			string malecanvas = "/Male_Character/" + col.gameObject.name + "/canvas";
+
+			GameObject mgo = GameObject.Find(malecanvas);
+			
+			Canvas cvv  = mgo.GetComponent<Canvas>();
+			
+			cvv.enabled = true;
+
+			// The canvas is hidden 8 seconds later by DisableCanas. Each hit starts another
+			// coroutine, so a canvas can go hidden 8 seconds after an earlier hit.
+			StartCoroutine(DisableCanas(col.gameObject));
+
+
+
+
+			col.gameObject.GetComponent<Animation>().CrossFade("kali_receive");
+
+		
+			mafiaFightMaleScript.mafiaTakeDamage(50f);
+			
+
+
+			// This removes the CharacterController from the weapon's own object, not from the
+			// target, so later calls find none to remove.
+			Destroy(GetComponent<CharacterController>());
+
+
+			
+
+			GameObject mafia_mafia_peed = GameObject.Find("ForSound");
+			
+			BGSound BGSoundScript = mafia_mafia_peed.GetComponent<BGSound>();
+			
+			BGSoundScript.ManHitPlay();
+			
+			
+		}
+
+
+		else if (col.gameObject.tag == "mafia_fight") 
+		{
+			
+			
+			tempmale = col.gameObject;	
+			
+			MyName = "Male_Character/" +col.gameObject.name;
+			
+			
+			
+			
+			GameObject maleFgt = GameObject.Find(MyName);
+			
+			mafia_bag_gang_fight maleFgtScrpit = maleFgt.GetComponent<mafia_bag_gang_fight>();
+
+
+			malecanvas = "/Male_Character/" + col.gameObject.name + "/canvas";
+
+			GameObject mgo = GameObject.Find(malecanvas);
+			
+			Canvas cvv  = mgo.GetComponent<Canvas>();
+			
+			cvv.enabled = true;
+			
+			StartCoroutine(DisableCanas(col.gameObject));
+
+
+			col.GetComponent<Animation>().CrossFade("kali_receive");
+			
+			maleFgtScrpit.policeTakeDamage(50f);
+
+
+
+			Instantiate(Resources.Load("BLOODY"), transform.position, transform.rotation);
+
+			GameObject gogirl = GameObject.Find("ForSound");
+			
+			BGSound BGSoundScript = gogirl.GetComponent<BGSound>();
+			
+			BGSoundScript.ManHitPlay();
+			
+			BGSoundScript.PunchPlay();
+			
+			
+		}
+
+
+
+		else if (col.gameObject.tag == "police") 
+		{
+			
+			tempmale = col.gameObject;	
+
+
+			GameObject fightmale = GameObject.Find("police_walk");
+			
+			policefight fightmalescript = fightmale.GetComponent<policefight>();
+			
+
+
+			// Money spawns 0.1 above the hit character's pivot. For a pivot at (5, 0, 3) that
+			// gives (5, 0.1, 3).
+			Vector3 fpos2 = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y + 0.1f,col.gameObject.transform.position.z);
+
+			GameObject bb = Instantiate(money,fpos2, Quaternion.identity) as GameObject;
+
+
+			StartCoroutine(DisableCanas(col.gameObject));
+			
+			// The death animation plays on every police hit, whatever health the police script has
+			// left.
+			col.gameObject.GetComponent<Animation>().CrossFade("kali_death");
+			
+			
+			// The police script is found by the fixed name police_walk, so every police-tagged
+			// collider damages that one object.
+			fightmalescript.mafiaTakeDamage(35f);
+			
+			
+			
+			GameObject mafia_mafia_peed = GameObject.Find("ForSound");
+			
+			BGSound BGSoundScript = mafia_mafia_peed.GetComponent<BGSound>();
+			
+			BGSoundScript.ManHitPlay();
+			
+			
+		}
+
+		else if (col.gameObject.tag == "girl_citizen")
+		{
+
+			tempmale = col.gameObject;	
+			
+			MyName = "Citizen_character/" +col.gameObject.name;
+
+
+			GameObject Male;
+			
+			Male = GameObject.Find(MyName);
+			
+			GirlFightControl Malescript = Male.GetComponent<GirlFightControl>();
+			
+			// The death coroutine is started by name, so renaming maleDeath in GirlFightControl
+			// breaks this call without a compile error.
+			Malescript.StartCoroutine("maleDeath");
+			
+			Instantiate(Resources.Load("BLOODY"), transform.position, transform.rotation);
+			
+			col.GetComponent<Animation>().CrossFade("girl_death");
+			
+			
+			WanderMale WanderMalescript = col.GetComponent<WanderMale>();
+
+			WanderMalescript.enabled = false;
+			// The counter goes up once per hit, so a second overlap before the 7 second destroy
+			// counts the same citizen again.
+			gamehandle.citizen_kill++;
+
+			
+			Malescript.MaleTakeDamage(100f);
+			
+			
+			Vector3 fpos5 = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y + 0.1f,col.gameObject.transform.position.z);
+			
+			GameObject jjj = Instantiate(money,fpos5, Quaternion.identity) as GameObject;
+			
+			
+			// The body stays 7 seconds for the death animation. Its CharacterController is removed
+			// at once so it stops blocking movement.
+			Destroy(col.gameObject, 7);
+			
+			Destroy(col.GetComponent<CharacterController>());
+
+			
+			GameObject gogirl = GameObject.Find("ForSound");
+			
+			BGSound BGSoundScript = gogirl.GetComponent<BGSound>();
+			
+			BGSoundScript.GirlHitPlay();
+			
+			BGSoundScript.PunchPlay();
+		
+
+
+
+		}
+
+
+		else if (col.gameObject.tag == "bagman")
+		{
+
+
+			GameObject bagman = GameObject.Find("male_2_with_bag");
+			bag_man_death bagmanscript = bagman.GetComponent<bag_man_death>();
+
+
+			col.GetComponent<Animation>().CrossFade("bag_reaction");
+
+			// Damage is applied before the canvas is shown. There is no DisableCanas call here, so
+			// this health bar stays visible after the hit.
+			bagmanscript.MaleTakeDamage(50f);
+
+
+			GameObject mgo = GameObject.Find("/male_2_with_bag/canvas");
+			
+			Canvas cvv  = mgo.GetComponent<Canvas>();
+			
+			cvv.enabled = true;
+
+
+
+			Instantiate(Resources.Load("BLOODY"), transform.position, transform.rotation);
+
+			GameObject mafia_mafia_peed = GameObject.Find("ForSound");
+			
+			BGSound BGSoundScript = mafia_mafia_peed.GetComponent<BGSound>();
+			
+			BGSoundScript.ManHitPlay();
+			
+			BGSoundScript.PunchPlay();
+		
+		}
+
+
+		else if (col.gameObject.tag == "brifcaseman")
+		{
+
+			
+			GameObject bagman = GameObject.Find("male_brifcase");
+			male_brifcast bagmanscript = bagman.GetComponent<male_brifcast>();
+			
+			
+			col.GetComponent<Animation>().CrossFade("bag_reaction");
+			
+			// At 20 per hit the briefcase man needs several hits, and male_brifcast ends the level
+			// only once health drops below zero.
+			bagmanscript.MaleTakeDamage(20f);
+			
+			
+			GameObject mgo = GameObject.Find("/male_brifcase/canvas");
+			
+			Canvas cvv  = mgo.GetComponent<Canvas>();
+			
+			cvv.enabled = true;
+			
+			
+			Instantiate(Resources.Load("BLOODY"), transform.position, transform.rotation);
+			
+
+
+
+			
+			GameObject mafia_mafia_peed = GameObject.Find("ForSound");
+			
+			BGSound BGSoundScript = mafia_mafia_peed.GetComponent<BGSound>();
+			
+			BGSoundScript.ManHitPlay();
+			
+			BGSoundScript.kickplay();
+			
+		}
+
+		else if (col.gameObject.tag == "male_citizen")
+		{
+
+
+			tempmale = col.gameObject;	
+			
+			MyName = "Citizen_character/" +col.gameObject.name;
+			
+			
+			GameObject Male;
+			
+			Male = GameObject.Find(MyName);
+			
+
+			Instantiate(Resources.Load("BLOODY"), transform.position, transform.rotation);
+			
+			
+			MaleFightControl Malescript = Male.GetComponent<MaleFightControl>();
+			
+			Malescript.StartCoroutine("maleDeath");
+			
+			col.GetComponent<Animation>().CrossFade("male2_3_death");
+			
+			
+			WanderMale WanderMalescript = col.GetComponent<WanderMale>();
+			
+			WanderMalescript.enabled = false;
+			gamehandle.citizen_kill++;
+
+		
+			Malescript.MaleTakeDamage(100f);
+			
+			
+			Vector3 fpos5 = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y + 0.1f,col.gameObject.transform.position.z);
+			
+			GameObject jjj = Instantiate(money,fpos5, Quaternion.identity) as GameObject;
+			
+	
+
+			
+			Destroy(col.gameObject, 7);
+
+			Destroy(col.GetComponent<CharacterController>());
+			
+
+			GameObject gogirl = GameObject.Find("ForSound");
+			
+			BGSound BGSoundScript = gogirl.GetComponent<BGSound>();
+			
+			BGSoundScript.ManHitPlay();
+			
+			BGSoundScript.PunchPlay();
+
+		}
+
+
+		else if (col.gameObject.tag == "woman_citizen")
+		{
+			
+			
+			tempmale = col.gameObject;	
+			
+			MyName = "Citizen_character/" +col.gameObject.name;
+			
+			
+			GameObject Male;
+			
+			Male = GameObject.Find(MyName);
+			
+			
+			Instantiate(Resources.Load("BLOODY"), transform.position, transform.rotation);
+			
+			
+			womanFightControl1 Malescript = Male.GetComponent<womanFightControl1>();
+			
+			Malescript.StartCoroutine("maleDeath");
+			
+			col.GetComponent<Animation>().CrossFade("woman2_death");
+			
+			
+			WanderMale WanderMalescript = col.GetComponent<WanderMale>();
+			
+			WanderMalescript.enabled = false;
+
+			
+			
+			Malescript.MaleTakeDamage(100f);
+
+			gamehandle.citizen_kill++;
+			
+			
+			Vector3 fpos5 = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y + 0.1f,col.gameObject.transform.position.z);
+			
+			GameObject jjj = Instantiate(money,fpos5, Quaternion.identity) as GameObject;
+			
+			
+			
+			Destroy(col.gameObject, 7);
+			
+			Destroy(col.GetComponent<CharacterController>());
+			
+			
+			GameObject gogirl = GameObject.Find("ForSound");
+			
+			BGSound BGSoundScript = gogirl.GetComponent<BGSound>();
+			
+			BGSoundScript.GirlHitPlay();
+			
+			BGSoundScript.PunchPlay();
+			
+		}
+
+
+
+
+
+	}
+
+
+	IEnumerator DisableCanas(GameObject tempG) {
+		
+		yield return new WaitForSeconds(8f);
+
+		// Both tag groups share the Male_Character root, so both are hidden. The tempG argument is
+		// not used.
+		foreach (GameObject gg1 in GameObject.FindGameObjectsWithTag("mafia")) 
+		{
+			malecanvas = "/Male_Character/" + gg1.name + "/canvas";
+			
+			GameObject mgo = GameObject.Find(malecanvas);
+			if (mgo) 
+			{
+				Canvas cvv  = mgo.GetComponent<Canvas>();
+				
+				if(cvv)
+				{
+					cvv.enabled = false;
+				}
+				
+			}
+		}
+
+
+		
+		
+		
+		
+		
+		foreach (GameObject gg1 in GameObject.FindGameObjectsWithTag("mafia_fight")) 
+		{
+			malecanvas = "/Male_Character/" + gg1.name + "/canvas";
+			
+			GameObject mgo = GameObject.Find(malecanvas);
+			if (mgo) 
+			{
+				Canvas cvv  = mgo.GetComponent<Canvas>();
+				
+				if(cvv)
+				{
+					cvv.enabled = false;
+				}
+				
+			}
+		}
+		
+		
+		
+		
+		
+		
+		
+
+
+
+	}
+
+}
