@@ -118,6 +118,87 @@ public partial class gamehandle : MonoBehaviour {
     }
 
     /// <summary>
+    /// Sets the stored level's goal, shows the objects that level plays with and starts what it
+    /// needs, then plays the level's area track. Goals left at 0 count as met (see Update).
+    /// </summary>
+    void SetLevel()
+    {
+        int level = PlayerPrefs.GetInt("GRAND_LEVEL");
+        if (level == 1)
+        {
+            citizen_target = 3;
+            StartCoroutine("fristalertdisplay");
+        }
+        else if (level == 2)
+        {
+            citizen_target = 3;
+            pistolOBJ.SetActive(true);
+        }
+        else if (level == 3)
+        {
+            LevelTarget = 3;
+        }
+        else if (level == 4)
+        {
+            kali_bikeObj.SetActive(true);
+        }
+        else if (level == 5)
+        {
+            GF.SetActive(true);
+            check_point1.SetActive(true);
+        }
+        else if (level == 6)
+        {
+            bag_man.SetActive(true);
+        }
+        else if (level == 7)
+        {
+            police_man.SetActive(true);
+        }
+        else if (level == 8)
+        {
+            bankman.SetActive(true);
+        }
+        else if (level == 9)
+        {
+            loot_Car.SetActive(true);
+            LevelTarget = 3;
+        }
+        else if (level == 10)
+        {
+            girltakecar.SetActive(true);
+            loot_Car.SetActive(true);
+        }
+        else if (level == 11)
+        {
+            checkpoint11.SetActive(true);
+            LevelTarget = 3;
+        }
+        else if (level == 12)
+        {
+            check_point2.SetActive(true);
+        }
+        else if (level == 13)
+        {
+            LevelTarget = 3;
+        }
+        else if (level == 14)
+        {
+            policecar1.SetActive(true);
+            policecar2.SetActive(true);
+            LevelTarget = 3;
+        }
+        else if (level == 15)
+        {
+            StartCoroutine("lastlevlfinish");
+        }
+
+        GameObject go = GameObject.Find("ForSound");
+        BGSound BSS = go.GetComponent<BGSound>();
+        BSS.PlayareaPlay1();
+    }
+
+    /// <summary>
     /// Shows the mission button text for the stored level (1 to 15 maps to index 0 to 14). Any
     /// other level shows nothing, but the hide coroutine still runs.
     /// </summary>
@@ -806,6 +887,20 @@ public partial class gamehandle : MonoBehaviour {
         yield return new WaitForSeconds(7f);
 
         fristalert.enabled = false;
+    }
+
+    IEnumerator  lastlevlfinish()
+    {
+
+        // Waits 100 seconds before finding MapCamera's gamehandle and calling levelUpValueSet.
+        yield return new WaitForSeconds(100f);
+
+        GameObject lv1 = GameObject.Find("MapCamera");
+
+        gamehandle gl = lv1.GetComponent<gamehandle>();
+
+        gl.levelUpValueSet();
+
     }
 
     

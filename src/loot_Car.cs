@@ -3,7 +3,7 @@ using System.Collections;
 using UnityEngine.UI;
 
 /// <summary>
-/// Car that drives only while IsDriveUser is true; otherwise Update leaves the wheels alone.
+/// Car that the player drives while IsDriveUser is true; otherwise it drives itself (RunJeep).
 /// </summary>
 public class loot_Car : MonoBehaviour  {
 
@@ -88,7 +88,11 @@ public class loot_Car : MonoBehaviour  {
 
 		if (IsDriveUser == false) 
 		{
-		
+			// Not driven by the player: the car drives itself once Jalrolix has made it runnable.
+			if (IsRunnable)
+			{
+				RunJeep ();
+			}
 		}
 		else if(IsDriveUser)
 		{

@@ -1,0 +1,95 @@
+// Test helpers: start the host's scenes on the engine stand-in, as the start program does, and
+// press, touch and wait through the same commands.
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Play
+{
+	/// <summary>A fresh world with the stored values given as key, value pairs, in the scene.</summary>
+	public static void Open(string scene, params object[] prefs)
+	{
+		EngineHost.Reset();
+		Random.InitState(7);
+		Time.timeScale = 1;
+		Scenes.Register();
+		for (int i = 0; i + 1 < prefs.Length; i += 2)
+			PlayerPrefs.SetInt((string)prefs[i], (int)prefs[i + 1]);
+		Application.LoadLevel(scene);
+		EngineHost.Step();
+	}
+
+	/// <summary>The main scene on the level, a first-run player with sound and music on.</summary>
+	public static void Level(int level, params object[] prefs)
+	{
+		object[] all = new object[prefs.Length + 8];
+		new object[] { "GRAND_LEVEL", level, "gang_Sound", 1, "gang_Music", 1, "unlockLevel", level }.CopyTo(all, 0);
+		prefs.CopyTo(all, 8);
+		Open("main", all);
+	}
+
+	public static string Do(string line)
+	{
+		return Commands.Execute(line);
+	}
+
+	public static void Click(string path, string handler, int? arg = null)
+	{
+		string answer = Do("click " + path + " " + handler + (arg.HasValue ? " " + arg.Value : ""));
+		Assert.Equal("ok", answer);
+	}
+
+	public static void Wait(float seconds)
+	{
+		EngineHost.Run(seconds);
+	}
+
+	public static bool Touch(string kind, string a, string b)
+	{
+		return EngineHost.Contact(kind, Obj(a), Obj(b));
+	}
+
+	/// <summary>An object by path, active or not.</summary>
+	public static GameObject Obj(string path)
+	{
+		GameObject go = GameObject.Find(path);
+		if (go != null)
+			return go;
+		foreach (GameObject o in EngineHost.Objects)
+			if (Path(o) == path.TrimStart('/') || o.name == path)
+				return o;
+		return null;
+	}
+
+	static string Path(GameObject go)
+	{
+		return go.transform.parent == null ? go.name : Path(go.transform.parent.gameObject) + "/" + go.name;
+	}
+
+	public static T Get<T>(string path) where T : class
+	{
+		return Obj(path).GetComponent<T>();
+	}
+
+	public static int Pref(string key)
+	{
+		return PlayerPrefs.GetInt(key);
+	}
+
+	public static BGSound Sound
+	{
+		get { return Get<BGSound>("ForSound"); }
+	}
+
+	public static GoogleMobileAdsDemoScript Ads
+	{
+		get { return Get<GoogleMobileAdsDemoScript>("Ads"); }
+	}
+
+	public static void NoErrors()
+	{
+		Assert.Empty(EngineHost.Errors);
+	}
+}
