@@ -24,15 +24,15 @@ public Text loadingTXT;
  void ChangeLanguage ()
     {
 
-	// Language codes: 1 zh-CHT, 2 zh-CHS, 3 en-GB, 4 ja, 5 ko, 6 es. Any other stored value,
+	// Language codes: 1 zh-CHS, 2 zh-CHT, 3 en-GB, 4 ja, 5 ko, 6 es. Any other stored value,
 	// including the default 0, leaves the current language unchanged.
 	if (PlayerPrefs.GetInt("Localize_Language") == 1)
 	{
-		LanguageManager.Instance.ChangeLanguage("zh-CHT"); 
+		LanguageManager.Instance.ChangeLanguage("zh-CHS"); 
 	}
 	else if (PlayerPrefs.GetInt("Localize_Language") == 2)
 	{
-		LanguageManager.Instance.ChangeLanguage("zh-CHS"); 
+		LanguageManager.Instance.ChangeLanguage("zh-CHT"); 
 	}
 	else if (PlayerPrefs.GetInt("Localize_Language") == 3)
 	{

@@ -90,7 +90,7 @@ public class main_lanluage : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Maps the saved Localize_Language number to a culture code: 1 zh-CHT, 2 zh-CHS, 3 en-GB, 4
+	/// Maps the saved Localize_Language number to a culture code: 1 zh-CHS, 2 zh-CHT, 3 en-GB, 4
 	/// ja, 5 ko, 6 es.
 	/// </summary>
 	void ChangeLanguage()
@@ -98,10 +98,10 @@ public class main_lanluage : MonoBehaviour {
 	
 		// For 0 or any other value no language is set, so the manager keeps its current language.
 		if(PlayerPrefs.GetInt("Localize_Language") == 1)
-			LanguageManager.Instance.ChangeLanguage("zh-CHT");
+			LanguageManager.Instance.ChangeLanguage("zh-CHS");
 		
 		else if(PlayerPrefs.GetInt("Localize_Language") == 2)		
-			LanguageManager.Instance.ChangeLanguage("zh-CHS");
+			LanguageManager.Instance.ChangeLanguage("zh-CHT");
 		
 		else  if(PlayerPrefs.GetInt("Localize_Language") == 3)	
 			LanguageManager.Instance.ChangeLanguage("en-GB");
