@@ -13,7 +13,13 @@ static class Play
 	{
 		EngineHost.Reset();
 		Random.InitState(7);
-		Time.timeScale = 1;
+		// Statics survive scene loads, as in Unity; a fresh run starts with them cleared.
+		CNAbstractController.touch1 = false;
+		CNAbstractController.Axis = new Vector2(0, 0);
+		PlayerAnimationControl.jump1 = false;
+		PlayerAnimationControl.rolling1 = false;
+		PlayerAnimationControl.punching3 = false;
+		FireBullet.CameraPosChange = false;
 		Scenes.Register();
 		for (int i = 0; i + 1 < prefs.Length; i += 2)
 			PlayerPrefs.SetInt((string)prefs[i], (int)prefs[i + 1]);

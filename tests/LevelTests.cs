@@ -1,0 +1,242 @@
+// Jobs 4 (level start and briefing), 5 (level goals, completion, next/replay/home) and 6 (free coins, rate us, more games).
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class LevelTests
+{
+	const string Foot = "mainPlayer/Bind_Hips/Bind_RightUpLeg/Bind_RightLeg/Bind_RightFoot";
+
+	static gamehandle Handle
+	{
+		get { return Play.Get<gamehandle>("MapCamera"); }
+	}
+
+	static void AssertNear(Vector3 expected, Vector3 actual)
+	{
+		Assert.True(Vector3.Distance(expected, actual) < 0.01f, "expected " + expected + ", got " + actual);
+	}
+
+	[Fact]
+	public void LevelFiveStartsAtItsPointWithItsObjectsThenBriefs()
+	{
+		Play.Do("joy off");
+		Play.Level(5, "Localize_Language", 3);
+		Transform player = Play.Obj("mainPlayer").transform;
+		AssertNear(new Vector3(-560.93f, -12.8f, 204.68f), player.position);
+		Assert.Equal(45f, player.eulerAngles.y, 2);
+		Assert.True(Play.Obj("GF").activeSelf);
+		Assert.True(Play.Obj("check_point1").activeSelf);
+		Assert.False(Play.Obj("male_2_with_bag").activeSelf);
+		Assert.False(Play.Obj("police_walk").activeSelf);
+		Assert.False(Play.Obj("pistol").activeSelf);
+
+		gamehandle gh = Handle;
+		Play.Wait(14.5f);
+		Assert.False(gh.missioncanvas.enabled);
+		Play.Wait(0.7f);
+		Assert.True(gh.missioncanvas.enabled);
+		Assert.True(gh.MisionLevelImage[4].enabled);
+		Assert.Equal(Lang("mision5"), gh.MisionLevelImage[4].text);
+		Assert.Equal(0f, Time.timeScale);
+
+		Play.Click("MapCamera", "gamehandle.letsGo1");
+		Hero hero = Play.Get<Hero>("final_city");
+		Assert.False(gh.missioncanvas.enabled);
+		Assert.False(gh.MisionLevelImage[4].enabled);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.True(hero.kickBT.enabled);
+		Assert.True(hero.joystick.activeSelf);
+		Assert.Equal(2f, Play.Get<Controller3DExample>("mainPlayer").movementSpeed);
+		Assert.False(gh.playerarrow.activeSelf);
+
+		Play.Click("MapCamera", "gamehandle.MissionBT");
+		Assert.True(gh.lvlmissionBT[4].enabled);
+		Assert.Equal(Lang("mision5"), gh.lvlmissionBT[4].text);
+		Play.Wait(6.2f);
+		Assert.False(gh.lvlmissionBT[4].enabled);
+		Play.NoErrors();
+	}
+
+	static string Lang(string key)
+	{
+		return MenuTests.Lang("en-GB", key);
+	}
+
+	[Fact]
+	public void KickingThreeCitizensFinishesLevelOne()
+	{
+		Play.Do("joy off");
+		Play.Level(1, "Total_Money", 500);
+		gamehandle gh = Handle;
+		foreach (string citizen in new string[] { "girl1", "male1", "woman1" })
+		{
+			Assert.Null(Play.Obj("lvlfinishparticle"));
+			Play.Click("mainPlayer", "PlayerAnimationControl.KickBT");
+			Assert.True(Play.Touch("enter", Foot, "Citizen_character/" + citizen));
+			Play.Wait(1);
+		}
+		Assert.Equal(0.2f, Time.timeScale);
+		GameObject marker = Play.Obj("lvlfinishparticle");
+		Assert.NotNull(marker);
+		AssertNear(new Vector3(-455.59f, -12.7f, 260.52f), marker.transform.position);
+
+		int ads = Play.Ads.Interstitials;
+		Assert.True(Play.Touch("enter", "mainPlayer", "lvlfinishparticle"));
+		Assert.Equal(2, Play.Pref("unlockLevel"));
+		Play.Wait(10);
+		Assert.True(gh.levelCmpltcanvas.enabled);
+		Assert.Equal(ads + 1, Play.Ads.Interstitials);
+		Assert.Equal(0f, Time.timeScale);
+
+		Play.Click("MapCamera", "gamehandle.NextLevelClick");
+		Play.Wait(0.1f);
+		Assert.Equal(1500, Play.Pref("Total_Money"));
+		Assert.Equal(2, Play.Pref("GRAND_LEVEL"));
+		Assert.Equal(1f, Time.timeScale);
+		Assert.False(Handle.levelCmpltcanvas.enabled);
+		Assert.True(Play.Obj("pistol").activeSelf);
+	}
+
+	[Fact]
+	public void LevelEndButtonsAndUnlockRules()
+	{
+		// Finishing a level behind the furthest reached one unlocks nothing more.
+		Play.Level(5, "unlockLevel", 8);
+		Assert.True(Play.Touch("enter", "mainPlayer", "check_point1"));
+		Assert.Equal(8, Play.Pref("unlockLevel"));
+
+		// The completion panel froze time; Replay reloads main running.
+		Play.Wait(3.2f);
+		Assert.True(Handle.levelCmpltcanvas.enabled);
+		Assert.Equal(0f, Time.timeScale);
+		GameObject oldPlayer = Play.Obj("mainPlayer");
+		Play.Click("MapCamera", "gamehandle.ReplayBT");
+		Play.Wait(0.1f);
+		Assert.Equal("main", EngineHost.LoadedScene);
+		Assert.True(oldPlayer == null);
+		Assert.Equal(1f, Time.timeScale);
+
+		// Home goes to the menu with an interstitial and no banner.
+		int ads = Play.Ads.Interstitials;
+		Play.Click("MapCamera", "gamehandle.HomeBT");
+		Assert.Equal("Splash", EngineHost.LoadedScene);
+		Assert.Equal(ads + 1, Play.Ads.Interstitials);
+		Assert.False(Play.Ads.BannerShown);
+
+		// Next after the last level stores 16 and reloads main; there it stops.
+		Play.Level(15);
+		gamehandle last = Handle;
+		Play.Click("MapCamera", "gamehandle.NextLevelClick");
+		Assert.Equal(16, Play.Pref("GRAND_LEVEL"));
+		Assert.True(last == null);
+		Play.Wait(0.1f);
+		last = Handle;
+		Play.Click("MapCamera", "gamehandle.NextLevelClick");
+		Assert.Equal(16, Play.Pref("GRAND_LEVEL"));
+		Assert.True(last != null);
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void GuideArrowShowsAfterTheBriefingOnLevelsThatNeedIt()
+	{
+		Play.Level(6);
+		gamehandle gh = Handle;
+		Assert.True(Play.Obj("male_2_with_bag").activeSelf);
+		Play.Wait(15.2f);
+		Assert.False(gh.playerarrow.activeSelf);
+		Assert.True(gh.MisionLevelImage[5].enabled);
+		Play.Click("MapCamera", "gamehandle.letsGo1");
+		Assert.True(gh.playerarrow.activeSelf);
+		Assert.False(gh.MisionLevelImage[5].enabled);
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void LevelFifteenEndsByItselfAHundredSecondsIn()
+	{
+		Play.Level(15);
+		Play.Wait(15.2f);
+		Play.Click("MapCamera", "gamehandle.letsGo1");
+		Play.Wait(83);
+		Assert.Equal(15, Play.Pref("unlockLevel"));
+		Play.Wait(3);
+		Assert.Equal(16, Play.Pref("unlockLevel"));
+		Play.Wait(3.2f);
+		Assert.True(Handle.levelCmpltcanvas.enabled);
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void FreeCoinsComeOnlyWithAnAnswerAndTheButtonRestsThreeSeconds()
+	{
+		TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+		server.Start();
+		string proxy = "http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port;
+		Environment.SetEnvironmentVariable("http_proxy", proxy);
+		Environment.SetEnvironmentVariable("HTTP_PROXY", proxy);
+		int answered = 0;
+		Task.Run(() =>
+		{
+			foreach (string reply in new string[] { "503 Service Unavailable\r\nContent-Length: 0", "200 OK\r\nContent-Length: 2" })
+				using (TcpClient client = server.AcceptTcpClient())
+				{
+					NetworkStream stream = client.GetStream();
+					StreamReader request = new StreamReader(stream);
+					while (!string.IsNullOrEmpty(request.ReadLine())) { }
+					byte[] bytes = Encoding.ASCII.GetBytes("HTTP/1.1 " + reply + "\r\nConnection: close\r\n\r\n" + (reply.StartsWith("200") ? "ok" : ""));
+					stream.Write(bytes, 0, bytes.Length);
+					stream.Flush();
+					Interlocked.Increment(ref answered);
+				}
+		});
+		try
+		{
+			Play.Level(1, "Total_Money", 500);
+			gamehandle gh = Handle;
+			int ads = Play.Ads.Interstitials;
+			Play.Click("MapCamera", "gamehandle.FreeCoinsBT");
+			Assert.False(gh.FreeBT.interactable);
+			// The request runs in real time: wait for the answer, then let frames pass until it is read.
+			Assert.True(SpinWait.SpinUntil(() => answered == 1, 10000));
+			for (int i = 0; i < 10; i++)
+			{
+				Thread.Sleep(20);
+				Play.Wait(1 / 30f);
+			}
+			Assert.Equal(500, Play.Pref("Total_Money"));
+			Assert.Equal(ads, Play.Ads.Interstitials);
+			Assert.False(gh.FreeBT.interactable);
+			Play.Wait(3);
+			Assert.True(gh.FreeBT.interactable);
+
+			Play.Click("MapCamera", "gamehandle.FreeCoinsBT");
+			Assert.True(SpinWait.SpinUntil(() => answered == 2, 10000));
+			for (int i = 0; i < 100 && Play.Pref("Total_Money") == 500; i++)
+			{
+				Thread.Sleep(20);
+				Play.Wait(1 / 30f);
+			}
+			Assert.Equal(600, Play.Pref("Total_Money"));
+			Assert.Equal(ads + 1, Play.Ads.Interstitials);
+
+			Play.Click("MapCamera", "gamehandle.rateusBT");
+			Play.Click("MapCamera", "gamehandle.MoreGamesBT");
+			Play.NoErrors();
+		}
+		finally
+		{
+			server.Stop();
+			Environment.SetEnvironmentVariable("http_proxy", null);
+			Environment.SetEnvironmentVariable("HTTP_PROXY", null);
+		}
+	}
+}

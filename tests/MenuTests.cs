@@ -1,0 +1,172 @@
+// The start's own commands, jobs 1 (language picker), 2 (menu settings and level choice) and 3 (loading screen).
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class MenuTests
+{
+	/// <summary>A value of the game's language file src/Resources/Languages/code.txt.</summary>
+	public static string Lang(string code, string key)
+	{
+		DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
+		while (!Directory.Exists(Path.Combine(dir.FullName, "src", "Resources", "Languages")))
+			dir = dir.Parent;
+		foreach (string line in File.ReadAllLines(Path.Combine(dir.FullName, "src", "Resources", "Languages", code + ".txt")))
+			if (line.StartsWith(key + "="))
+				return line.Substring(key.Length + 1);
+		return null;
+	}
+
+	// LanguageHandler's 19 menu texts and the keys they show.
+	static readonly string[,] MenuTexts = {
+		{ "settingTXT", "setting" }, { "PlayTXT", "play" }, { "freeCoinTXT", "freecoin" }, { "moreGameTXT", "moregame" },
+		{ "rateUsTXT", "rateus" }, { "OffTXT", "off" }, { "OnTXT", "on" }, { "OffTXT1", "off" }, { "OnTXT1", "on" },
+		{ "SoundTXT", "sound" }, { "MusicTXT", "music" }, { "sett_Menu", "settingmenu" }, { "chi_simpTXT", "chinesesimplified" },
+		{ "chi_trTXT", "chinesetraditional" }, { "engTXT", "english" }, { "japaneTXT", "japanese" }, { "koreanTXT", "korean" },
+		{ "spnishTXT", "spanish" }, { "lanluageTXT", "language" } };
+
+	static void AssertMenuIn(string code)
+	{
+		LanguageHandler lh = Play.Get<LanguageHandler>("menu");
+		for (int i = 0; i < MenuTexts.GetLength(0); i++)
+		{
+			Text t = (Text)typeof(LanguageHandler).GetField(MenuTexts[i, 0]).GetValue(lh);
+			Assert.Equal(Lang(code, MenuTexts[i, 1]), t.text);
+		}
+	}
+
+	[Fact]
+	public void ReadmeCommandsTakeTheMenuThroughLoadingToLevelOnesBriefing()
+	{
+		// As host/Program.cs: Scenes.Register, LoadLevel("Splash"), one frame; then its commands.
+		Play.Open("Splash");
+		Assert.Equal("ok", Play.Do("click menu MenuHandler.PlayClick"));
+		Assert.Equal("ok", Play.Do("click menu MenuHandler.LevelClick 1"));
+		Assert.StartsWith("Loading: ", Play.Do("scene"));
+		Assert.Equal("ok", Play.Do("wait 11"));
+		Assert.StartsWith("main: ", Play.Do("scene"));
+		Assert.Equal("ok", Play.Do("wait 16"));
+		Assert.Equal("enabled=True text=\"" + Lang("en-GB", "mision1") + "\"", Play.Do("show MapCamera gamehandle.mission1"));
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void LevelChoiceStartsOnlyUnlockedLevels()
+	{
+		Play.Open("Splash", "InitMenuSet", 100, "unlockLevel", 3);
+		Play.Click("menu", "MenuHandler.PlayClick");
+		Assert.True(Play.Get<MenuHandler>("menu").levelCanvas.enabled);
+		Play.Click("menu", "MenuHandler.LevelClick", 4);
+		Play.Wait(0.1f);
+		Assert.Equal(0, Play.Pref("GRAND_LEVEL"));
+		Assert.Equal("Splash", EngineHost.LoadedScene);
+		Play.Click("menu", "MenuHandler.LevelClick", 3);
+		Assert.Equal(3, Play.Pref("GRAND_LEVEL"));
+		Assert.Equal("Loading", EngineHost.LoadedScene);
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void FirstRunStoresDefaultsAndSettingsSilenceClicksAndMusic()
+	{
+		Play.Open("Splash");
+		Assert.Equal(1, Play.Pref("unlockLevel"));
+		Assert.Equal(1, Play.Pref("gang_Sound"));
+		Assert.Equal(1, Play.Pref("gang_Music"));
+		Assert.True(Play.Sound.BackGroundSound.isPlaying);
+
+		Play.Click("menu", "MenuHandler.SoundOffClick");
+		Play.Click("menu", "MenuHandler.SettingClick");
+		Play.Click("menu", "MenuHandler.PlayClick");
+		Assert.True(Play.Get<MenuHandler>("menu").settingCanvas.enabled);
+		Assert.Equal(0, Play.Pref("gang_Sound"));
+		Assert.False(Play.Sound.BTSound.isPlaying);
+		Play.Click("menu", "MenuHandler.SoundOnClick");
+		Assert.True(Play.Sound.BTSound.isPlaying);
+
+		Play.Click("menu", "MenuHandler.MusicOffClick");
+		Assert.Equal(0, Play.Pref("gang_Music"));
+		Assert.False(Play.Sound.BackGroundSound.isPlaying);
+		Play.Click("menu", "MenuHandler.MusicOnClick");
+		Assert.True(Play.Sound.BackGroundSound.isPlaying);
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void JapaneseButtonRelabelsTheMenuAndHidesThePicker()
+	{
+		SmartLocalization.LanguageManager.Instance.ChangeLanguage("es"); // whatever an earlier run left
+		Play.Open("Splash");
+		Assert.Equal(3, Play.Pref("Localize_Language"));
+		AssertMenuIn("en-GB");
+		LanguageHandler lh = Play.Get<LanguageHandler>("menu");
+		Assert.False(lh.langunge.enabled);
+		Play.Click("menu", "MenuHandler.LanguageClick");
+		Assert.True(lh.langunge.enabled);
+		Play.Click("menu", "LanguageHandler.JapaneseClick");
+		Assert.False(lh.langunge.enabled);
+		AssertMenuIn("ja");
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void ChineseButtonsCarryTheirOwnScriptIntoLoadingAndMain()
+	{
+		Assert.NotEqual(Lang("zh-CHS", "loading"), Lang("zh-CHT", "loading"));
+		foreach (string code in new string[] { "zh-CHS", "zh-CHT" })
+		{
+			Play.Open("Splash");
+			Play.Click("menu", code == "zh-CHS" ? "LanguageHandler.ChineseSimplifiedClick" : "LanguageHandler.ChineseTraditionalClick");
+			Play.Click("menu", "MenuHandler.LevelClick", 1);
+			Play.Wait(0.1f);
+			Assert.Equal(Lang(code, "loading"), Play.Get<loading_lanluage>("LoadingCanvas").loadingTXT.text);
+			Play.Wait(11);
+			Assert.Equal("main", EngineHost.LoadedScene);
+			main_lanluage ml = Play.Get<main_lanluage>("final_city");
+			Assert.Equal(Lang(code, "mision1"), ml.mission1TXT.text);
+			Assert.Equal(Lang(code, "pause"), ml.pauseTXT.text);
+			Assert.Equal(Lang(code, "youloss"), ml.YL_youlossTXT.text);
+			Assert.Equal(Lang(code, "next"), ml.lvl_nextTXT.text);
+		}
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void LoadingCountsToHundredInTenSecondsThenOpensMain()
+	{
+		Play.Open("Splash");
+		Play.Ads.BannerTopShown = true; // a top banner left up by the menu
+		Play.Click("menu", "MenuHandler.LevelClick", 1);
+		EngineHost.Step();
+		Assert.True(Play.Ads.BannerShown);
+		Assert.False(Play.Ads.BannerTopShown);
+		LoadingCanvas lc = Play.Get<LoadingCanvas>("LoadingCanvas");
+		int shown = 0, frames = 0;
+		while (EngineHost.LoadedScene == "Loading" && frames < 400)
+		{
+			EngineHost.Step();
+			frames++;
+			if (lc.countertxt.text != (shown == 0 ? "" : shown + "%"))
+				Assert.Equal(++shown + "%", lc.countertxt.text);
+			Assert.Equal(shown / 100f, lc.LevelSCR.fillAmount, 4);
+		}
+		Assert.Equal(100, shown);
+		Assert.Equal("main", EngineHost.LoadedScene);
+		Assert.InRange(frames / 30f, 9.5f, 11f);
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void StoredChoicesSurviveAReturnToTheMenu()
+	{
+		Play.Open("Splash", "InitMenuSet", 100, "unlockLevel", 5, "gang_Sound", 1, "gang_Music", 0,
+			"InitLanguageSet", 100, "Localize_Language", 4);
+		Assert.Equal(5, Play.Pref("unlockLevel"));
+		Assert.Equal(0, Play.Pref("gang_Music"));
+		Assert.False(Play.Sound.BackGroundSound.isPlaying);
+		AssertMenuIn("ja");
+		Play.NoErrors();
+	}
+}
