@@ -56,13 +56,13 @@ public class cardamage : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Health is kept within 0 to 100, and a negative amount heals. The blast runs only when health
-	/// drops strictly below zero.
+	/// Health is kept within 0 to 100, and a negative amount heals. The blast runs once health
+	/// reaches zero.
 	/// </summary>
 	public void carTakeDamage(float amount)
 	{
 		MaleHealth -= amount;
-		if (MaleHealth<0) {
+		if (MaleHealth<=0) {
 			MaleHealth = 0;
 
 			GameObject player = GameObject.Find ("ForSound");
