@@ -151,12 +151,7 @@ public class BGSound : MonoBehaviour {
 		}
 	}
 
-	/// <summary>
-	/// Stopping is also gated on the sound preference, so if sound is switched off while the engine
-	/// runs, this call leaves the sources playing and EngineSoundOnOff true.
-	/// </summary>
 	public void StopCarEngineSound() {
-		if( PlayerPrefs .GetInt ("gang_Sound") ==1){	
 			HighAcc.dopplerLevel = 0;
 			LowAcc.dopplerLevel = 0;
 			HighDicc.dopplerLevel = 0;
@@ -166,7 +161,6 @@ public class BGSound : MonoBehaviour {
 			HighDicc.Stop ();
 			LowDicc.Stop ();
 			EngineSoundOnOff = false;
-		}
 	}
 	
 
