@@ -1035,6 +1035,7 @@ public class Hero : MonoBehaviour
         BreakBT.enabled = false;
         SteeringWheel.enabled = false;
         MainPlayer.SetActive(true);
+        MapHandle.MeDrive = false;
         leftBTBike.enabled = false;
         RightBTBike.enabled = false;
         GameObject ForsoundObj = GameObject.Find("ForSound");
