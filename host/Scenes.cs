@@ -169,6 +169,11 @@ public static class Scenes {
 		bg.PlayAreaSound = Sounds ("PlayAreaSound", 4, go.transform);
 		bg.ManHit = Sounds ("ManHit", 3, go.transform);
 		bg.punch = Sounds ("punch", 3, go.transform);
+		// Music, engines and sirens loop; the other sounds are short effects.
+		foreach (AudioSource a in bg.PlayAreaSound)
+			a.loop = true;
+		foreach (AudioSource a in new AudioSource[] { bg.BackGroundSound, bg.HighAcc, bg.LowAcc, bg.HighDicc, bg.LowDicc, bg.BikeEngineClip, bg.tankrun, bg.helicopterclip, bg.policeCarsiner, bg.carskidsound })
+			a.loop = true;
 	}
 
 	static void Ads () {

@@ -67,17 +67,29 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>A sound that plays until stopped when it loops, else for clipLength seconds of real
+	/// time (the stand-in has no clips).</summary>
 	public class AudioSource : Behaviour
 	{
 		bool playing;
+		float startedAt;
+		float level = 1f;
+		public bool loop;
+		public float clipLength = 1f;
 		public float pitch = 1f;
-		public float volume = 1f;
 		public float minDistance = 1f;
 		public float dopplerLevel = 1f;
+
+		public float volume
+		{
+			get { return level; }
+			set { level = Mathf.Clamp01(value); }
+		}
 
 		public void Play()
 		{
 			playing = true;
+			startedAt = Time.realtimeSinceStartup;
 		}
 
 		public void Stop()
@@ -87,7 +99,7 @@ namespace UnityEngine
 
 		public bool isPlaying
 		{
-			get { return playing; }
+			get { return playing && (loop || Time.realtimeSinceStartup - startedAt < clipLength); }
 		}
 	}
 

@@ -4,6 +4,7 @@ namespace UnityEngine
 	public static class Time
 	{
 		static double scaledTime;
+		static double realTime;
 		static float scale = 1f;
 		static float frameDelta;
 
@@ -36,20 +37,22 @@ namespace UnityEngine
 			get { return (float)scaledTime; }
 		}
 
-		internal static double preciseTime
+		public static float realtimeSinceStartup
 		{
-			get { return scaledTime; }
+			get { return (float)realTime; }
 		}
 
 		internal static void Advance(float seconds)
 		{
 			frameDelta = seconds;
+			realTime += seconds;
 			scaledTime += seconds * scale;
 		}
 
 		internal static void Reset()
 		{
 			scaledTime = 0;
+			realTime = 0;
 			scale = 1f;
 			frameDelta = 0f;
 		}
