@@ -26,11 +26,6 @@ namespace SmartLocalization
 			}
 		}
 
-		public string CurrentLanguage
-		{
-			get { return language; }
-		}
-
 		public void ChangeLanguage(string languageCode)
 		{
 			string file = Path.Combine(AppContext.BaseDirectory, "Resources", "Languages", languageCode + ".txt");

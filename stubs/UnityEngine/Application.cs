@@ -9,11 +9,6 @@ namespace UnityEngine
 			get { return World.SceneOrder.IndexOf(World.LoadedScene); }
 		}
 
-		public static string loadedLevelName
-		{
-			get { return World.LoadedScene; }
-		}
-
 		public static void LoadLevel(string name)
 		{
 			if (World.InFrame)
@@ -35,10 +30,6 @@ namespace UnityEngine
 			return op;
 		}
 
-		public static void OpenURL(string url)
-		{
-			Debug.Log("OpenURL " + url);
-		}
 	}
 
 	public class AsyncOperation : YieldInstruction
@@ -55,11 +46,6 @@ namespace UnityEngine
 		public bool isDone
 		{
 			get { return done; }
-		}
-
-		public float progress
-		{
-			get { return done ? 1f : 0.9f; }
 		}
 
 		internal void Finish()

@@ -55,10 +55,6 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 
-		public bool isActiveAndEnabled
-		{
-			get { return enabled && gameObject.activeInHierarchy; }
-		}
 	}
 
 	public class YieldInstruction
@@ -152,9 +148,5 @@ namespace UnityEngine
 			World.StopCoroutines(this, methodName);
 		}
 
-		public void StopAllCoroutines()
-		{
-			World.StopCoroutines(this, null);
-		}
 	}
 }

@@ -125,10 +125,6 @@ namespace UnityEngine
 			}
 		}
 
-		public float aspect
-		{
-			get { return Screen.width / (float)Screen.height; }
-		}
 	}
 
 	public class Material : Object

@@ -108,15 +108,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public T[] GetComponents<T>() where T : class
-		{
-			List<T> found = new List<T>();
-			foreach (Component c in components)
-				if (c is T && !c.destroyed)
-					found.Add(c as T);
-			return found.ToArray();
-		}
-
 		public T AddComponent<T>() where T : Component, new()
 		{
 			return (T)AddComponent(typeof(T));

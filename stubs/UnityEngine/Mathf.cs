@@ -20,9 +20,6 @@ namespace UnityEngine
 		public static float Max(float a, float b) { return a > b ? a : b; }
 		public static int Max(int a, int b) { return a > b ? a : b; }
 
-		/// <summary>1 for zero or positive, -1 for negative (as in Unity).</summary>
-		public static float Sign(float f) { return f >= 0f ? 1f : -1f; }
-
 		/// <summary>Rounds half to even, as Unity (Math.Round).</summary>
 		public static int RoundToInt(float f) { return (int)Math.Round(f); }
 
@@ -47,24 +44,5 @@ namespace UnityEngine
 			return Clamp(t - (float)Math.Floor(t / length) * length, 0f, length);
 		}
 
-		/// <summary>Shortest difference from current to target in degrees (-180..180).</summary>
-		public static float DeltaAngle(float current, float target)
-		{
-			float delta = Repeat(target - current, 360f);
-			if (delta > 180f) delta -= 360f;
-			return delta;
-		}
-
-		public static float MoveTowards(float current, float target, float maxDelta)
-		{
-			if (Math.Abs(target - current) <= maxDelta) return target;
-			return current + Sign(target - current) * maxDelta;
-		}
-
-		/// <summary>Equal within a relative 1e-6 (as in Unity).</summary>
-		public static bool Approximately(float a, float b)
-		{
-			return Math.Abs(b - a) < Math.Max(1E-06f * Math.Max(Math.Abs(a), Math.Abs(b)), float.Epsilon * 8f);
-		}
 	}
 }

@@ -60,7 +60,6 @@ namespace UnityEngine
 	{
 		public Vector3 point;
 		public float sidewaysSlip;
-		public float forwardSlip;
 	}
 
 	/// <summary>Holds the torques and steering the scripts set; sidewaysSlip is the ground's answer.</summary>
@@ -96,14 +95,5 @@ namespace UnityEngine
 			get { return other; }
 		}
 
-		public Transform transform
-		{
-			get { return other.transform; }
-		}
-
-		public Collider collider
-		{
-			get { return other.GetComponent<Collider>(); }
-		}
 	}
 }

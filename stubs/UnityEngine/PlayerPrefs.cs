@@ -23,11 +23,6 @@ namespace UnityEngine
 			ints[key] = value;
 		}
 
-		public static bool HasKey(string key)
-		{
-			return ints.ContainsKey(key);
-		}
-
 		public static void DeleteAll()
 		{
 			ints.Clear();

@@ -32,9 +32,5 @@ namespace UnityEngine
 			System.Console.WriteLine(message);
 		}
 
-		public static void LogError(object message)
-		{
-			System.Console.WriteLine(message);
-		}
 	}
 }

@@ -25,11 +25,6 @@ namespace UnityEngine
 			get { return deltaTime; }
 		}
 
-		public static float unscaledDeltaTime
-		{
-			get { return frameDelta; }
-		}
-
 		public static float fixedDeltaTime = 0.02f;
 
 		public static float time

@@ -6,13 +6,12 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal Transform parentTransform;
 		internal readonly List<Transform> children = new List<Transform>();
 		public Vector3 localPosition;
 		public Quaternion localRotation = Quaternion.identity;
-		public Vector3 localScale = Vector3.one;
 
 		/// <summary>Takes the place of another transform on its object (a RectTransform on a UI object).</summary>
 		internal void Replace(Transform old)
@@ -65,21 +64,6 @@ namespace UnityEngine
 			get { return parentTransform == null ? this : parentTransform.root; }
 		}
 
-		public int childCount
-		{
-			get { return children.Count; }
-		}
-
-		public Transform GetChild(int index)
-		{
-			return children[index];
-		}
-
-		public IEnumerator GetEnumerator()
-		{
-			return new List<Transform>(children).GetEnumerator();
-		}
-
 		/// <summary>A child by name or "a/b" path; a leading "/" starts at the scene root.
 		/// Inactive objects are found too.</summary>
 		public Transform Find(string path)
@@ -124,20 +108,9 @@ namespace UnityEngine
 			set { rotation = Quaternion.Euler(value); }
 		}
 
-		public Vector3 localEulerAngles
-		{
-			get { return localRotation.eulerAngles; }
-			set { localRotation = Quaternion.Euler(value); }
-		}
-
 		public Vector3 forward
 		{
 			get { return rotation * Vector3.forward; }
-		}
-
-		public Vector3 right
-		{
-			get { return rotation * Vector3.right; }
 		}
 
 		public Vector3 up
@@ -184,9 +157,5 @@ namespace UnityEngine
 			return Quaternion.Inverse(rotation) * direction;
 		}
 
-		public Vector3 TransformPoint(Vector3 point)
-		{
-			return position + rotation * point;
-		}
 	}
 }

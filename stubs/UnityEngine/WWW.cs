@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public class WWW : IDisposable
+	public class WWW
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(15) };
 		readonly Task request;
@@ -50,8 +50,5 @@ namespace UnityEngine
 			get { return isDone ? body : ""; }
 		}
 
-		public void Dispose()
-		{
-		}
 	}
 }
