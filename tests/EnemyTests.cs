@@ -1,21 +1,10 @@
 // Jobs 14 (enemy shooters and chasers), 15 (enemy and citizen deaths with rewards), 24 (blood clean-up), 25 (walkers), and their rules.
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class EnemyTests
 {
 	const string Hand = "mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand";
-
-	internal static int Count(string name)
-	{
-		return EngineHost.Objects.Count(o => o.name == name);
-	}
-
-	internal static void AssertNear(Vector3 expected, Vector3 actual)
-	{
-		Assert.True(Vector3.Distance(expected, actual) < 0.01f, "expected " + expected + ", got " + actual);
-	}
 
 	internal static bool Faces(Transform t, Vector3 point)
 	{
@@ -51,15 +40,15 @@ public class EnemyTests
 		Assert.True(Stay(trigger));
 		Assert.True(Faces(mafia.transform, Play.Obj("mainPlayer").transform.position));
 		Assert.False(mafia.GetComponent<WanderMale>().enabled);
-		Assert.Equal(1, Count("enemy_bullet(Clone)"));
+		Assert.Equal(1, Play.Clones("enemy_bullet(Clone)").Length);
 		Vector3 at = mafia.transform.position;
 		Play.Wait(4.9f);
 		Stay(trigger);
-		Assert.Equal(1, Count("enemy_bullet(Clone)"));
+		Assert.Equal(1, Play.Clones("enemy_bullet(Clone)").Length);
 		Play.Wait(0.2f);
 		Stay(trigger);
-		Assert.Equal(2, Count("enemy_bullet(Clone)"));
-		AssertNear(at, mafia.transform.position);
+		Assert.Equal(2, Play.Clones("enemy_bullet(Clone)").Length);
+		Play.AssertNear(at, mafia.transform.position);
 
 		Assert.True(Play.Touch("exit", "mainPlayer", trigger));
 		Assert.True(mafia.GetComponent<WanderMale>().enabled);
@@ -80,7 +69,7 @@ public class EnemyTests
 		Assert.False(police.GetComponent<WanderMale>().enabled);
 		Play.Wait(1);
 		Stay("police_walk/firing_trigger");
-		Assert.Equal(1, Count("enemy_bullet(Clone)"));
+		Assert.Equal(1, Play.Clones("enemy_bullet(Clone)").Length);
 		Play.Touch("exit", "mainPlayer", "police_walk/firing_trigger");
 		Assert.True(police.GetComponent<WanderMale>().enabled);
 
@@ -142,7 +131,7 @@ public class EnemyTests
 		Assert.Equal(1000, Play.Pref("Total_Money"));
 		Assert.Equal(0.2f, Time.timeScale);
 		Assert.True(Play.Obj("bag_finish").activeSelf);
-		AssertNear(new Vector3(-473.31f, -12.7f, 173.38f), Play.Obj("lvlfinishparticle").transform.position);
+		Play.AssertNear(new Vector3(-473.31f, -12.7f, 173.38f), Play.Obj("lvlfinishparticle").transform.position);
 		Assert.False(Play.Obj("Male_Character/jules_male1").activeSelf || Play.Obj("Male_Character/jules_male9").activeSelf);
 		Play.Wait(5.8f);
 		Assert.Equal(0.2f, Time.timeScale);
@@ -171,7 +160,7 @@ public class EnemyTests
 		Assert.True(mafia == null);
 		Punch("Citizen_character/male1", 1);
 		Assert.Equal(1f, gamehandle.citizen_kill);
-		Assert.Equal(1, Count("money(Clone)"));
+		Assert.Equal(1, Play.Clones("money(Clone)").Length);
 
 		// Gang fighter: 30 a punch, the kill counts only below zero.
 		Play.Level(3, "Total_Money", 0);
@@ -192,7 +181,7 @@ public class EnemyTests
 		Hit("police_walk");
 		Vector3 fell = Play.Obj("police_walk").transform.position;
 		Assert.True(Play.Obj("police_finish").activeSelf);
-		AssertNear(new Vector3(fell.x, -12.808f, fell.z + 2), Play.Obj("police_finish").transform.position);
+		Play.AssertNear(new Vector3(fell.x, -12.808f, fell.z + 2), Play.Obj("police_finish").transform.position);
 		EngineHost.Step();
 		Assert.Equal(200, Play.Pref("Total_Money"));
 		Assert.False(Play.Get<SphereCollider>("police_walk/firing_trigger").enabled);
@@ -205,7 +194,7 @@ public class EnemyTests
 		Hit("male_brifcase");
 		Assert.Equal(1000, Play.Pref("Total_Money"));
 		Assert.True(Play.Obj("brifcase_finish").activeSelf);
-		AssertNear(new Vector3(-510.6f, -12.7f, 293.9f), Play.Obj("lvlfinishparticle").transform.position);
+		Play.AssertNear(new Vector3(-510.6f, -12.7f, 293.9f), Play.Obj("lvlfinishparticle").transform.position);
 		Play.NoErrors();
 	}
 
@@ -214,11 +203,11 @@ public class EnemyTests
 	{
 		Play.Level(1);
 		Punch("Male_Character/mafia_2", 1);
-		Assert.Equal(1, Count("BLOODY(Clone)"));
+		Assert.Equal(1, Play.Clones("BLOODY(Clone)").Length);
 		Play.Wait(1.45f);
-		Assert.Equal(1, Count("BLOODY(Clone)"));
+		Assert.Equal(1, Play.Clones("BLOODY(Clone)").Length);
 		Play.Wait(0.2f);
-		Assert.Equal(0, Count("BLOODY(Clone)"));
+		Assert.Equal(0, Play.Clones("BLOODY(Clone)").Length);
 		Play.NoErrors();
 	}
 
@@ -230,23 +219,23 @@ public class EnemyTests
 		Vector3 start = man.position;
 		float heading = man.eulerAngles.y;
 		Play.Wait(1);
-		AssertNear(start + man.forward, man.position);
+		Play.AssertNear(start + man.forward, man.position);
 		Play.Wait(3.1f);
 		Assert.NotEqual(heading, man.eulerAngles.y, 1);
 		man.GetComponent<WanderMale>().enabled = false;
 		start = man.position;
 		Play.Wait(1);
-		AssertNear(start, man.position);
+		Play.AssertNear(start, man.position);
 
 		// GF stands (her wall turns the walk off) until the bike comes, then walks forward.
 		Play.Level(5);
 		Transform gf = Play.Obj("GF").transform;
 		start = gf.position;
 		Play.Wait(1);
-		AssertNear(start, gf.position);
+		Play.AssertNear(start, gf.position);
 		gf.GetComponent<girl_walk>().enabled = true;
 		Play.Wait(1);
-		AssertNear(start + gf.forward, gf.position);
+		Play.AssertNear(start + gf.forward, gf.position);
 		Play.NoErrors();
 	}
 }

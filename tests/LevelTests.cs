@@ -19,18 +19,13 @@ public class LevelTests
 		get { return Play.Get<gamehandle>("MapCamera"); }
 	}
 
-	static void AssertNear(Vector3 expected, Vector3 actual)
-	{
-		Assert.True(Vector3.Distance(expected, actual) < 0.01f, "expected " + expected + ", got " + actual);
-	}
-
 	[Fact]
 	public void LevelFiveStartsAtItsPointWithItsObjectsThenBriefs()
 	{
 		Play.Do("joy off");
 		Play.Level(5, "Localize_Language", 3);
 		Transform player = Play.Obj("mainPlayer").transform;
-		AssertNear(new Vector3(-560.93f, -12.8f, 204.68f), player.position);
+		Play.AssertNear(new Vector3(-560.93f, -12.8f, 204.68f), player.position);
 		Assert.Equal(45f, player.eulerAngles.y, 2);
 		Assert.True(Play.Obj("GF").activeSelf);
 		Assert.True(Play.Obj("check_point1").activeSelf);
@@ -67,7 +62,7 @@ public class LevelTests
 
 	static string Lang(string key)
 	{
-		return MenuTests.Lang("en-GB", key);
+		return Play.Lang("en-GB", key);
 	}
 
 	[Fact]
@@ -86,7 +81,7 @@ public class LevelTests
 		Assert.Equal(0.2f, Time.timeScale);
 		GameObject marker = Play.Obj("lvlfinishparticle");
 		Assert.NotNull(marker);
-		AssertNear(new Vector3(-455.59f, -12.7f, 260.52f), marker.transform.position);
+		Play.AssertNear(new Vector3(-455.59f, -12.7f, 260.52f), marker.transform.position);
 
 		int ads = Play.Ads.Interstitials;
 		Assert.True(Play.Touch("enter", "mainPlayer", "lvlfinishparticle"));

@@ -1,24 +1,11 @@
 // The start's own commands, jobs 1 (language picker), 2 (menu settings and level choice) and 3 (loading screen).
 using System;
-using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 public class MenuTests
 {
-	/// <summary>A value of the game's language file src/Resources/Languages/code.txt.</summary>
-	public static string Lang(string code, string key)
-	{
-		DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
-		while (!Directory.Exists(Path.Combine(dir.FullName, "src", "Resources", "Languages")))
-			dir = dir.Parent;
-		foreach (string line in File.ReadAllLines(Path.Combine(dir.FullName, "src", "Resources", "Languages", code + ".txt")))
-			if (line.StartsWith(key + "="))
-				return line.Substring(key.Length + 1);
-		return null;
-	}
-
 	// LanguageHandler's 19 menu texts and the keys they show.
 	static readonly string[,] MenuTexts = {
 		{ "settingTXT", "setting" }, { "PlayTXT", "play" }, { "freeCoinTXT", "freecoin" }, { "moreGameTXT", "moregame" },
@@ -33,7 +20,7 @@ public class MenuTests
 		for (int i = 0; i < MenuTexts.GetLength(0); i++)
 		{
 			Text t = (Text)typeof(LanguageHandler).GetField(MenuTexts[i, 0]).GetValue(lh);
-			Assert.Equal(Lang(code, MenuTexts[i, 1]), t.text);
+			Assert.Equal(Play.Lang(code, MenuTexts[i, 1]), t.text);
 		}
 	}
 
@@ -48,7 +35,7 @@ public class MenuTests
 		Assert.Equal("ok", Play.Do("wait 11"));
 		Assert.StartsWith("main: ", Play.Do("scene"));
 		Assert.Equal("ok", Play.Do("wait 16"));
-		Assert.Equal("enabled=True text=\"" + Lang("en-GB", "mision1") + "\"", Play.Do("show MapCamera gamehandle.mission1"));
+		Assert.Equal("enabled=True text=\"" + Play.Lang("en-GB", "mision1") + "\"", Play.Do("show MapCamera gamehandle.mission1"));
 		Play.NoErrors();
 	}
 
@@ -114,21 +101,21 @@ public class MenuTests
 	[Fact]
 	public void ChineseButtonsCarryTheirOwnScriptIntoLoadingAndMain()
 	{
-		Assert.NotEqual(Lang("zh-CHS", "loading"), Lang("zh-CHT", "loading"));
+		Assert.NotEqual(Play.Lang("zh-CHS", "loading"), Play.Lang("zh-CHT", "loading"));
 		foreach (string code in new string[] { "zh-CHS", "zh-CHT" })
 		{
 			Play.Open("Splash");
 			Play.Click("menu", code == "zh-CHS" ? "LanguageHandler.ChineseSimplifiedClick" : "LanguageHandler.ChineseTraditionalClick");
 			Play.Click("menu", "MenuHandler.LevelClick", 1);
 			Play.Wait(0.1f);
-			Assert.Equal(Lang(code, "loading"), Play.Get<loading_lanluage>("LoadingCanvas").loadingTXT.text);
+			Assert.Equal(Play.Lang(code, "loading"), Play.Get<loading_lanluage>("LoadingCanvas").loadingTXT.text);
 			Play.Wait(11);
 			Assert.Equal("main", EngineHost.LoadedScene);
 			main_lanluage ml = Play.Get<main_lanluage>("final_city");
-			Assert.Equal(Lang(code, "mision1"), ml.mission1TXT.text);
-			Assert.Equal(Lang(code, "pause"), ml.pauseTXT.text);
-			Assert.Equal(Lang(code, "youloss"), ml.YL_youlossTXT.text);
-			Assert.Equal(Lang(code, "next"), ml.lvl_nextTXT.text);
+			Assert.Equal(Play.Lang(code, "mision1"), ml.mission1TXT.text);
+			Assert.Equal(Play.Lang(code, "pause"), ml.pauseTXT.text);
+			Assert.Equal(Play.Lang(code, "youloss"), ml.YL_youlossTXT.text);
+			Assert.Equal(Play.Lang(code, "next"), ml.lvl_nextTXT.text);
 		}
 		Play.NoErrors();
 	}

@@ -1,5 +1,8 @@
 // Test helpers: start the host's scenes on the engine stand-in, as the start program does, and
 // press, touch and wait through the same commands.
+using System;
+using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -12,7 +15,7 @@ static class Play
 	public static void Open(string scene, params object[] prefs)
 	{
 		EngineHost.Reset();
-		Random.InitState(7);
+		UnityEngine.Random.InitState(7);
 		// Statics survive scene loads, as in Unity; a fresh run starts with them cleared.
 		CNAbstractController.touch1 = false;
 		CNAbstractController.Axis = new Vector2(0, 0);
@@ -92,6 +95,33 @@ static class Play
 	public static GoogleMobileAdsDemoScript Ads
 	{
 		get { return Get<GoogleMobileAdsDemoScript>("Ads"); }
+	}
+
+	/// <summary>The live objects of that name (clones are named "X(Clone)").</summary>
+	public static GameObject[] Clones(string name)
+	{
+		List<GameObject> found = new List<GameObject>();
+		foreach (GameObject o in EngineHost.Objects)
+			if (o && o.name == name)
+				found.Add(o);
+		return found.ToArray();
+	}
+
+	public static void AssertNear(Vector3 expected, Vector3 actual)
+	{
+		Assert.True(Vector3.Distance(expected, actual) < 0.01f, "expected " + expected + ", got " + actual);
+	}
+
+	/// <summary>A value of the game's language file src/Resources/Languages/code.txt.</summary>
+	public static string Lang(string code, string key)
+	{
+		DirectoryInfo dir = new DirectoryInfo(AppContext.BaseDirectory);
+		while (!Directory.Exists(System.IO.Path.Combine(dir.FullName, "src", "Resources", "Languages")))
+			dir = dir.Parent;
+		foreach (string line in File.ReadAllLines(System.IO.Path.Combine(dir.FullName, "src", "Resources", "Languages", code + ".txt")))
+			if (line.StartsWith(key + "="))
+				return line.Substring(key.Length + 1);
+		return null;
 	}
 
 	public static void NoErrors()

@@ -23,7 +23,7 @@ public class VehicleTests
 	static void GetOut(Transform vehicle, float y = -12.808f)
 	{
 		Play.Click(Hero, "Hero.HeroTakeClick");
-		EnemyTests.AssertNear(new Vector3(vehicle.position.x, y, vehicle.position.z + 2), Play.Obj("mainPlayer").transform.position);
+		Play.AssertNear(new Vector3(vehicle.position.x, y, vehicle.position.z + 2), Play.Obj("mainPlayer").transform.position);
 	}
 
 	// The chase camera is that far from the vehicle on the ground and looks at it.
@@ -174,7 +174,7 @@ public class VehicleTests
 		Assert.True(Play.Touch("collide", "AI_Car_1", "Citizen_character/male1"));
 		Assert.Equal(100, Play.Pref("Total_Money"));
 		Assert.False(man.GetComponent<WanderMale>().enabled);
-		Assert.Equal(1, EnemyTests.Count("money(Clone)"));
+		Assert.Equal(1, Play.Clones("money(Clone)").Length);
 		Play.Wait(3.1f);
 		Assert.True(man == null);
 
@@ -196,7 +196,7 @@ public class VehicleTests
 		EngineHost.Step();
 		WheelCollider[] wheels = { Play.Get<WheelCollider>("AI_Car_1/collider/RL1 (1)"), Play.Get<WheelCollider>("AI_Car_1/collider/RR1 (1)") };
 		Assert.True(wheels.All(w => w.GetComponent<cskid>().enabled));
-		Assert.Equal(0, EnemyTests.Count("Mark"));
+		Assert.Equal(0, Play.Clones("Mark").Length);
 
 		foreach (WheelCollider w in wheels)
 			w.sidewaysSlip = 1.5f;
@@ -218,11 +218,11 @@ public class VehicleTests
 			w.sidewaysSlip = -1.4f;
 		EngineHost.Step();
 		Assert.False(car.smoke1.activeSelf || car.smoke2.activeSelf || Play.Sound.carskidsound.isPlaying);
-		Assert.Equal(6, EnemyTests.Count("Mark"));
+		Assert.Equal(6, Play.Clones("Mark").Length);
 		Play.Wait(8.8f);
-		Assert.Equal(6, EnemyTests.Count("Mark"));
+		Assert.Equal(6, Play.Clones("Mark").Length);
 		Play.Wait(0.3f);
-		Assert.Equal(0, EnemyTests.Count("Mark"));
+		Assert.Equal(0, Play.Clones("Mark").Length);
 		Play.NoErrors();
 	}
 

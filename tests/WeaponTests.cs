@@ -8,11 +8,6 @@ public class WeaponTests
 {
 	const string City = "final_city", Player = "mainPlayer";
 
-	static GameObject[] Clones(string name)
-	{
-		return EngineHost.Objects.Where(o => o && o.name == name).ToArray();
-	}
-
 	/// <summary>The shop preview i (0 pistol … 4 rocket) alone shows its image, price and stat objects.</summary>
 	static void Previews(shopmanager s, int i)
 	{
@@ -155,7 +150,7 @@ public class WeaponTests
 		BGSound sound = Play.Sound;
 
 		Play.Click(Player, "FireBullet.bulletfire");
-		Assert.Single(Clones("Bullet(Clone)"));
+		Assert.Single(Play.Clones("Bullet(Clone)"));
 		Assert.True(sound.PistolSound.isPlaying);
 		Assert.Equal("kali_pistol", anim.clip);
 		Assert.True(FireBullet.CameraPosChange);
@@ -170,9 +165,9 @@ public class WeaponTests
 		Assert.Equal("kali_shootgun", anim.clip);
 		Play.Wait(1.2f);
 		Assert.True(sound.ShotgunSound.isPlaying);
-		Assert.Single(Clones("Bullet(Clone)"));
+		Assert.Single(Play.Clones("Bullet(Clone)"));
 		Play.Wait(0.2f);
-		Assert.Equal(2, Clones("Bullet(Clone)").Length);
+		Assert.Equal(2, Play.Clones("Bullet(Clone)").Length);
 		Play.Wait(1f);
 		Assert.Equal(1, fire.FIRETIME);
 		Play.Wait(0.2f);
@@ -183,22 +178,22 @@ public class WeaponTests
 		for (int i = 0; i < 2; i++)
 		{
 			Play.Click(City, "PlayAreaUIControl.rightclick");
-			int before = Clones("Bullet(Clone)").Length;
+			int before = Play.Clones("Bullet(Clone)").Length;
 			Play.Click(Player, "FireBullet.bulletfire");
 			Assert.Equal(clips[i], anim.clip);
 			Assert.True(sounds[i].isPlaying);
 			Play.Wait(0.6f);
 			Play.Click(Player, "FireBullet.bulletfireStop");
-			int fired = Clones("Bullet(Clone)").Length;
+			int fired = Play.Clones("Bullet(Clone)").Length;
 			Assert.InRange(fired - before, 5, 8);
 			Assert.Equal(0, fire.FIRETIME);
 			Play.Wait(0.5f);
-			Assert.Equal(fired, Clones("Bullet(Clone)").Length);
+			Assert.Equal(fired, Play.Clones("Bullet(Clone)").Length);
 		}
 
 		Play.Click(City, "PlayAreaUIControl.rightclick");
 		Play.Click(Player, "FireBullet.bulletfire");
-		Assert.Single(Clones("rocket(Clone)"));
+		Assert.Single(Play.Clones("rocket(Clone)"));
 		Assert.True(sound.RPGsound.isPlaying);
 		Assert.Equal("kali_rpg", anim.clip);
 
@@ -218,16 +213,16 @@ public class WeaponTests
 		Play.Click(Player, "FireBullet.bulletfire");
 		Play.Wait(0.9f);
 		Play.Click(Player, "FireBullet.bulletfire");
-		Assert.Single(Clones("Bullet(Clone)"));
+		Assert.Single(Play.Clones("Bullet(Clone)"));
 		Play.Wait(0.2f);
 		Play.Click(Player, "FireBullet.bulletfire");
-		Assert.Equal(2, Clones("Bullet(Clone)").Length);
+		Assert.Equal(2, Play.Clones("Bullet(Clone)").Length);
 
 		Play.Wait(1.1f);
 		Play.Click(City, "PlayAreaUIControl.rightclick");
 		Play.Click(Player, "FireBullet.bulletfire");
 		Play.Wait(1.5f);
-		Assert.Equal(2, Clones("Bullet(Clone)").Length);
+		Assert.Equal(2, Play.Clones("Bullet(Clone)").Length);
 		Assert.Equal(0, Play.Get<FireBullet>(Player).FIRETIME);
 		Play.Click(Player, "FireBullet.joypossion");
 		Play.NoErrors();
@@ -243,7 +238,7 @@ public class WeaponTests
 		Play.Wait(seconds);
 		Play.Click(Player, "FireBullet.bulletfireStop");
 		Play.Click(Player, "FireBullet.joypossion");
-		return Clones("Bullet(Clone)");
+		return Play.Clones("Bullet(Clone)");
 	}
 
 	static void Hit(GameObject bullet, GameObject target)
@@ -263,12 +258,12 @@ public class WeaponTests
 		Hit(shots[next++], mafia);
 		Assert.Equal(65f, mafia.GetComponent<mafiaFightControl>().mafiahealth);
 		Assert.True(mafia.GetComponent<mafiaFightControl>().mafiaHealthcanvas.enabled);
-		Assert.Empty(Clones("money(Clone)"));
+		Assert.Empty(Play.Clones("money(Clone)"));
 
 		GameObject gang = Play.Obj("Male_Character/jules_male1");
 		Hit(shots[next++], gang);
 		Assert.Equal(65f, gang.GetComponent<mafia_bag_gang_fight>().policeHealth);
-		Assert.Equal(gang.transform.position.y + 0.1f, Clones("money(Clone)").Single().transform.position.y, 3);
+		Assert.Equal(gang.transform.position.y + 0.1f, Play.Clones("money(Clone)").Single().transform.position.y, 3);
 
 		foreach (string name in new[] { "girl1", "male1", "woman1" })
 		{
@@ -277,7 +272,7 @@ public class WeaponTests
 			Assert.Equal(0f, citizen.GetComponent<womanFightControl1>().MaleHealth);
 			Assert.False(citizen.GetComponent<WanderMale>().enabled);
 		}
-		Assert.Equal(4, Clones("money(Clone)").Length);
+		Assert.Equal(4, Play.Clones("money(Clone)").Length);
 		Assert.Equal(300, Play.Pref("Total_Money"));
 		Assert.True(Play.Sound.GirlHit.isPlaying);
 
@@ -289,12 +284,12 @@ public class WeaponTests
 			Hit(shots[next++], car);
 		Assert.Equal(10f, damage.MaleHealth);
 		Assert.True(car.activeSelf);
-		Assert.Empty(Clones("Bomb_Blast(Clone)"));
+		Assert.Empty(Play.Clones("Bomb_Blast(Clone)"));
 		Hit(shots[next++], car);
 		Assert.Equal(0f, damage.MaleHealth);
 		Assert.False(car.activeSelf);
-		Assert.Single(Clones("Bomb_Blast(Clone)"));
-		Assert.Single(Clones("airandom2 (1)(Clone)"));
+		Assert.Single(Play.Clones("Bomb_Blast(Clone)"));
+		Assert.Single(Play.Clones("airandom2 (1)(Clone)"));
 		Assert.Equal(1300, Play.Pref("Total_Money"));
 		Assert.True(Play.Sound.tankblast.isPlaying);
 		Play.NoErrors();
@@ -313,7 +308,7 @@ public class WeaponTests
 			float health = i == 0 ? target.GetComponent<policefight>().mafiahealth
 				: i == 1 ? target.GetComponent<bag_man_death>().MaleHealth : target.GetComponent<male_brifcast>().MaleHealth;
 			Assert.Equal(65f, health);
-			Assert.Equal(target.transform.position.y + 0.1f, Clones("money(Clone)").Single().transform.position.y, 3);
+			Assert.Equal(target.transform.position.y + 0.1f, Play.Clones("money(Clone)").Single().transform.position.y, 3);
 			Assert.Contains(Play.Sound.ManHit, s => s.isPlaying);
 		}
 		Play.NoErrors();

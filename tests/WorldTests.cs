@@ -60,7 +60,7 @@ public class WorldTests
 		Assert.False(sound.PlayAreaSound[0].isPlaying);
 		Vector3 at = man.position;
 		Play.Wait(1);
-		EnemyTests.AssertNear(at, man.position);
+		Play.AssertNear(at, man.position);
 
 		Play.Click("mainPlayer", Pause + "PlayBT");
 		Assert.Equal(1f, Time.timeScale);
@@ -166,8 +166,8 @@ public class WorldTests
 		Play.Do("joy off");
 		EngineHost.Step();
 		Assert.True(Vector3.Distance(start, player.position) > 1.5f);
-		EnemyTests.AssertNear(new Vector3(player.position.x, 40, player.position.z), map.position);
-		EnemyTests.AssertNear(player.forward, map.up);
+		Play.AssertNear(new Vector3(player.position.x, 40, player.position.z), map.position);
+		Play.AssertNear(player.forward, map.up);
 
 		string[] targets = { "pistol", "male_2_with_bag" };
 		int[] levels = { 2, 6 };
@@ -205,7 +205,7 @@ public class WorldTests
 		EngineHost.Step();
 		EngineHost.Touch(new Vector2(30, 30), new Vector2(1000, 100));
 		EngineHost.Step();
-		EnemyTests.AssertNear(rest, cam.forward);
+		Play.AssertNear(rest, cam.forward);
 		Play.NoErrors();
 	}
 
