@@ -575,7 +575,7 @@ public static class Scenes {
 		Add<BoxCollider> (bike).size = new Vector3 (0.8f, 1.2f, 2);
 		Add<Rigidbody> (bike).mass = 200;
 		RealBikeDrive rbd = Add<RealBikeDrive> (bike);
-		rbd.FrontWheel = Wheel ("front_wheel", bike.transform, 0, 0.7f);
+		Wheel ("front_wheel", bike.transform, 0, 0.7f);
 		rbd.RearWheel = Wheel ("rear_wheel", bike.transform, 0, -0.7f);
 		rbd.MaxTorque = 40;
 		rbd.BrakeTorque = 60;

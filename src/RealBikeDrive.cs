@@ -6,7 +6,6 @@ using UnityEngine;
 /// </summary>
 public class RealBikeDrive : MonoBehaviour {
 
-	public WheelCollider FrontWheel;
 	public WheelCollider RearWheel;
 
 	public bool IsDriveUser;

@@ -70,9 +70,7 @@ namespace UnityEngine
 				return;
 			try
 			{
-				object result = m.Invoke(c, args);
-				if (result is IEnumerator && c is MonoBehaviour)
-					StartCoroutine((MonoBehaviour)c, null, (IEnumerator)result);
+				m.Invoke(c, args);
 			}
 			catch (Exception e)
 			{
