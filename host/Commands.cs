@@ -87,29 +87,6 @@ public static class Commands {
 		return string.Join (" ", t, from, to - from);
 	}
 
-	/// <summary>An object by path, active ones first (GameObject.Find), then hidden ones, as a
-	/// button on a hidden panel is still there.</summary>
-	public static GameObject FindAny (string path) {
-		GameObject go = GameObject.Find (path);
-		if (go != null)
-			return go;
-		bool anchored = path.StartsWith ("/");
-		string[] parts = path.TrimStart ('/').Split ('/');
-		foreach (GameObject each in EngineHost.Objects) {
-			if (!each)
-				continue;
-			Transform tr = each.transform;
-			int i = parts.Length - 1;
-			while (i >= 0 && tr != null && tr.gameObject.name == parts[i]) {
-				tr = tr.parent;
-				i--;
-			}
-			if (i < 0 && (!anchored || tr == null))
-				return each;
-		}
-		return null;
-	}
-
 	/// <summary>click &lt;path&gt; &lt;Component&gt;.&lt;method&gt; [int]</summary>
 	static string Click (string[] t) {
 		int last = t.Length - 1;
@@ -119,7 +96,7 @@ public static class Commands {
 		if (spec < 2 || !t[spec].Contains ("."))
 			return "usage: click <object path> <Component>.<method> [int]";
 		string path = Join (t, 1, spec);
-		GameObject go = FindAny (path);
+		GameObject go = EngineHost.FindAny (path);
 		if (go == null)
 			return "no object " + path;
 		string[] cm = t[spec].Split (new char[] { '.' }, 2);
@@ -142,8 +119,8 @@ public static class Commands {
 	/// <summary>The two objects' paths may hold spaces: the first split that names two objects wins.</summary>
 	static string Contact (string kind, string[] t, int from) {
 		for (int split = from + 1; split < t.Length; split++) {
-			GameObject a = FindAny (Join (t, from, split));
-			GameObject b = FindAny (Join (t, split, t.Length));
+			GameObject a = EngineHost.FindAny (Join (t, from, split));
+			GameObject b = EngineHost.FindAny (Join (t, split, t.Length));
 			if (a != null && b != null)
 				return EngineHost.Contact (kind, a, b) ? "ok" : "no contact (an object is inactive or its collider is missing or disabled)";
 		}
@@ -154,13 +131,13 @@ public static class Commands {
 	static string Show (string[] t) {
 		if (t.Length < 2)
 			return "usage: show <object path> [<Component>.<member>]";
-		GameObject go = FindAny (Join (t, 1, t.Length));
+		GameObject go = EngineHost.FindAny (Join (t, 1, t.Length));
 		if (go != null)
 			return go.activeInHierarchy ? "active" : "inactive";
 		if (t.Length < 3)
 			return "no object " + t[1];
 		string path = Join (t, 1, t.Length - 1);
-		go = FindAny (path);
+		go = EngineHost.FindAny (path);
 		if (go == null)
 			return "no object " + path;
 		string[] cm = t[t.Length - 1].Split (new char[] { '.' }, 2);

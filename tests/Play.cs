@@ -63,18 +63,7 @@ static class Play
 	/// <summary>An object by path, active or not.</summary>
 	public static GameObject Obj(string path)
 	{
-		GameObject go = GameObject.Find(path);
-		if (go != null)
-			return go;
-		foreach (GameObject o in EngineHost.Objects)
-			if (Path(o) == path.TrimStart('/') || o.name == path)
-				return o;
-		return null;
-	}
-
-	static string Path(GameObject go)
-	{
-		return go.transform.parent == null ? go.name : Path(go.transform.parent.gameObject) + "/" + go.name;
+		return EngineHost.FindAny(path);
 	}
 
 	public static T Get<T>(string path) where T : class

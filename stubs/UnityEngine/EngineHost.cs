@@ -135,7 +135,14 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Every live object, active or not (the host looks up buttons on hidden panels).</summary>
+		/// <summary>An object by path as GameObject.Find has it, or else a hidden one, as a button
+		/// on a hidden panel is still there to press.</summary>
+		public static GameObject FindAny(string path)
+		{
+			return World.Find(path, true) ?? World.Find(path, false);
+		}
+
+		/// <summary>Every live object, active or not.</summary>
 		public static IEnumerable<GameObject> Objects
 		{
 			get { return World.Objects.ToArray(); }
