@@ -626,21 +626,7 @@ public static class Scenes {
 		Transform hand = Chain (police.transform, HandPath);
 		Add<BoxCollider> (hand.gameObject).isTrigger = true;
 		Add<policehandfight> (hand.gameObject);
-		GameObject gun = Obj ("gun", hand);
-		GameObject trigger = Obj ("firing_trigger", police.transform);
-		Trigger (trigger, 8);
-		police_shoot ps = Add<police_shoot> (trigger);
-		ps.mafia = police;
-		ps.gun = gun;
-		ps.mafiashooting = police.GetComponent<Animation> ();
-		ps.dist = 8;
-		ps.bullet = enemyBullet;
-		ps.bulletPOS = Obj ("bulletPOS", gun.transform, new Vector3 (0, 0, 0.3f)).transform;
-		ps.Pistol_mozeel_point = Obj ("Pistol_mozeel_point", gun.transform, new Vector3 (0, 0, 0.3f));
-		ps.Pistol_somke_point = Obj ("Pistol_somke_point", gun.transform, new Vector3 (0, 0, 0.3f));
-		ps.Terrorist_Mozzel = flash;
-		ps.somke_effect = smoke;
-		ps.materials = flashMaterials;
+		Gunman<police_shoot> (police, hand);
 		police.SetActive (false);
 		gh.police_man = police;
 
@@ -692,6 +678,25 @@ public static class Scenes {
 		gh.girltakecar = girl;
 	}
 
+	/// <summary>A gun in the hand and a firing_trigger with the shooting script: firingShootTrigger
+	/// and police_shoot hold the same fields.</summary>
+	static void Gunman<T> (GameObject person, Transform hand) where T : MonoBehaviour, new() {
+		GameObject gun = Obj ("gun", hand);
+		GameObject trigger = Obj ("firing_trigger", person.transform);
+		Trigger (trigger, 8);
+		T shooter = Add<T> (trigger);
+		Vector3 muzzle = new Vector3 (0, 0, 0.3f);
+		object[] fields = {
+			"mafia", person, "gun", gun, "mafiashooting", person.GetComponent<Animation> (), "dist", 8f,
+			"bullet", enemyBullet, "bulletPOS", Obj ("bulletPOS", gun.transform, muzzle).transform,
+			"Pistol_mozeel_point", Obj ("Pistol_mozeel_point", gun.transform, muzzle),
+			"Pistol_somke_point", Obj ("Pistol_somke_point", gun.transform, muzzle),
+			"Terrorist_Mozzel", flash, "somke_effect", smoke, "materials", flashMaterials
+		};
+		for (int i = 0; i < fields.Length; i += 2)
+			typeof(T).GetField ((string)fields[i]).SetValue (shooter, fields[i + 1]);
+	}
+
 	static void Mafia (Transform parent, string name, Vector3 at, bool look) {
 		GameObject m = Person (name, parent, at, "mafia", "police_walk");
 		Animation anim = m.GetComponent<Animation> ();
@@ -700,21 +705,7 @@ public static class Scenes {
 		fc.mafiaHealthcanvas = HealthCanvas (m.transform, out fc.scr1);
 		Transform hand = Chain (m.transform, HandPath);
 		Add<CharacterController> (hand.gameObject);
-		GameObject gun = Obj ("gun", hand);
-		GameObject trigger = Obj ("firing_trigger", m.transform);
-		Trigger (trigger, 8);
-		firingShootTrigger fst = Add<firingShootTrigger> (trigger);
-		fst.mafia = m;
-		fst.gun = gun;
-		fst.mafiashooting = anim;
-		fst.dist = 8;
-		fst.bullet = enemyBullet;
-		fst.bulletPOS = Obj ("bulletPOS", gun.transform, new Vector3 (0, 0, 0.3f)).transform;
-		fst.Pistol_mozeel_point = Obj ("Pistol_mozeel_point", gun.transform, new Vector3 (0, 0, 0.3f));
-		fst.Pistol_somke_point = Obj ("Pistol_somke_point", gun.transform, new Vector3 (0, 0, 0.3f));
-		fst.Terrorist_Mozzel = flash;
-		fst.somke_effect = smoke;
-		fst.materials = flashMaterials;
+		Gunman<firingShootTrigger> (m, hand);
 		if (look) {
 			GameObject watch = Obj ("mafia_trigger", m.transform);
 			Trigger (watch, 12);
