@@ -193,6 +193,8 @@ public static class Scenes {
 		Canvas level = UICanvas ("LevelCanvas", menu.transform);
 		Canvas language = UICanvas ("LanguageCanvas", menu.transform);
 		UI (lh, main.transform, "PlayTXT", "settingTXT", "freeCoinTXT", "moreGameTXT", "rateUsTXT");
+		foreach (string button in new string[] { "FreeCoinsBT", "RateUsBT", "MoreGamesBT" })
+			UIButton (button, main.transform);
 		UI (lh, setting.transform, "sett_Menu", "SoundTXT", "MusicTXT", "OnTXT", "OffTXT", "OnTXT1", "OffTXT1");
 		UI (lh, language.transform, "lanluageTXT", "chi_simpTXT", "chi_trTXT", "engTXT", "japaneTXT", "koreanTXT", "spnishTXT");
 		lh.langunge = language;

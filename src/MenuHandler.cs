@@ -1,8 +1,9 @@
 using UnityEngine;
+using System.Collections;
 
 /// <summary>
-/// The Splash menu's buttons: settings with sound and music on or off, the level choice and the
-/// language picker. A first run stores the defaults: level 1 unlocked, sound and music on.
+/// The Splash menu's buttons: settings with sound and music on or off, the level choice, free
+/// coins, rate us, more games and the language picker. A first run stores the defaults: level 1 unlocked, sound and music on.
 /// </summary>
 public class MenuHandler : MonoBehaviour {
 
@@ -61,14 +62,50 @@ public class MenuHandler : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Starts a level only when it is unlocked: level 3 needs unlockLevel 3 or more.
+	/// Starts a level only when it is unlocked: level 3 needs unlockLevel 3 or more. The menu
+	/// music ends as the level loads.
 	/// </summary>
 	public void LevelClick (int level) {
 		FindSound ().BTEffect ();
 		if (level <= PlayerPrefs.GetInt ("unlockLevel")) {
 			PlayerPrefs.SetInt ("GRAND_LEVEL", level);
+			FindSound ().StartBKStop ();
 			Application.LoadLevel ("Loading");
 		}
+	}
+
+	public void FreeCoinsClick () {
+		FindSound ().BTEffect ();
+		StartCoroutine (checkInternetConnectionFreeApp ());
+	}
+
+	/// <summary>
+	/// As the completion panel's Free Coins: 100 coins and an interstitial only when the request
+	/// completes without an error.
+	/// </summary>
+	IEnumerator checkInternetConnectionFreeApp () {
+		WWW www = new WWW ("http://google.com");
+		yield return www;
+		if (www.error == null) {
+			PlayerPrefs.SetInt ("Total_Money", PlayerPrefs.GetInt ("Total_Money") + 100);
+			FindAds ().ShowIntersialGoogle ();
+			GoogleMobileAdsDemoScript.adscheck = true;
+		}
+	}
+
+	GoogleMobileAdsDemoScript FindAds () {
+		GameObject go = GameObject.Find ("Ads");
+		return go.GetComponent<GoogleMobileAdsDemoScript> ();
+	}
+
+	public void RateUsClick () {
+		FindSound ().BTEffect ();
+		FindAds ().RateUs ();
+	}
+
+	public void MoreGamesClick () {
+		FindSound ().BTEffect ();
+		FindAds ().MoreGames ();
 	}
 
 	public void LanguageClick () {

@@ -1,11 +1,5 @@
 // Jobs 4 (level start and briefing), 5 (level goals, completion, next/replay/home) and 6 (free coins, rate us, more games).
 using System;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading;
-using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -173,65 +167,27 @@ public class LevelTests
 	[Fact]
 	public void FreeCoinsComeOnlyWithAnAnswerAndTheButtonRestsThreeSeconds()
 	{
-		TcpListener server = new TcpListener(IPAddress.Loopback, 0);
-		server.Start();
-		string proxy = "http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port;
-		Environment.SetEnvironmentVariable("http_proxy", proxy);
-		Environment.SetEnvironmentVariable("HTTP_PROXY", proxy);
-		int answered = 0;
-		Task.Run(() =>
-		{
-			foreach (string reply in new string[] { "503 Service Unavailable\r\nContent-Length: 0", "200 OK\r\nContent-Length: 2" })
-				using (TcpClient client = server.AcceptTcpClient())
-				{
-					NetworkStream stream = client.GetStream();
-					StreamReader request = new StreamReader(stream);
-					while (!string.IsNullOrEmpty(request.ReadLine())) { }
-					byte[] bytes = Encoding.ASCII.GetBytes("HTTP/1.1 " + reply + "\r\nConnection: close\r\n\r\n" + (reply.StartsWith("200") ? "ok" : ""));
-					stream.Write(bytes, 0, bytes.Length);
-					stream.Flush();
-					Interlocked.Increment(ref answered);
-				}
-		});
-		try
-		{
-			Play.Level(1, "Total_Money", 500);
-			gamehandle gh = Handle;
-			int ads = Play.Ads.Interstitials;
-			Play.Click("MapCamera", "gamehandle.FreeCoinsBT");
-			Assert.False(gh.FreeBT.interactable);
-			// The request runs in real time: wait for the answer, then let frames pass until it is read.
-			Assert.True(SpinWait.SpinUntil(() => answered == 1, 10000));
-			for (int i = 0; i < 10; i++)
-			{
-				Thread.Sleep(20);
-				Play.Wait(1 / 30f);
-			}
-			Assert.Equal(500, Play.Pref("Total_Money"));
-			Assert.Equal(ads, Play.Ads.Interstitials);
-			Assert.False(gh.FreeBT.interactable);
-			Play.Wait(3);
-			Assert.True(gh.FreeBT.interactable);
+		Play.Level(1, "Total_Money", 500);
+		gamehandle gh = Handle;
+		int ads = Play.Ads.Interstitials;
+		Play.Serve("503 Service Unavailable");
+		Play.Click("MapCamera", "gamehandle.FreeCoinsBT");
+		Assert.False(gh.FreeBT.interactable);
+		Play.Answered(() => false);
+		Assert.Equal(500, Play.Pref("Total_Money"));
+		Assert.Equal(ads, Play.Ads.Interstitials);
+		Assert.False(gh.FreeBT.interactable);
+		Play.Wait(3);
+		Assert.True(gh.FreeBT.interactable);
 
-			Play.Click("MapCamera", "gamehandle.FreeCoinsBT");
-			Assert.True(SpinWait.SpinUntil(() => answered == 2, 10000));
-			for (int i = 0; i < 100 && Play.Pref("Total_Money") == 500; i++)
-			{
-				Thread.Sleep(20);
-				Play.Wait(1 / 30f);
-			}
-			Assert.Equal(600, Play.Pref("Total_Money"));
-			Assert.Equal(ads + 1, Play.Ads.Interstitials);
+		Play.Serve("200 OK");
+		Play.Click("MapCamera", "gamehandle.FreeCoinsBT");
+		Play.Answered(() => Play.Pref("Total_Money") != 500);
+		Assert.Equal(600, Play.Pref("Total_Money"));
+		Assert.Equal(ads + 1, Play.Ads.Interstitials);
 
-			Play.Click("MapCamera", "gamehandle.rateusBT");
-			Play.Click("MapCamera", "gamehandle.MoreGamesBT");
-			Play.NoErrors();
-		}
-		finally
-		{
-			server.Stop();
-			Environment.SetEnvironmentVariable("http_proxy", null);
-			Environment.SetEnvironmentVariable("HTTP_PROXY", null);
-		}
+		Play.Click("MapCamera", "gamehandle.rateusBT");
+		Play.Click("MapCamera", "gamehandle.MoreGamesBT");
+		Play.NoErrors();
 	}
 }

@@ -1,5 +1,7 @@
-// The start's own commands, jobs 1 (language picker), 2 (menu settings and level choice) and 3 (loading screen).
+// The start's own commands, jobs 1 (language picker), 2 (menu settings and level choice), 3 (loading screen)
+// and 6 (the menu's free coins, rate us, more games).
 using System;
+using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -42,16 +44,19 @@ public class MenuTests
 	[Fact]
 	public void LevelChoiceStartsOnlyUnlockedLevels()
 	{
-		Play.Open("Splash", "InitMenuSet", 100, "unlockLevel", 3);
+		Play.Open("Splash", "InitMenuSet", 100, "unlockLevel", 3, "gang_Music", 1);
+		AudioSource music = Play.Sound.BackGroundSound;
 		Play.Click("menu", "MenuHandler.PlayClick");
 		Assert.True(Play.Get<MenuHandler>("menu").levelCanvas.enabled);
 		Play.Click("menu", "MenuHandler.LevelClick", 4);
 		Play.Wait(0.1f);
 		Assert.Equal(0, Play.Pref("GRAND_LEVEL"));
 		Assert.Equal("Splash", EngineHost.LoadedScene);
+		Assert.True(music.isPlaying);
 		Play.Click("menu", "MenuHandler.LevelClick", 3);
 		Assert.Equal(3, Play.Pref("GRAND_LEVEL"));
 		Assert.Equal("Loading", EngineHost.LoadedScene);
+		Assert.False(music.isPlaying);
 		Play.NoErrors();
 	}
 
@@ -78,6 +83,44 @@ public class MenuTests
 		Assert.False(Play.Sound.BackGroundSound.isPlaying);
 		Play.Click("menu", "MenuHandler.MusicOnClick");
 		Assert.True(Play.Sound.BackGroundSound.isPlaying);
+		Play.NoErrors();
+	}
+
+	[Fact]
+	public void FreeCoinsComeOnlyWithAnAnswerRateUsAndMoreGamesGoThroughTheAds()
+	{
+		Play.Open("Splash", "Total_Money", 500);
+		GoogleMobileAdsDemoScript.adscheck = false;
+		int ads = Play.Ads.Interstitials;
+		Play.Serve("503 Service Unavailable");
+		Play.Click("menu", "MenuHandler.FreeCoinsClick");
+		Assert.True(Play.Sound.BTSound.isPlaying);
+		Play.Answered(() => false);
+		Assert.Equal(500, Play.Pref("Total_Money"));
+		Assert.Equal(ads, Play.Ads.Interstitials);
+		Assert.False(GoogleMobileAdsDemoScript.adscheck);
+
+		Play.Serve("200 OK");
+		Play.Click("menu", "MenuHandler.FreeCoinsClick");
+		Play.Answered(() => Play.Pref("Total_Money") != 500);
+		Assert.Equal(600, Play.Pref("Total_Money"));
+		Assert.Equal(ads + 1, Play.Ads.Interstitials);
+		Assert.True(GoogleMobileAdsDemoScript.adscheck);
+
+		TextWriter console = Console.Out;
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		try
+		{
+			Play.Click("menu", "MenuHandler.RateUsClick");
+			Play.Click("menu", "MenuHandler.MoreGamesClick");
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		Assert.Equal("Ads: would open the store page to rate the game" + Environment.NewLine
+			+ "Ads: would open the store's list of more games" + Environment.NewLine, output.ToString());
 		Play.NoErrors();
 	}
 

@@ -3,6 +3,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -111,6 +116,57 @@ static class Play
 			if (line.StartsWith(key + "="))
 				return line.Substring(key.Length + 1);
 		return null;
+	}
+
+	static TcpListener proxy;
+	static readonly Queue<string> statuses = new Queue<string>();
+	static int served, answered;
+
+	/// <summary>
+	/// WWW's next request gets that status line ("200 OK") from a proxy on this machine, set in the
+	/// environment once, before the first request, as HttpClient reads it only then.
+	/// </summary>
+	public static void Serve(string status)
+	{
+		if (proxy == null)
+		{
+			proxy = new TcpListener(IPAddress.Loopback, 0);
+			proxy.Start();
+			string address = "http://127.0.0.1:" + ((IPEndPoint)proxy.LocalEndpoint).Port;
+			Environment.SetEnvironmentVariable("http_proxy", address);
+			Environment.SetEnvironmentVariable("HTTP_PROXY", address);
+			Task.Run(() =>
+			{
+				while (true)
+					using (TcpClient client = proxy.AcceptTcpClient())
+					{
+						NetworkStream stream = client.GetStream();
+						StreamReader request = new StreamReader(stream);
+						while (!string.IsNullOrEmpty(request.ReadLine())) { }
+						string reply;
+						lock (statuses)
+							reply = statuses.Dequeue();
+						byte[] bytes = Encoding.ASCII.GetBytes("HTTP/1.1 " + reply + "\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+						stream.Write(bytes, 0, bytes.Length);
+						stream.Flush();
+						Interlocked.Increment(ref answered);
+					}
+			});
+		}
+		lock (statuses)
+			statuses.Enqueue(status);
+		served++;
+	}
+
+	/// <summary>Waits for the proxy's answer (it comes in real time), then runs up to 30 frames until read().</summary>
+	public static void Answered(Func<bool> read)
+	{
+		Assert.True(SpinWait.SpinUntil(() => answered == served, 10000));
+		for (int i = 0; i < 30 && !read(); i++)
+		{
+			Thread.Sleep(20);
+			Wait(1 / 30f);
+		}
 	}
 
 	public static void NoErrors()
