@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Walks its character forward at speed and turns it to a new heading every
-/// directionChangeInterval seconds, playing its walk clip. Disabling it stops the walk.
+/// directionChangeInterval seconds, playing its walk clip. Disabling it stops the walk, and so
+/// does the loss of its CharacterController, which every death destroys.
 /// </summary>
 public class WanderMale : MonoBehaviour {
 
@@ -14,19 +15,17 @@ public class WanderMale : MonoBehaviour {
 	private float timer;
 
 	void Update () {
+		CharacterController controller = GetComponent<CharacterController> ();
+		if (controller == null)
+			return;
+
 		timer += Time.deltaTime;
 		if (timer >= directionChangeInterval) {
 			timer = 0;
 			transform.Rotate (0, Random.Range (-maxHeadingChange, maxHeadingChange), 0);
 		}
 
-		CharacterController controller = GetComponent<CharacterController> ();
-		if (controller != null) {
-			controller.SimpleMove (transform.forward * speed);
-		}
-		else {
-			transform.Translate (Vector3.forward * speed * Time.deltaTime);
-		}
+		controller.SimpleMove (transform.forward * speed);
 
 		Animation anim = GetComponent<Animation> ();
 		if (anim != null && !anim.IsPlaying (walkAnimation)) {

@@ -227,6 +227,18 @@ public class EnemyTests
 		Play.Wait(1);
 		Play.AssertNear(start, man.position);
 
+		// A death destroys the walker's controller: he stays, unturned, with the clip he was given.
+		Transform dead = Play.Obj("Citizen_character/male2").transform;
+		UnityEngine.Object.Destroy(dead.GetComponent<CharacterController>());
+		EngineHost.Step();
+		dead.GetComponent<Animation>().Play("kali_death");
+		start = dead.position;
+		heading = dead.eulerAngles.y;
+		Play.Wait(4.1f);
+		Play.AssertNear(start, dead.position);
+		Assert.Equal(heading, dead.eulerAngles.y);
+		Assert.Equal("kali_death", dead.GetComponent<Animation>().clip);
+
 		// GF stands (her wall turns the walk off) until the bike comes, then walks forward.
 		Play.Level(5);
 		Transform gf = Play.Obj("GF").transform;
