@@ -40,6 +40,10 @@ public static class Commands {
 			return Contact (t[1], t, 2);
 		case "collide":
 			return t.Length < 3 ? "usage: collide <object> <other>" : Contact ("collide", t, 1);
+		case "slip":
+			return t.Length < 3 ? "usage: slip <wheel object path> <value>" : Answer<WheelCollider> (t, 1, w => w.sidewaysSlip = Number (t[t.Length - 1]));
+		case "velocity":
+			return t.Length < 5 ? "usage: velocity <object path> <x> <y> <z>" : Answer<Rigidbody> (t, 3, r => r.velocity = new Vector3 (Number (t[t.Length - 3]), Number (t[t.Length - 2]), Number (t[t.Length - 1])));
 		case "key":
 			if (t.Length != 3 || (t[1] != "down" && t[1] != "up"))
 				return "usage: key down|up <name>";
@@ -76,7 +80,7 @@ public static class Commands {
 		case "quit":
 			return "bye";
 		}
-		return "unknown command: " + t[0] + " (click, trigger, collide, key, touch, joy, wait, show, pref, scene, quit)";
+		return "unknown command: " + t[0] + " (click, trigger, collide, slip, velocity, key, touch, joy, wait, show, pref, scene, quit)";
 	}
 
 	static float Number (string s) {
@@ -125,6 +129,19 @@ public static class Commands {
 				return EngineHost.Contact (kind, a, b) ? "ok" : "no contact (an object is inactive or its collider is missing or disabled)";
 		}
 		return "no such objects: " + Join (t, from, t.Length);
+	}
+
+	/// <summary>What physics would answer: sets a member of the component on the object whose path comes before the last count words.</summary>
+	static string Answer<T> (string[] t, int count, Action<T> set) where T : Component {
+		string path = Join (t, 1, t.Length - count);
+		GameObject go = EngineHost.FindAny (path);
+		if (go == null)
+			return "no object " + path;
+		T c = go.GetComponent<T> ();
+		if (c == null)
+			return "no component " + typeof(T).Name + " on " + path;
+		set (c);
+		return "ok";
 	}
 
 	/// <summary>show &lt;path&gt; [&lt;Component&gt;[.&lt;member&gt;]]</summary>

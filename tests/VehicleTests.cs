@@ -62,6 +62,15 @@ public class VehicleTests
 		Assert.True(Play.Sound.HighAcc.isPlaying);
 		Press("RunClickDown");
 		AssertRear(car, 65, 0);
+		Camera cam = Play.Get<Camera>("Main Camera");
+		Assert.Equal(60f, cam.fieldOfView);
+		// Above its top speed of 45 km/h the car cuts the torque and brakes; the camera widens.
+		Assert.Equal("ok", Play.Do("velocity AI_Car_1 0 0 20"));
+		EngineHost.Step();
+		AssertRear(car, 0, 50);
+		Assert.Equal(72f, Play.Sound.CurentSpeed);
+		Assert.Equal(70f, cam.fieldOfView, 3);
+		Play.Do("velocity AI_Car_1 0 0 0");
 		Press("RunClickUp");
 		AssertRear(car, 0, 50);
 		Press("BreakOn");
@@ -198,8 +207,9 @@ public class VehicleTests
 		Assert.True(wheels.All(w => w.GetComponent<cskid>().enabled));
 		Assert.Equal(0, Play.Clones("Mark").Length);
 
-		foreach (WheelCollider w in wheels)
-			w.sidewaysSlip = 1.5f;
+		Assert.Equal("no object AI_Car_1/RL1 (1)", Play.Do("slip AI_Car_1/RL1 (1) 1.5"));
+		Assert.Equal("ok", Play.Do("slip AI_Car_1/collider/RL1 (1) 1.5"));
+		Assert.Equal("ok", Play.Do("slip AI_Car_1/collider/RR1 (1) 1.5"));
 		for (int i = 0; i < 3; i++, car.transform.position += new Vector3(0, 0, 0.5f))
 			EngineHost.Step();
 		Assert.True(car.smoke1.activeSelf && car.smoke2.activeSelf && Play.Sound.carskidsound.isPlaying);
@@ -214,8 +224,8 @@ public class VehicleTests
 			Assert.Equal(0.5f, Vector3.Distance(left[i].vertices[0], left[i].vertices[3]), 3);
 		}
 
-		foreach (WheelCollider w in wheels)
-			w.sidewaysSlip = -1.4f;
+		Play.Do("slip AI_Car_1/collider/RL1 (1) -1.4");
+		Play.Do("slip AI_Car_1/collider/RR1 (1) -1.4");
 		EngineHost.Step();
 		Assert.False(car.smoke1.activeSelf || car.smoke2.activeSelf || Play.Sound.carskidsound.isPlaying);
 		Assert.Equal(6, Play.Clones("Mark").Length);
