@@ -3,7 +3,8 @@ using System.Collections;
 
 /// <summary>
 /// The Splash menu's buttons: settings with sound and music on or off, the level choice, free
-/// coins, rate us, more games and the language picker. A first run stores the defaults: level 1 unlocked, sound and music on.
+/// coins, rate us, more games and the language picker. A first run stores the defaults: level 1
+/// unlocked, sound and music on.
 /// </summary>
 public class MenuHandler : MonoBehaviour {
 
