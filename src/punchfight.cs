@@ -80,9 +80,7 @@ public class punchfight : MonoBehaviour {
 				Destroy(mafian.GetComponent<CharacterController>());
 				// Each kill through this component adds 100 to the saved money total.
 				PlayerPrefs.SetInt("Total_Money",PlayerPrefs.GetInt("Total_Money")+100);
-				// This removes the object carrying this component, not the victim, 50 seconds
-				// later.
-				Destroy(this.gameObject, 50);
+				Destroy(col.gameObject, 50);
 			}
 			
 			
@@ -121,7 +119,7 @@ public class punchfight : MonoBehaviour {
 				mafian.GetComponent<Animation>().CrossFade("kali_death");
 				Destroy(mafian.GetComponent<CharacterController>());
 				PlayerPrefs.SetInt("Total_Money",PlayerPrefs.GetInt("Total_Money")+ 100);
-				Destroy(this.gameObject, 50);
+				Destroy(col.gameObject, 50);
 			}
 			
 			GameObject gobj=GameObject.Find("ForSound");
@@ -153,7 +151,7 @@ public class punchfight : MonoBehaviour {
 				mafian.GetComponent<Animation>().CrossFade("girl_death");
 				Destroy(mafian.GetComponent<CharacterController>());
 				PlayerPrefs.SetInt("Total_Money",PlayerPrefs.GetInt("Total_Money")+100);
-				Destroy(this.gameObject, 50);
+				Destroy(col.gameObject, 50);
 			}
 			
 			GameObject gobj=GameObject.Find("ForSound");
@@ -178,7 +176,7 @@ public class punchfight : MonoBehaviour {
 				mafian.GetComponent<Animation>().CrossFade("male2_3_death");
 				Destroy(mafian.GetComponent<CharacterController>());
 				PlayerPrefs.SetInt("Total_Money",PlayerPrefs.GetInt("Total_Money")+100);
-				Destroy(this.gameObject, 50);
+				Destroy(col.gameObject, 50);
 			}
 			
 			GameObject gobj=GameObject.Find("ForSound");
@@ -211,7 +209,7 @@ public class punchfight : MonoBehaviour {
 				mafian.GetComponent<Animation>().CrossFade("male2_3_death");
 				Destroy(mafian.GetComponent<CharacterController>());
 				PlayerPrefs.SetInt("Total_Money",PlayerPrefs.GetInt("Total_Money")+100);
-				Destroy(this.gameObject, 50);
+				Destroy(col.gameObject, 50);
 			}
 			
 			GameObject gobj=GameObject.Find("ForSound");
@@ -242,7 +240,7 @@ public class punchfight : MonoBehaviour {
 				mafian.GetComponent<Animation>().CrossFade("woman2_death");
 				Destroy(mafian.GetComponent<CharacterController>());
 				PlayerPrefs.SetInt("Total_Money",PlayerPrefs.GetInt("Total_Money")+100);
-				Destroy(this.gameObject, 50);
+				Destroy(col.gameObject, 50);
 			}
 			
 			GameObject gobj=GameObject.Find("ForSound");

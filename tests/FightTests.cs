@@ -100,6 +100,17 @@ public class FightTests
 		Assert.True(Play.Touch("enter", Arm, "Citizen_character/woman1"));
 		Assert.Equal(70f, Health("Citizen_character/woman1"));
 		Assert.True(Play.Sound.GirlHit.isPlaying);
+
+		for (int i = 0; i < 3; i++)
+			Play.Touch("enter", Arm, "Citizen_character/woman1");
+		Assert.Equal(0f, Health("Citizen_character/woman1"));
+		Play.Wait(16f);
+		Play.Click("MapCamera", "gamehandle.letsGo1");
+		Play.Wait(50.5f);
+		Assert.Null(Play.Obj("Citizen_character/woman1"));
+		Assert.All(new[] { "gun_pistol", "gun_shotgun", "gun_ak47", "gun_machinegun", "gun_RPG" }, g => Assert.NotNull(Play.Obj(Hand + "/" + g)));
+		Play.Click(Player, Moves + "PunchBT");
+		Play.Wait(1.1f);
 		Play.NoErrors();
 	}
 
