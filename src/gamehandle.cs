@@ -770,7 +770,7 @@ public partial class gamehandle : MonoBehaviour {
             go.GetComponent<Animation>().Play("kali_idle");
         }
 
-        // Only levels 1 to 14 have a briefing image shown here. Level 1 also shows mission1.
+        // Each level 1 to 15 shows its briefing image here. Level 1 also shows mission1.
         int CurentLevel = PlayerPrefs.GetInt("GRAND_LEVEL");
         if (CurentLevel == 1)
         {
@@ -843,6 +843,11 @@ public partial class gamehandle : MonoBehaviour {
         {
 
             MisionLevelImage[13].enabled = true;
+        }
+        else if (CurentLevel == 15)
+        {
+
+            MisionLevelImage[14].enabled = true;
         }
       
 

@@ -154,6 +154,8 @@ public class LevelTests
 	{
 		Play.Level(15);
 		Play.Wait(15.2f);
+		Assert.True(Handle.MisionLevelImage[14].enabled);
+		Assert.Equal(Lang("mision15"), Handle.MisionLevelImage[14].text);
 		Play.Click("MapCamera", "gamehandle.letsGo1");
 		Play.Wait(83);
 		Assert.Equal(15, Play.Pref("unlockLevel"));
