@@ -633,9 +633,10 @@ public static class Scenes {
 		gh.police_man = police;
 
 		GameObject bag = Obj ("male_2_with_bag", null, V (-490, 372), "bagman");
+		// Hits land on its box, which stays when a hit or the death removes the controller.
 		Add<CharacterController> (bag);
+		Add<BoxCollider> (bag);
 		Add<Animation> (bag);
-		Add<Canvas> (bag);
 		bag_man_death bmd = Add<bag_man_death> (bag);
 		bmd.MaleHealth = 100;
 		bmd.playerarrow2 = arrow;
@@ -647,6 +648,7 @@ public static class Scenes {
 
 		GameObject brifcase = Obj ("male_brifcase", null, V (-506, 166), "brifcaseman");
 		Add<CharacterController> (brifcase);
+		Add<BoxCollider> (brifcase);
 		Add<Animation> (brifcase);
 		male_brifcast mb = Add<male_brifcast> (brifcase);
 		mb.MaleHealth = 100;

@@ -122,7 +122,7 @@ public class DestroyBullet : MonoBehaviour
 				GameObject mgo = GameObject.Find(mafiacanvas);
 				Canvas cvv = mgo.GetComponent<Canvas>();
 				cvv.enabled=true;
-				StartCoroutine(DisableCanas(col.gameObject));
+				mafiaFC.StartCoroutine(DisableCanas(col.gameObject));
 				
 				col.gameObject.GetComponent<Animation>().CrossFade("kali_death");
 				
@@ -147,7 +147,7 @@ public class DestroyBullet : MonoBehaviour
 				GameObject mgo = GameObject.Find(mafiacanvas);
 				Canvas cvv = mgo.GetComponent<Canvas>();
 				cvv.enabled=true;
-				StartCoroutine(DisableCanas(col.gameObject));
+				MBGF.StartCoroutine(DisableCanas(col.gameObject));
 				
 				col.gameObject.GetComponent<Animation>().CrossFade("kali_receive");
 				
@@ -193,7 +193,7 @@ public class DestroyBullet : MonoBehaviour
 				GameObject clonelog = Instantiate(money, poss, Quaternion.identity) as GameObject;
 				
 				
-				StartCoroutine(DisableCanas(col.gameObject));
+				pf.StartCoroutine(DisableCanas(col.gameObject));
 				col.gameObject.GetComponent<Animation>().CrossFade("kali_death");
 				
 				pf.mafiaTakeDamage(35f);
@@ -209,14 +209,14 @@ public class DestroyBullet : MonoBehaviour
 				GameObject go6 = GameObject.Find("male_2_with_bag");
 				bag_man_death bmd = go6.GetComponent<bag_man_death>();
 				
-				GameObject go7 = GameObject.Find("male_2_with_bag");
+				GameObject go7 = GameObject.Find("/male_2_with_bag/canvas");
 				Canvas cvv1 = go7.GetComponent<Canvas>();
 				cvv1.enabled=true;
 				
 				Vector3 possa = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y+0.1f,col.gameObject.transform.position.z);
 				GameObject clonelog = Instantiate(money, possa, Quaternion.identity) as GameObject;
 				
-				StartCoroutine(DisableCanas(col.gameObject));
+				bmd.StartCoroutine(DisableCanas(col.gameObject));
 				col.gameObject.GetComponent<Animation>().CrossFade("male2_3_death");
 				
 				bmd.MaleTakeDamage(35f);
@@ -232,7 +232,7 @@ public class DestroyBullet : MonoBehaviour
 			GameObject go8 = GameObject.Find("male_brifcase");
 			male_brifcast mb = go8.GetComponent<male_brifcast>();
 			
-			GameObject go9 = GameObject.Find("male_brifcase");
+			GameObject go9 = GameObject.Find("/male_brifcase/canvas");
 			if(go9)
 			{
 				Canvas cvv1 = go9.GetComponent<Canvas>();
@@ -245,7 +245,7 @@ public class DestroyBullet : MonoBehaviour
 			Vector3 poss1 = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y+0.1f,col.gameObject.transform.position.z);
 			GameObject clonelog = Instantiate(money, poss1, Quaternion.identity) as GameObject;
 			
-			StartCoroutine(DisableCanas(col.gameObject));
+			mb.StartCoroutine(DisableCanas(col.gameObject));
 			col.gameObject.GetComponent<Animation>().CrossFade("male2_3_death");
 			
 			mb.MaleTakeDamage(35f);

@@ -1056,6 +1056,7 @@ public class Hero : MonoBehaviour
         bg_sound.tankrunStop();
         BikeHero.SetActive(false);
         BikeHero.GetComponent<Animation>().Stop("kali_seat");
+        curentHero.SetActive(true);
 
 
         // This is read before the reset at the end of the method. Once that reset runs, the id is

@@ -56,7 +56,7 @@ public class MafiaShootTrigger : MonoBehaviour {
 	public void OnTriggerExit(Collider col){
 
 		// Runs for every collider that leaves, whatever its tag.
-		mafia.transform.rotation = Quaternion.Euler(0, this.transform.rotation.y, 0);
+		mafia.transform.rotation = Quaternion.Euler(0, this.transform.eulerAngles.y, 0);
 				
 		if(col.gameObject.tag == "Player" || col.gameObject.tag == "ENEMY") 
 			{

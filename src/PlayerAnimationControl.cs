@@ -308,8 +308,7 @@ public class PlayerAnimationControl : MonoBehaviour
     }
 	
 	/// <summary>
-	/// Enables the toe collider and never disables it again here, unlike the foot collider used by
-	/// KickBT.
+	/// Enables the toe collider for 0.8 seconds, as KickBT does the foot collider.
 	/// </summary>
 	public void KickDeathBT()                                     
     {
@@ -317,7 +316,14 @@ public class PlayerAnimationControl : MonoBehaviour
 		target.GetComponent<Collider>().enabled = true;
 		GetComponent<Animation>().CrossFade("kali_kickDeath");
 		stickObj.SetActive(false);    
+		StartCoroutine(KickDeathWait(target));
     }
+
+	private IEnumerator KickDeathWait(GameObject target)
+	{
+		yield return new WaitForSeconds(0.8f);
+		target.GetComponent<Collider>().enabled = false;
+	}
 
     public void KickBT()                                     
     { 
@@ -374,8 +380,7 @@ public class PlayerAnimationControl : MonoBehaviour
     } 
 	
 	/// <summary>
-	/// punching3 drives the forward lunge in Update for up to 0.3 seconds unless PunchBT clears it
-	/// earlier.
+	/// punching3 drives the forward lunge in Update for 0.3 seconds.
 	/// </summary>
 	private IEnumerator punchingmove()                                 
     {
@@ -419,11 +424,10 @@ public class PlayerAnimationControl : MonoBehaviour
 			// Stops any earlier IdleMe1 still holding punch1 before the new one starts below, so
 			// the one-second window counts from this punch.
 			StopCoroutine("IdleMe1");                      
-			StartCoroutine("punchingmove"); 
-			// punchingmove already set punching3 true when it started; clearing it here ends the
-			// forward lunge in Update within this frame, while the forearm colliders stay enabled
-			// by pun for five seconds.
+			// punchingmove sets punching3 for the 0.3 second forward lunge in Update, while the
+			// forearm colliders stay enabled by pun for five seconds.
 			punching3=false;                     
+			StartCoroutine("punchingmove"); 
 		}
 		StartCoroutine("IdleMe1");                                                         
 		
@@ -447,11 +451,12 @@ public class PlayerAnimationControl : MonoBehaviour
     }
 	
 	/// <summary>
-	/// other.transform.parent is read without a check, so a trigger collider with no parent throws
-	/// here.
+	/// Vehicles are known by their trigger's parent; a trigger with no parent is no vehicle.
 	/// </summary>
 	public void OnTriggerEnter(Collider other)
 	{
+		if (other.transform.parent == null)
+			return;
 		if (other.transform.parent.name == "AI_Car_1")
 		{
 			this.BT_Car_Drive.enabled = true;
@@ -514,6 +519,8 @@ public class PlayerAnimationControl : MonoBehaviour
 	
 	public void OnTriggerExit(Collider other)
 	{
+		if (other.transform.parent == null)
+			return;
 		if (other.transform.parent.name == "AI_Car_1" || other.transform.parent.name == "AI_Car_2" || other.transform.parent.name == "AI_Car_3" || other.transform.parent.name == "AI_Car_4" || other.transform.parent.name == "AI_Car_5" || other.transform.parent.name == "AI_Car_6" || other.transform.parent.name == "AI_Car_7" || other.transform.parent.name == "AI_Car_8" || other.transform.parent.name == "kali_bike" || other.transform.parent.name == "loot_car" || other.transform.parent.name == "flycar_1")
 		{
 			this.BT_Car_Drive.enabled = false;

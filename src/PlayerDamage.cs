@@ -103,6 +103,7 @@ public class PlayerDamage : MonoBehaviour {
 					// Here the bar gets 100 while TakeDamage sets it to health/100, so the bar
 					// stays at full until the next hit.
 					healthbar.size = health;
+					life.text = "" + health + " %";
 
 					YESBT = false;
 					NOBT = false;

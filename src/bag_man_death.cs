@@ -70,17 +70,17 @@ public class bag_man_death : MonoBehaviour {
        GetComponent<Animation>().Play("bag_reaction");
 
           // Check if out of health
-          if(MaleHealth < 0.0f){
+          if(MaleHealth <= 0.0f && IsFight){
 
 				MaleHealth = 0f;
+				IsFight = false;
 
 				
 			GetComponent<Animation>().CrossFade("male2_3_death");
 
 				Destroy(GetComponent<CharacterController>());
 
-				// Set above zero so a later hit that leaves health at or above 0 does not repeat
-				// the death rewards.
+				// IsFight, cleared above, keeps a later hit from repeating the death rewards.
 				MaleHealth=2f;
 
 				// Slow motion at 0.2 speed; StopSlowMotion restores it after 1.2 seconds of scaled

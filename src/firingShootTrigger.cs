@@ -84,7 +84,7 @@ public class firingShootTrigger : MonoBehaviour {
 
 	public void OnTriggerExit(Collider col){
 
-		mafia.transform.rotation = Quaternion.Euler(0, this.transform.rotation.y, 0);
+		mafia.transform.rotation = Quaternion.Euler(0, this.transform.eulerAngles.y, 0);
 				
 		if(col.gameObject.tag == "Player" || col.gameObject.tag == "ENEMY") 
 			{
@@ -126,11 +126,11 @@ public class firingShootTrigger : MonoBehaviour {
 
 			GameObject somke1 = Instantiate(somke_effect,Pistol_somke_point.transform.position, Pistol_somke_point.transform.rotation) as GameObject;
 
-	yield return new WaitForSeconds (5.0f);
-
 			GameObject go1=GameObject.Find("ForSound");
 			BGSound bs=go1.GetComponent<BGSound>();
 			bs.AK47Play();
+
+	yield return new WaitForSeconds (5.0f);
 
 			FireTime = 0;
 

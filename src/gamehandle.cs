@@ -431,8 +431,6 @@ public partial class gamehandle : MonoBehaviour {
                     // without a finish marker or arrow change.
                     levelUpValueSet();
                     
-                    StartCoroutine("DelayInLevelCmpltCanvas");
-                    
 
                 }
             }

@@ -316,9 +316,8 @@ public class loot_Car : MonoBehaviour  {
 			PlayerPrefs.SetInt ("Total_Money", PlayerPrefs.GetInt("Total_Money") + 100);
 		}else if(col.gameObject.tag == "mafia")
 		{
-			GetComponent<Animation>().CrossFade("kali_death");
-			// Mafia paths are built from this car's own name, not from the collided object's name.
-			string mafiatrigger = "Male_Character/" + gameObject.name +"/mafia_trigger";
+			col.gameObject.GetComponent<Animation>().CrossFade("kali_death");
+			string mafiatrigger = "Male_Character/" + col.gameObject.name +"/mafia_trigger";
 			GameObject mafialove1 = GameObject.Find(mafiatrigger);
 			
 			mafia_bag_gang_fight mafia123 = mafialove1.GetComponent<mafia_bag_gang_fight>();
@@ -327,21 +326,21 @@ public class loot_Car : MonoBehaviour  {
 			
 			mafia123.policeTakeDamage(100);
 			mafia123.GetComponent<Animation>().CrossFade("kali_death");
-			Destroy(GetComponent<CharacterController>());
+			Destroy(col.gameObject.GetComponent<CharacterController>());
 			Destroy(col.gameObject,2f);
 		}
 		else if(col.gameObject.tag == "mafia_fight")
 		{
-			string mafiatrigger = "Male_Character/" + gameObject.name +"/mafia_trigger";
+			string mafiatrigger = "Male_Character/" + col.gameObject.name +"/mafia_trigger";
 			GameObject mafialove1 = GameObject.Find(mafiatrigger);
 			mafialove1.GetComponent<SphereCollider>().enabled = false;
 
-			string MyName = "Male_Character/" + gameObject.name;
+			string MyName = "Male_Character/" + col.gameObject.name;
 			GameObject MafiaMe = GameObject.Find(MyName);
 			
 			MafiaMe.GetComponent<Animation>().Stop("kali_run");
 			MafiaMe.GetComponent<Animation>().Play("kali_idle");
-			GetComponent<Animation>().CrossFade("kali_receive");
+			MafiaMe.GetComponent<Animation>().CrossFade("kali_receive");
 
 			Instantiate(Resources.Load ("BLOODY"),transform.position,transform.rotation);
 			if (IsVisibleFrom (R1, Camera.main)) {
@@ -351,7 +350,7 @@ public class loot_Car : MonoBehaviour  {
 			}
 			
 			// mafiarun turns the mafia trigger back on after 20 s.
-			StartCoroutine("mafiarun");
+			StartCoroutine(mafiarun(col.gameObject));
 		}
 		else if(col.gameObject.tag == "dust" || col.gameObject.tag == "wood" || col.gameObject.tag == "Untagged" || col.gameObject.tag == "ground" || col.gameObject.tag == "ENEMY")
 		{
@@ -373,11 +372,11 @@ public class loot_Car : MonoBehaviour  {
 		return GeometryUtility.TestPlanesAABB(planes, renderer.bounds);
 		}
 	
-	IEnumerator mafiarun()
+	IEnumerator mafiarun(GameObject tempG)
 	{	
 		yield return new WaitForSeconds(20f);
 		
-		string mafiatrigger = "Male_Character/" + gameObject.name +"/mafia_trigger";
+		string mafiatrigger = "Male_Character/" + tempG.name +"/mafia_trigger";
 		GameObject mafiatrigger1 = GameObject.Find(mafiatrigger);
 		mafiatrigger1.GetComponent<SphereCollider>().enabled = true;
 	}

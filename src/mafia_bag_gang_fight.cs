@@ -48,10 +48,11 @@ public class mafia_bag_gang_fight : MonoBehaviour
 	{
 
 	
-		// Death is handled here once per kill: health is set to 3 so this block does not run again
-		// on the next frame and pay out twice.
-		if(policeHealth <= 0f)
+		// Death is handled here once per kill: IsFight, cleared here, keeps this block from running
+		// again when a later hit takes health to zero, which would pay out twice.
+		if(policeHealth <= 0f && IsFight)
 		{
+			IsFight = false;
 			GetComponent<Animation>().Play("kali_death");
 		
 			// Disabling the sphere trigger stops this character from starting new fights while the

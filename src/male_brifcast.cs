@@ -90,18 +90,18 @@ public class male_brifcast : MonoBehaviour
 
 
 
-		// Death needs health strictly below zero. Exactly 0 leaves him alive until the next hit.
-		if (MaleHealth < 0f) 
+		// Death comes once health reaches zero, and only once.
+		if (MaleHealth <= 0f && IsFight) 
 		{
 			MaleHealth = 0f;
+			IsFight = false;
 
 			
 			GetComponent<Animation>().CrossFade ("male2_3_death");
 			
 			Destroy(GetComponent<CharacterController>());
 			
-			// Health is set to 2 after death, so another hit of 20 goes below zero and runs the
-			// finish block again, adding another 1000.
+			// IsFight, cleared above, keeps a later hit from running the finish block again.
 			MaleHealth = 2f;
 			
 

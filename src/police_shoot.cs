@@ -75,7 +75,7 @@ public class police_shoot : MonoBehaviour {
 	public void OnTriggerExit(Collider col)
 	{
 		// Runs for every collider that leaves, not only the player.
-		mafia.transform.rotation = Quaternion.Euler(0f, transform.rotation.y, 0f);	
+		mafia.transform.rotation = Quaternion.Euler(0f, transform.eulerAngles.y, 0f);	
 
 		if(col.gameObject.tag == "Player" || col.gameObject.tag == "ENEMY")
 		{
@@ -104,13 +104,13 @@ public class police_shoot : MonoBehaviour {
 		GameObject newMuzzleFlash1 = Instantiate(somke_effect,Pistol_somke_point.transform.position, Pistol_somke_point.transform.rotation) as GameObject;
 
 		
-		// Cooldown between shots; the gunfire sound plays only after it ends.
-		yield return new WaitForSeconds(5f);
-
 	GameObject go1 = GameObject.Find("ForSound");
 	BGSound bs =  (BGSound)go1.GetComponent("BGSound");
 	bs.AK47Play();
 	
+		// Cooldown between shots; the gunfire sound plays with the shot.
+		yield return new WaitForSeconds(5f);
+
 		FireTime=0;
 		
 	}

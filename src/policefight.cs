@@ -65,7 +65,7 @@ public class policefight : MonoBehaviour {
 		GetComponent<Animation>().CrossFade("kali_receive");
 
 		// Health is clamped to 0..100 after the hit; the bar is set before the clamp.
-		if(mafiahealth < 0)
+		if(mafiahealth <= 0)
 		{
 			mafiahealth=0;
 			GameObject police_agent11= GameObject.Find("police_walk");

@@ -51,9 +51,10 @@ public class rotateobject1 : MonoBehaviour {
 			 {
 				 if(Input.GetTouch(0).phase == TouchPhase.Moved)
 				 {
-				 	// The position is read from Event.current, not from the touch, so the control
-				 	// areas are tested in GUI coordinates.
-				 	if(myRect.Contains (e.mousePosition)==false && myRect1.Contains (e1.mousePosition)==false)
+				 	// Event.current holds no event outside OnGUI, so the touch is turned into GUI
+				 	// coordinates (y down from the top), where the control areas are.
+				 	Vector2 guiPosition = new Vector2(Input.GetTouch(0).position.x, Screen.height - Input.GetTouch(0).position.y);
+				 	if(myRect.Contains (guiPosition)==false && myRect1.Contains (guiPosition)==false)
 					{
 					
 					  Touch touch = Input.GetTouch(0); 

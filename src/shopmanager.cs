@@ -65,9 +65,9 @@ public Canvas choseweaponcanvas;
 		zoom.enabled = true;
 		firerate.enabled = true;
 		clip.enabled = true;
-		// Stat bars are fill fractions from 0 to 1. These are the pistol values, also used for the
-		// shotgun preview with its own numbers. The ak47, machinegun and rocket previews leave the
-		// bars as they were.
+		// Stat bars are fill fractions from 0 to 1. These are the pistol values, set again by the
+		// pistol preview; the shotgun preview sets its own numbers. The ak47, machinegun and rocket
+		// previews leave the bars as they were.
 		damage.fillAmount = 0.29f;
 		zoom.fillAmount = 0.31f;
 		firerate.fillAmount = 0.27f;
@@ -430,6 +430,10 @@ public Canvas choseweaponcanvas;
 		
 	
 	
+		damage.fillAmount = 0.29f;
+		zoom.fillAmount = 0.31f;
+		firerate.fillAmount = 0.27f;
+		clip.fillAmount = 0.25f;
 		
 		pistolPriceTXT.enabled = true;
 		shotgunPriceTXT.enabled = false;

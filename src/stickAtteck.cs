@@ -152,9 +152,8 @@ public class stickAtteck : MonoBehaviour {
 			
 
 
-			// This removes the CharacterController from the weapon's own object, not from the
-			// target, so later calls find none to remove.
-			Destroy(GetComponent<CharacterController>());
+			// The target's CharacterController goes, as in the citizen branches.
+			Destroy(mafiaFightMale.GetComponent<CharacterController>());
 
 
 			
@@ -365,7 +364,7 @@ public class stickAtteck : MonoBehaviour {
 			col.GetComponent<Animation>().CrossFade("bag_reaction");
 			
 			// At 20 per hit the briefcase man needs several hits, and male_brifcast ends the level
-			// only once health drops below zero.
+			// once health reaches zero.
 			bagmanscript.MaleTakeDamage(20f);
 			
 			

@@ -30,8 +30,9 @@ public class wall_gril : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other)
 	{
-		// Each branch reads the collider's parent, so a collider on a root object has no parent to
-		// name.
+		// Each branch reads the collider's parent; a collider on a root object is none of them.
+		if(other.transform.parent == null)
+			return;
 		if(other.transform.parent.name == "AI_Car_1")
 		{
 			// Disabling the box lets AI cars pass through. The matching exit branch enables it
@@ -91,6 +92,8 @@ public class wall_gril : MonoBehaviour {
 	}
 	void OnTriggerExit(Collider other)
 	{
+		if(other.transform.parent == null)
+			return;
 		if(other.transform.parent.name == "AI_Car_1")
 		{
 			GetComponent<BoxCollider> ().enabled = true;

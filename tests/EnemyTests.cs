@@ -41,6 +41,7 @@ public class EnemyTests
 		Assert.True(Faces(mafia.transform, Play.Obj("mainPlayer").transform.position));
 		Assert.False(mafia.GetComponent<WanderMale>().enabled);
 		Assert.Equal(1, Play.Clones("enemy_bullet(Clone)").Length);
+		Assert.True(Play.Sound.AK47Sound.isPlaying);
 		Vector3 at = mafia.transform.position;
 		Play.Wait(4.9f);
 		Stay(trigger);
@@ -67,6 +68,7 @@ public class EnemyTests
 		Assert.True(Stay("police_walk/firing_trigger"));
 		Assert.True(Faces(police.transform, Play.Obj("mainPlayer").transform.position));
 		Assert.False(police.GetComponent<WanderMale>().enabled);
+		Assert.True(Play.Sound.AK47Sound.isPlaying);
 		Play.Wait(1);
 		Stay("police_walk/firing_trigger");
 		Assert.Equal(1, Play.Clones("enemy_bullet(Clone)").Length);
@@ -79,6 +81,7 @@ public class EnemyTests
 		Assert.True(Faces(Play.Obj("Male_Character/mafia_1").transform, player.position));
 		Play.Touch("exit", "mainPlayer", "Male_Character/mafia_1/mafia_trigger");
 		Assert.Equal("kali_idle", Play.Get<Animation>("Male_Character/mafia_1").clip);
+		Assert.True(Faces(Play.Obj("Male_Character/mafia_1").transform, player.position));
 
 		// The chaser (Who 1) runs at Cube_1 and punches when the player is within 0.6.
 		const string trigger = "Male_Character/jules_male1/mafia_trigger";
@@ -117,17 +120,18 @@ public class EnemyTests
 	}
 
 	[Fact]
-	public void BagManDiesBelowZeroInSlowMotionPayingAThousandAndShowingTheFinish()
+	public void BagManDiesAtZeroOnceInSlowMotionPayingAThousandAndShowingTheFinish()
 	{
 		Play.Level(6, "Total_Money", 0);
 		Play.Wait(0.1f);
 		GameObject bag = Play.Obj("male_2_with_bag");
-		Punch("male_2_with_bag", 10);
-		Assert.Equal(0f, bag.GetComponent<bag_man_death>().MaleHealth);
+		Punch("male_2_with_bag", 9);
+		Assert.Equal(10f, bag.GetComponent<bag_man_death>().MaleHealth);
 		Assert.False(Play.Obj("bag_finish").activeSelf);
 		Assert.Equal(1f, Time.timeScale);
 
-		Hit("male_2_with_bag");
+		// The hit that takes him to zero kills him; hits on the body pay nothing more.
+		Hit("male_2_with_bag", 3);
 		Assert.Equal(1000, Play.Pref("Total_Money"));
 		Assert.Equal(0.2f, Time.timeScale);
 		Assert.True(Play.Obj("bag_finish").activeSelf);
@@ -186,13 +190,14 @@ public class EnemyTests
 		Assert.Equal(200, Play.Pref("Total_Money"));
 		Assert.False(Play.Get<SphereCollider>("police_walk/firing_trigger").enabled);
 
-		// Briefcase man: 20 a punch, 0 is still alive.
+		// Briefcase man: 20 a punch, dead at 0, once.
 		Play.Level(8, "Total_Money", 0);
 		Play.Wait(0.1f);
-		Punch("male_brifcase", 5);
+		Punch("male_brifcase", 4);
 		Assert.False(Play.Obj("brifcase_finish").activeSelf);
-		Hit("male_brifcase");
+		Hit("male_brifcase", 3);
 		Assert.Equal(1000, Play.Pref("Total_Money"));
+		Assert.Single(Play.Clones("lvlfinishparticle"));
 		Assert.True(Play.Obj("brifcase_finish").activeSelf);
 		Play.AssertNear(new Vector3(-510.6f, -12.7f, 293.9f), Play.Obj("lvlfinishparticle").transform.position);
 		Play.NoErrors();

@@ -72,10 +72,12 @@ public class FightTests
 		Assert.False(Armed(Toe));
 		Play.Click(Player, Moves + "KickDeathBT");
 		Assert.Equal("kali_kickDeath", Clip);
-		Play.Wait(3f);
+		Play.Wait(0.7f);
 		Assert.True(Play.Touch("enter", Toe, "Citizen_character/girl1"));
 		Assert.Equal(0f, Health("Citizen_character/girl1"));
 		Assert.True(sound.GirlHit.isPlaying);
+		Play.Wait(0.2f);
+		Assert.False(Armed(Toe));
 		Play.NoErrors();
 	}
 

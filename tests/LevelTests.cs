@@ -92,6 +92,17 @@ public class LevelTests
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(Handle.levelCmpltcanvas.enabled);
 		Assert.True(Play.Obj("pistol").activeSelf);
+
+		// Level 14 completes as soon as its kills are in: one panel, one ad.
+		Play.Level(14);
+		ads = Play.Ads.Interstitials;
+		EnemyTests.Punch("Male_Character/mafia_1", 3);
+		EngineHost.Step();
+		Assert.Equal(15, Play.Pref("unlockLevel"));
+		Play.Wait(10);
+		Assert.True(Handle.levelCmpltcanvas.enabled);
+		Assert.Equal(ads + 1, Play.Ads.Interstitials);
+		Play.NoErrors();
 	}
 
 	[Fact]

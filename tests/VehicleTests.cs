@@ -120,6 +120,17 @@ public class VehicleTests
 		Press("RunClickDown");
 		AssertRear(loot, 65, 0);
 		AssertChased(loot.transform, 3.3f);
+
+		// A gang fighter it runs into reels and keeps from fights for 20 s (after the briefing).
+		Play.Wait(16);
+		Play.Click("MapCamera", "gamehandle.letsGo1");
+		SphereCollider watch = Play.Get<SphereCollider>("Male_Character/jules_male1/mafia_trigger");
+		Assert.True(Play.Touch("collide", "loot_car", "Male_Character/jules_male1"));
+		Assert.Equal("kali_receive", Play.Get<Animation>("Male_Character/jules_male1").clip);
+		Play.Wait(19.9f);
+		Assert.False(watch.enabled);
+		Play.Wait(0.2f);
+		Assert.True(watch.enabled);
 		Play.NoErrors();
 	}
 
@@ -144,6 +155,7 @@ public class VehicleTests
 		Assert.Equal(-40f, bike.RearWheel.motorTorque);
 		GetOut(bike.transform, -12.81f);
 		Assert.False(Play.Sound.BikeEngineClip.isPlaying || hero.BikeHero.activeSelf);
+		Assert.True(hero.curentHero.activeSelf);
 
 		Play.Level(1);
 		Transform fly = Play.Obj("flycar_1").transform;

@@ -60,6 +60,7 @@ public class WeaponTests
 		Assert.Equal(new[] { 0.41f, 0.36f, 0.39f, 0.22f }, new[] { shop.damage.fillAmount, shop.zoom.fillAmount, shop.firerate.fillAmount, shop.clip.fillAmount });
 		Play.Click(City, "shopmanager.PistolBt");
 		Previews(shop, 0);
+		Assert.Equal(new[] { 0.29f, 0.31f, 0.27f, 0.25f }, new[] { shop.damage.fillAmount, shop.zoom.fillAmount, shop.firerate.fillAmount, shop.clip.fillAmount });
 		Assert.True(shop.weaponlock.enabled);
 		Play.Wait(0.1f);
 		Assert.Equal("0", shop.totalmoney.text);
@@ -308,6 +309,7 @@ public class WeaponTests
 			float health = i == 0 ? target.GetComponent<policefight>().mafiahealth
 				: i == 1 ? target.GetComponent<bag_man_death>().MaleHealth : target.GetComponent<male_brifcast>().MaleHealth;
 			Assert.Equal(65f, health);
+			Assert.True(i == 0 || Play.Get<Canvas>(targets[i] + "/canvas").enabled);
 			Assert.Equal(target.transform.position.y + 0.1f, Play.Clones("money(Clone)").Single().transform.position.y, 3);
 			Assert.Contains(Play.Sound.ManHit, s => s.isPlaying);
 		}

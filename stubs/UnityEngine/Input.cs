@@ -84,8 +84,6 @@ namespace UnityEngine
 			{
 				current = queuedTouches;
 				queuedTouches = null;
-				if (current.Length > 0)
-					Event.current.mousePosition = new Vector2(current[0].position.x, Screen.height - current[0].position.y);
 			}
 		}
 
@@ -106,11 +104,11 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>The GUI event; mousePosition is in GUI coordinates (y down from the top).</summary>
+	/// <summary>The GUI event. Unity sets it only while OnGUI runs; no script reads it there, so it
+	/// stays null, as it is everywhere else.</summary>
 	public class Event
 	{
-		public static Event current = new Event();
-		public Vector2 mousePosition;
+		public static Event current;
 	}
 
 	public static class Screen
