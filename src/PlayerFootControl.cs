@@ -241,8 +241,8 @@ public class PlayerFootControl : MonoBehaviour {
 	IEnumerator DisableCanas (GameObject tempG)
 	{
 		yield return new WaitForSeconds (8);
-		GameObject[] mafias = GameObject.FindGameObjectsWithTag ("mafia");    
-		foreach (GameObject gg1 in mafias) {
+		foreach (string tag in new string[] { "mafia", "mafia_fight" })
+		foreach (GameObject gg1 in GameObject.FindGameObjectsWithTag (tag)) {
 			
 			string malecanvas = "Male_Character/" + gg1.name + "/canvas";
 			GameObject mgo = GameObject.Find (malecanvas);

@@ -111,7 +111,7 @@ public class PlayerHandsControl : MonoBehaviour {
 			// Every hit on this tag adds 200 to the saved money total, whatever the fighter's
 			// health.
 			PlayerPrefs.SetInt("Total_Money",PlayerPrefs.GetInt("Total_Money")+200);
-			Debug.Log(PlayerPrefs.GetInt("Total_Money")+200);
+			Debug.Log(PlayerPrefs.GetInt("Total_Money"));
 				
 				
 			
@@ -333,15 +333,15 @@ public class PlayerHandsControl : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// After 8 seconds this hides the canvas of every object tagged "mafia", not only the one that
-	/// was hit. It does not touch "mafia_fight" bars, which therefore stay visible once shown.
+	/// After 8 seconds this hides the canvas of every object tagged "mafia" or "mafia_fight", not
+	/// only the one that was hit.
 	/// </summary>
 	IEnumerator DisableCanas(GameObject tempG)
 	{
 		yield return new WaitForSeconds(8f);
 		
-		GameObject[] npcmaleobjects = GameObject.FindGameObjectsWithTag("mafia");
-		foreach(GameObject gg1 in npcmaleobjects)
+		foreach(string tag in new string[] { "mafia", "mafia_fight" })
+		foreach(GameObject gg1 in GameObject.FindGameObjectsWithTag(tag))
 		{
 			
 			string str="Male_Character/"+gg1.name+"/canvas";

@@ -20,6 +20,8 @@ public class destroytimeskid : MonoBehaviour {
 			if (destryAfter <= timer) 
 			{
 				Destroy (gameObject, 9f);
+				// The mark's mesh was made at runtime, so it goes with the mark.
+				Destroy (GetComponent<MeshFilter>().mesh, 9f);
 			}
 		}
 	}

@@ -167,7 +167,7 @@ public class loot_Car : MonoBehaviour  {
 		speed = GetComponent<Rigidbody> ().velocity.magnitude * 3.6f;
 
 		// The brake is checked before the accelerator, so holding both reverses. Negative torque
-		// drives backward up to topSpeed.
+		// drives backward up to topSpeed; while the car still rolls forward it only brakes.
 		if (IsBreak || Input.GetKey ("down")) {
 			
 			if (RearLeftWheel.rpm > 1) {
@@ -176,7 +176,7 @@ public class loot_Car : MonoBehaviour  {
 
 			}
 
-			if (speed <= topSpeed) {
+			if (speed <= topSpeed && RearLeftWheel.rpm <= 1) {
 
 
 				RearLeftWheel.motorTorque =  (maxTroque) * (-1);
@@ -200,7 +200,7 @@ public class loot_Car : MonoBehaviour  {
 				RearRightWheel.brakeTorque = 50;	
 			}
 
-			if (speed <= topSpeed) {
+			if (speed <= topSpeed && RearLeftWheel.rpm >= -1) {
 				
 				
 				RearLeftWheel.motorTorque = (maxTroque) *(1);

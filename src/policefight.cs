@@ -60,6 +60,9 @@ public class policefight : MonoBehaviour {
 	
 	public void mafiaTakeDamage(float amount)
 	{
+		// Update sets 1000 at the death; the dead take no more hits.
+		if(mafiahealth > 100)
+			return;
 		mafiahealth  -= amount;
 		scr1.size = (mafiahealth / 100f);
 		GetComponent<Animation>().CrossFade("kali_receive");

@@ -252,14 +252,15 @@ public class punchfight : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// This matches PlayerHandsControl.DisableCanas and only hides bars of "mafia"-tagged objects.
+	/// This matches PlayerHandsControl.DisableCanas and hides the bars of "mafia" and "mafia_fight"
+	/// tagged objects.
 	/// </summary>
 	IEnumerator DisableCanas(GameObject tempG)
 	{
 		yield return new WaitForSeconds(8f);
 		
-		GameObject[] npcmaleobjects = GameObject.FindGameObjectsWithTag("mafia");
-		foreach(GameObject gg1 in npcmaleobjects)
+		foreach(string tag in new string[] { "mafia", "mafia_fight" })
+		foreach(GameObject gg1 in GameObject.FindGameObjectsWithTag(tag))
 		{
 			
 			string str="Male_Character/"+gg1.name+"/canvas";

@@ -138,8 +138,9 @@ public class stickAtteck : MonoBehaviour {
 			
 			cvv.enabled = true;
 
-			// The canvas is hidden 8 seconds later by DisableCanas. Each hit starts another
-			// coroutine, so a canvas can go hidden 8 seconds after an earlier hit.
+			// The canvas is hidden 8 seconds after the latest hit by DisableCanas; an earlier
+			// hit's timer is stopped.
+			StopAllCoroutines();
 			StartCoroutine(DisableCanas(col.gameObject));
 
 
@@ -192,6 +193,7 @@ public class stickAtteck : MonoBehaviour {
 			
 			cvv.enabled = true;
 			
+			StopAllCoroutines();
 			StartCoroutine(DisableCanas(col.gameObject));
 
 
@@ -235,6 +237,7 @@ public class stickAtteck : MonoBehaviour {
 			GameObject bb = Instantiate(money,fpos2, Quaternion.identity) as GameObject;
 
 
+			StopAllCoroutines();
 			StartCoroutine(DisableCanas(col.gameObject));
 			
 			// The death animation plays on every police hit, whatever health the police script has

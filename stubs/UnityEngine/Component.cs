@@ -148,5 +148,10 @@ namespace UnityEngine
 			World.StopCoroutines(this, methodName);
 		}
 
+		public void StopAllCoroutines()
+		{
+			World.StopCoroutines(this, null);
+		}
+
 	}
 }
