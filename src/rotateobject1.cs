@@ -13,7 +13,6 @@ public class rotateobject1 : MonoBehaviour {
 	float speed1=5f;
 	Rect myRect;
 	Rect myRect1;
-	Event e; Event e1;
 	// Use this for initialization
 	void Start () {
 		IsHeroRotate=true;
@@ -30,7 +29,6 @@ public class rotateobject1 : MonoBehaviour {
 		
 		if(IsHeroRotate){
 			
-			e=Event.current; e1=Event.current;
 			
 			// The left no-swipe area is the bottom-left corner: 1/4.3 of the width and 1/2.4 of
 			// the height. For example, 1920x1080 gives about 446.5 x 450 starting at y 630 in

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine.Input, Touch, TouchPhase, Event, Screen): keys and
+// Stand-in for the Unity engine (UnityEngine.Input, Touch, TouchPhase, Screen): keys and
 // touches that the host feeds, read by the scripts as Unity's input.
 using System.Collections.Generic;
 
@@ -102,13 +102,6 @@ namespace UnityEngine
 			queuedUp.Clear();
 			queuedTouches = null;
 		}
-	}
-
-	/// <summary>The GUI event. Unity sets it only while OnGUI runs; no script reads it there, so it
-	/// stays null, as it is everywhere else.</summary>
-	public class Event
-	{
-		public static Event current;
 	}
 
 	public static class Screen
