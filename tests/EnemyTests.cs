@@ -1,4 +1,4 @@
-// Jobs 14 (enemy shooters and chasers), 15 (enemy and citizen deaths with rewards), 24 (blood clean-up), 25 (walkers), and their rules.
+// Enemy shooters and chasers, enemy and citizen deaths with rewards, blood clean-up, walkers, and their rules.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Jobs 11 (punch, kick, kick-death and stick), 12 (jump and roll), 13 (player health, revive and loss), and their rules.
+// Punch, kick, kick-death and stick, jump and roll, player health, revive and loss, and their rules.
 using System.Linq;
 using UnityEngine;
 using Xunit;

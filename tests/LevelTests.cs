@@ -1,4 +1,4 @@
-// Jobs 4 (level start and briefing), 5 (level goals, completion, next/replay/home) and 6 (free coins, rate us, more games).
+// Level start and briefing, level goals, completion, next/replay/home, and free coins, rate us, more games.
 using System;
 using UnityEngine;
 using UnityEngine.UI;

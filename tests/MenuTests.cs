@@ -1,5 +1,5 @@
-// The start's own commands, jobs 1 (language picker), 2 (menu settings and level choice), 3 (loading screen)
-// and 6 (the menu's free coins, rate us, more games).
+// The start's own commands, the language picker, menu settings and level choice, the loading screen
+// and the menu's free coins, rate us, more games.
 using System;
 using System.IO;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// Job 7, the weapon shop (shopmanager on final_city).
+// The weapon shop (shopmanager on final_city).
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// Jobs 16 (vehicles: drive button, get in/out, accelerate/brake, chase camera, car hits) and 17 (skid marks), and their rules.
+// Vehicles (drive button, get in/out, accelerate/brake, chase camera, car hits) and skid marks, and their rules.
 using System.Linq;
 using UnityEngine;
 using Xunit;

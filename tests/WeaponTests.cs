@@ -1,4 +1,4 @@
-// Jobs 7 (weapon shop), 8 (weapon pager), 9 (firing the five guns), 10 (bullet hits and police car damage), and their rules.
+// The weapon shop, the weapon pager, firing the five guns, bullet hits and police car damage, and their rules.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-// Jobs 18 (pickups), 19 (pause, resume, retry, home), 20 (sound manager), 21 (minimap and guide arrow), 22 (camera swipe) and 23 (UI scaling), and their rules.
+// Pickups, pause, resume, retry, home, the sound manager, the minimap and guide arrow, the camera swipe and UI scaling, and their rules.
 using System.Linq;
 using UnityEngine;
 using Xunit;
