@@ -134,8 +134,8 @@ public class PlayAreaUIControl : MonoBehaviour
     /// </summary>
     public void FindSoundObj()
     {
-        GameObject oj = GameObject.Find("ForSound");
-        BGSound bGSound = oj.GetComponent<BGSound>();
+        GameObject soundObject = GameObject.Find("ForSound");
+        BGSound bGSound = soundObject.GetComponent<BGSound>();
         bGSound.BTEffect();
     }
     /// <summary>
