@@ -220,13 +220,13 @@ public class Hero : MonoBehaviour
 
     public void RunClickDown()
     {
-        int lvlnumbers = PlayerPrefs.GetInt("Gangster_ChoosedVehicle");
+        int cars_ID = PlayerPrefs.GetInt("Gangster_ChoosedVehicle");
 
-        if (lvlnumbers == 0)
+        if (cars_ID == 0)
         {
 
         }
-        else if (lvlnumbers == 1)
+        else if (cars_ID == 1)
         {
             GameObject VT = GameObject.Find("AI_Car_1");
             Car1 AJ = VT.GetComponent<Car1>();
@@ -234,21 +234,21 @@ public class Hero : MonoBehaviour
             AJ.IsBreak = false;
         }
 
-        else if (lvlnumbers == 2)
+        else if (cars_ID == 2)
         {
             GameObject VT = GameObject.Find("AI_Car_2");
             Car2 AJ = VT.GetComponent<Car2>();
             AJ.IsAccelator = true;
             AJ.IsBreak = false;
         }
-        else if (lvlnumbers == 3)
+        else if (cars_ID == 3)
         {
             GameObject VT = GameObject.Find("AI_Car_3");
             Car3 AJ = VT.GetComponent<Car3>();
             AJ.IsAccelator = true;
             AJ.IsBreak = false;
         }
-        else if (lvlnumbers == 4)
+        else if (cars_ID == 4)
         {
             GameObject VT = GameObject.Find("AI_Car_4");
             Car4 AJ = VT.GetComponent<Car4>();
@@ -256,7 +256,7 @@ public class Hero : MonoBehaviour
             AJ.IsBreak = false;
         }
 
-        else if (lvlnumbers == 5)
+        else if (cars_ID == 5)
         {
 
             GameObject VT = GameObject.Find("AI_Car_5");
@@ -264,7 +264,7 @@ public class Hero : MonoBehaviour
             AJ.IsAccelator = true;
             AJ.IsBreak = false;
         }
-        else if (lvlnumbers == 6)
+        else if (cars_ID == 6)
         {
 
             GameObject VT = GameObject.Find("AI_Car_6");
@@ -272,21 +272,21 @@ public class Hero : MonoBehaviour
             AJ.IsAccelator = true;
             AJ.IsBreak = false;
         }
-        else if (lvlnumbers == 7)
+        else if (cars_ID == 7)
         {
             GameObject VT = GameObject.Find("AI_Car_7");
             Car7 AJ = VT.GetComponent<Car7>();
             AJ.IsAccelator = true;
             AJ.IsBreak = false;
         }
-        else if (lvlnumbers == 8)
+        else if (cars_ID == 8)
         {
             GameObject VT = GameObject.Find("AI_Car_8");
             Car8 AJ = VT.GetComponent<Car8>();
             AJ.IsAccelator = true;
             AJ.IsBreak = false;
         }
-        else if (lvlnumbers == 9)
+        else if (cars_ID == 9)
         {
             Debug.Log("rightdoen");
             GameObject VT = GameObject.Find("kali_bike");
@@ -294,14 +294,14 @@ public class Hero : MonoBehaviour
             AJ.AccelerationDown();
         }
 
-        else if (lvlnumbers == 10)
+        else if (cars_ID == 10)
         {
             GameObject VT = GameObject.Find("loot_car");
             loot_Car AJ = VT.GetComponent<loot_Car>();
             AJ.IsAccelator = true;
             AJ.IsBreak = false;
         }
-        else if (lvlnumbers == 11)
+        else if (cars_ID == 11)
         {
             Debug.Log("flufaf");
             GameObject VT = GameObject.Find("flycar_1");
@@ -315,80 +315,80 @@ public class Hero : MonoBehaviour
     /// </summary>
     public void RunClickUp()
     {
-        int lvlnumbers = PlayerPrefs.GetInt("Gangster_ChoosedVehicle");
+        int cars_ID = PlayerPrefs.GetInt("Gangster_ChoosedVehicle");
 
 
-        if (lvlnumbers == 0)
+        if (cars_ID == 0)
         {
 
         }
-        else if (lvlnumbers == 1)
+        else if (cars_ID == 1)
         {
             GameObject VT = GameObject.Find("AI_Car_1");
             Car1 AJ = VT.GetComponent<Car1>();
             AJ.IsAccelator = false;
         }
-        else if (lvlnumbers == 2)
+        else if (cars_ID == 2)
         {
             GameObject VT = GameObject.Find("AI_Car_2");
             Car2 AJ = VT.GetComponent<Car2>();
             AJ.IsAccelator = false;
         }
-        else if (lvlnumbers == 3)
+        else if (cars_ID == 3)
         {
             GameObject VT = GameObject.Find("AI_Car_3");
             Car3 AJ = VT.GetComponent<Car3>();
             AJ.IsAccelator = false;
         }
-        else if (lvlnumbers == 4)
+        else if (cars_ID == 4)
         {
             GameObject VT = GameObject.Find("AI_Car_4");
             Car4 AJ = VT.GetComponent<Car4>();
             AJ.IsAccelator = false;
         }
 
-        else if (lvlnumbers == 5)
+        else if (cars_ID == 5)
         {
 
             GameObject VT = GameObject.Find("AI_Car_5");
             Car5 AJ = VT.GetComponent<Car5>();
             AJ.IsAccelator = false;
         }
-        else if (lvlnumbers == 6)
+        else if (cars_ID == 6)
         {
 
             GameObject VT = GameObject.Find("AI_Car_6");
             car6 AJ = VT.GetComponent<car6>();
             AJ.IsAccelator = false;
         }
-        else if (lvlnumbers == 7)
+        else if (cars_ID == 7)
         {
             GameObject VT = GameObject.Find("AI_Car_7");
             Car7 AJ = VT.GetComponent<Car7>();
             AJ.IsAccelator = false;
         }
-        else if (lvlnumbers == 8)
+        else if (cars_ID == 8)
         {
             GameObject VT = GameObject.Find("AI_Car_8");
             Car8 AJ = VT.GetComponent<Car8>();
             AJ.IsAccelator = false;
         }
 
-        else if (lvlnumbers == 9)
+        else if (cars_ID == 9)
         {
             Debug.Log("rightUP");
             GameObject VT = GameObject.Find("kali_bike");
             RealBikeDrive AJ = VT.GetComponent<RealBikeDrive>();
             AJ.AccelerationUp();
         }
-        else if (lvlnumbers == 10)
+        else if (cars_ID == 10)
         {
             GameObject VT = GameObject.Find("loot_car");
             loot_Car AJ = VT.GetComponent<loot_Car>();
             AJ.IsAccelator = false;
 
         }
-        else if (lvlnumbers == 11)
+        else if (cars_ID == 11)
         {
             GameObject VT = GameObject.Find("flycar_1");
             DriveMe AJ = VT.GetComponent<DriveMe>();
@@ -402,30 +402,30 @@ public class Hero : MonoBehaviour
     /// </summary>
     public void BreakOn()
     {
-        int lvlnumbers = PlayerPrefs.GetInt("Gangster_ChoosedVehicle");
+        int cars_ID = PlayerPrefs.GetInt("Gangster_ChoosedVehicle");
 
-        if (lvlnumbers == 1)
+        if (cars_ID == 1)
         {
             GameObject VT = GameObject.Find("AI_Car_1");
             Car1 AJ = VT.GetComponent<Car1>();
             AJ.IsBreak = true;
             AJ.IsAccelator = false;
         }
-        else if (lvlnumbers == 2)
+        else if (cars_ID == 2)
         {
             GameObject VT = GameObject.Find("AI_Car_2");
             Car2 AJ = VT.GetComponent<Car2>();
             AJ.IsBreak = true;
             AJ.IsAccelator = false;
         }
-        else if (lvlnumbers == 3)
+        else if (cars_ID == 3)
         {
             GameObject VT = GameObject.Find("AI_Car_3");
             Car3 AJ = VT.GetComponent<Car3>();
             AJ.IsBreak = true;
             AJ.IsAccelator = false;
         }
-        else if (lvlnumbers == 4)
+        else if (cars_ID == 4)
         {
             GameObject VT = GameObject.Find("AI_Car_4");
             Car4 AJ = VT.GetComponent<Car4>();
@@ -433,7 +433,7 @@ public class Hero : MonoBehaviour
             AJ.IsAccelator = false;
         }
 
-        else if (lvlnumbers == 5)
+        else if (cars_ID == 5)
         {
 
             GameObject VT = GameObject.Find("AI_Car_5");
@@ -441,7 +441,7 @@ public class Hero : MonoBehaviour
             AJ.IsBreak = true;
             AJ.IsAccelator = false;
         }
-        else if (lvlnumbers == 6)
+        else if (cars_ID == 6)
         {
 
             GameObject VT = GameObject.Find("AI_Car_6");
@@ -449,14 +449,14 @@ public class Hero : MonoBehaviour
             AJ.IsBreak = true;
             AJ.IsAccelator = false;
         }
-        else if (lvlnumbers == 7)
+        else if (cars_ID == 7)
         {
             GameObject VT = GameObject.Find("AI_Car_7");
             Car7 AJ = VT.GetComponent<Car7>();
             AJ.IsBreak = true;
             AJ.IsAccelator = false;
         }
-        else if (lvlnumbers == 8)
+        else if (cars_ID == 8)
         {
             GameObject VT = GameObject.Find("AI_Car_8");
             Car8 AJ = VT.GetComponent<Car8>();
@@ -465,21 +465,21 @@ public class Hero : MonoBehaviour
         }
 
 
-        else if (lvlnumbers == 9)
+        else if (cars_ID == 9)
         {
             Debug.Log("rhdghd");
             GameObject VT = GameObject.Find("kali_bike");
             RealBikeDrive AJ = VT.GetComponent<RealBikeDrive>();
             AJ.ReverseDown();
         }
-        else if (lvlnumbers == 10)
+        else if (cars_ID == 10)
         {
             GameObject VT = GameObject.Find("loot_car");
             loot_Car AJ = VT.GetComponent<loot_Car>();
             AJ.IsBreak = true;
             AJ.IsAccelator = false;
         }
-        else if (lvlnumbers == 11)
+        else if (cars_ID == 11)
         {
             GameObject VT = GameObject.Find("flycar_1");
             DriveMe AJ = VT.GetComponent<DriveMe>();
@@ -492,54 +492,54 @@ public class Hero : MonoBehaviour
     /// </summary>
     public void BreakOff()
     {
-        int lvlnumbers = PlayerPrefs.GetInt("Gangster_ChoosedVehicle");
+        int cars_ID = PlayerPrefs.GetInt("Gangster_ChoosedVehicle");
 
-        if (lvlnumbers == 1)
+        if (cars_ID == 1)
         {
             GameObject VT = GameObject.Find("AI_Car_1");
             Car1 AJ = VT.GetComponent<Car1>();
             AJ.IsBreak = false;
         }
-        else if (lvlnumbers == 2)
+        else if (cars_ID == 2)
         {
             GameObject VT = GameObject.Find("AI_Car_2");
             Car2 AJ = VT.GetComponent<Car2>();
             AJ.IsBreak = false;
         }
-        else if (lvlnumbers == 3)
+        else if (cars_ID == 3)
         {
             GameObject VT = GameObject.Find("AI_Car_3");
             Car3 AJ = VT.GetComponent<Car3>();
             AJ.IsBreak = false;
         }
-        else if (lvlnumbers == 4)
+        else if (cars_ID == 4)
         {
             GameObject VT = GameObject.Find("AI_Car_4");
             Car4 AJ = VT.GetComponent<Car4>();
             AJ.IsBreak = false;
         }
 
-        else if (lvlnumbers == 5)
+        else if (cars_ID == 5)
         {
 
             GameObject VT = GameObject.Find("AI_Car_5");
             Car5 AJ = VT.GetComponent<Car5>();
             AJ.IsBreak = false;
         }
-        else if (lvlnumbers == 6)
+        else if (cars_ID == 6)
         {
 
             GameObject VT = GameObject.Find("AI_Car_6");
             car6 AJ = VT.GetComponent<car6>();
             AJ.IsBreak = false;
         }
-        else if (lvlnumbers == 7)
+        else if (cars_ID == 7)
         {
             GameObject VT = GameObject.Find("AI_Car_7");
             Car7 AJ = VT.GetComponent<Car7>();
             AJ.IsBreak = false;
         }
-        else if (lvlnumbers == 8)
+        else if (cars_ID == 8)
         {
             GameObject VT = GameObject.Find("AI_Car_8");
             Car8 AJ = VT.GetComponent<Car8>();
@@ -547,7 +547,7 @@ public class Hero : MonoBehaviour
         }
 
 
-        else if (lvlnumbers == 9)
+        else if (cars_ID == 9)
         {
 
 
@@ -555,13 +555,13 @@ public class Hero : MonoBehaviour
             RealBikeDrive AJ = VT.GetComponent<RealBikeDrive>();
             AJ.ReverseUp();
         }
-        else if (lvlnumbers == 10)
+        else if (cars_ID == 10)
         {
             GameObject VT = GameObject.Find("loot_car");
             loot_Car AJ = VT.GetComponent<loot_Car>();
             AJ.IsBreak = false;
         }
-        else if (lvlnumbers == 11)
+        else if (cars_ID == 11)
         {
             GameObject VT = GameObject.Find("flycar_1");
             DriveMe AJ = VT.GetComponent<DriveMe>();
@@ -577,8 +577,7 @@ public class Hero : MonoBehaviour
     {
         yield return new WaitForSeconds(120f);
 
-        GameObject lv1 = GameObject.Find("MapCamera");
-        gamehandle gl = lv1.GetComponent<gamehandle>();
+        gamehandle gl = GameObject.Find("MapCamera").GetComponent<gamehandle>();
         gl.levelUpValueSet();
 
     }
@@ -591,11 +590,10 @@ public class Hero : MonoBehaviour
     /// </summary>
     public void CarTakeClick()
     {
-        int Gangster_Boll = PlayerPrefs.GetInt("Gangster_CurentVehicle");
         // This copy must happen before the lookup below, because the branch chosen depends on the
         // value just written. If the current id is 0, only the shared UI and camera swap at the
         // end runs.
-        PlayerPrefs.SetInt("Gangster_ChoosedVehicle", Gangster_Boll);
+        PlayerPrefs.SetInt("Gangster_ChoosedVehicle", PlayerPrefs.GetInt("Gangster_CurentVehicle"));
 
         joystick.SetActive(false);
         kickBT.enabled = false;
@@ -975,9 +973,8 @@ public class Hero : MonoBehaviour
         HeroCam.enabled = false;
         BT_CAR.enabled = false;
         BT_PLAYER.enabled = true;
-        GameObject S = GameObject.Find("Main Camera");
-        CamHandle mylife1 = S.GetComponent<CamHandle>();
-        mylife1.ChangeCarCam();
+        CamHandle camHandle = GameObject.Find("Main Camera").GetComponent<CamHandle>();
+        camHandle.ChangeCarCam();
     }
 
     IEnumerator wrongcanvas_wait()
@@ -1162,19 +1159,18 @@ public class Hero : MonoBehaviour
 
         }
 
-        GameObject CN = GameObject.Find("mainPlayer");
-        PlayerDamage PD1 = CN.GetComponent<PlayerDamage>();
+        PlayerDamage playerDamage = GameObject.Find("mainPlayer").GetComponent<PlayerDamage>();
         // The stick button and stick in hand come back only if PlayerDamage.st1 says a stick is
         // held. The object must be named "mainPlayer" in the scene.
-        if (PD1.st1)
+        if (playerDamage.st1)
         {
-            PD1.stickBT1.enabled = true;
-            PD1.stickHand.SetActive(true);
+            playerDamage.stickBT1.enabled = true;
+            playerDamage.stickHand.SetActive(true);
         }
         else
         {
-            PD1.stickBT1.enabled = false;
-            PD1.stickHand.SetActive(false);
+            playerDamage.stickBT1.enabled = false;
+            playerDamage.stickHand.SetActive(false);
         }
 
 
