@@ -77,19 +77,18 @@ public class PlayerAnimationControl : MonoBehaviour
 		this.machinegun.SetActive(false);
 		this.RPG.SetActive(false);
 		this.BT_Car_Drive.enabled = false;
-		// The local variable named GameObject shadows the type name only for the following line.
-		GameObject GameObject = GameObject.Find("mainPlayer/Bind_Hips/Bind_RightUpLeg/Bind_RightLeg/Bind_RightFoot");
-		GameObject.GetComponent<Collider>().enabled = false;
-		GameObject GameObject2 = GameObject.Find("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm/Bind_LeftHand");
-		GameObject2.GetComponent<Collider>().enabled = false;
-		GameObject GameObject3 = GameObject.Find("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
-		GameObject3.GetComponent<Collider>().enabled = false;
-		GameObject GameObject4 = GameObject.Find("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm");
-		GameObject4.GetComponent<Collider>().enabled = false;
-		GameObject GameObject5 = GameObject.Find("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm");
-		GameObject5.GetComponent<Collider>().enabled = false;
-		GameObject GameObject6 = GameObject.Find("mainPlayer/Bind_Hips/Bind_RightUpLeg/Bind_RightLeg/Bind_RightFoot/Bind_RightToeBase");
-		GameObject6.GetComponent<Collider>().enabled = false;
+		GameObject rightFoot = GameObject.Find("mainPlayer/Bind_Hips/Bind_RightUpLeg/Bind_RightLeg/Bind_RightFoot");
+		rightFoot.GetComponent<Collider>().enabled = false;
+		GameObject leftHand = GameObject.Find("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm/Bind_LeftHand");
+		leftHand.GetComponent<Collider>().enabled = false;
+		GameObject rightHand = GameObject.Find("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
+		rightHand.GetComponent<Collider>().enabled = false;
+		GameObject rightForeArm = GameObject.Find("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm");
+		rightForeArm.GetComponent<Collider>().enabled = false;
+		GameObject leftForeArm = GameObject.Find("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm");
+		leftForeArm.GetComponent<Collider>().enabled = false;
+		GameObject rightToeBase = GameObject.Find("mainPlayer/Bind_Hips/Bind_RightUpLeg/Bind_RightLeg/Bind_RightFoot/Bind_RightToeBase");
+		rightToeBase.GetComponent<Collider>().enabled = false;
 	}
 	
 	private void Update()
@@ -312,11 +311,11 @@ public class PlayerAnimationControl : MonoBehaviour
 	/// </summary>
 	public void KickDeathBT()                                     
     {
-		GameObject target = GameObject.Find("mainPlayer/Bind_Hips/Bind_RightUpLeg/Bind_RightLeg/Bind_RightFoot/Bind_RightToeBase");
-		target.GetComponent<Collider>().enabled = true;
+		GameObject rightToeBase = GameObject.Find("mainPlayer/Bind_Hips/Bind_RightUpLeg/Bind_RightLeg/Bind_RightFoot/Bind_RightToeBase");
+		rightToeBase.GetComponent<Collider>().enabled = true;
 		GetComponent<Animation>().CrossFade("kali_kickDeath");
 		stickObj.SetActive(false);    
-		StartCoroutine(KickDeathWait(target));
+		StartCoroutine(KickDeathWait(rightToeBase));
     }
 
 	private IEnumerator KickDeathWait(GameObject target)
@@ -353,29 +352,29 @@ public class PlayerAnimationControl : MonoBehaviour
 	/// </summary>
 	private IEnumerator IdleMe()                                 
     {
-		GameObject target = GameObject.Find("mainPlayer/Bind_Hips/Bind_RightUpLeg/Bind_RightLeg/Bind_RightFoot");
-		target.GetComponent<Collider>().enabled = true;
+		GameObject rightFoot = GameObject.Find("mainPlayer/Bind_Hips/Bind_RightUpLeg/Bind_RightLeg/Bind_RightFoot");
+		rightFoot.GetComponent<Collider>().enabled = true;
 	  yield return new WaitForSeconds(0.8f);
-		target.GetComponent<Collider>().enabled = false;
+		rightFoot.GetComponent<Collider>().enabled = false;
       kick1 = false;                                                   
     } 
 	
 	//punch
     private IEnumerator pun()                                 
     {
-		GameObject rightHand = GameObject.Find("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm/Bind_LeftHand");
-		rightHand.GetComponent<Collider>().enabled = false;
-		GameObject leftHand = GameObject.Find ("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
+		GameObject leftHand = GameObject.Find("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm/Bind_LeftHand");
 		leftHand.GetComponent<Collider>().enabled = false;
-		GameObject rightHand2 = GameObject.Find("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm");
-		rightHand2.GetComponent<Collider>().enabled = true;
-		GameObject leftHand2 = GameObject.Find ("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm");
-		leftHand2.GetComponent<Collider>().enabled = true;
-	  	yield return new WaitForSeconds(5);
+		GameObject rightHand = GameObject.Find ("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
 		rightHand.GetComponent<Collider>().enabled = false;
-	  	leftHand.GetComponent<Collider>().enabled = false; 
-		rightHand2.GetComponent<Collider>().enabled = false;  
-	  	leftHand2.GetComponent<Collider>().enabled = false; 
+		GameObject rightForeArm = GameObject.Find("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm");
+		rightForeArm.GetComponent<Collider>().enabled = true;
+		GameObject leftForeArm = GameObject.Find ("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm");
+		leftForeArm.GetComponent<Collider>().enabled = true;
+	  	yield return new WaitForSeconds(5);
+		leftHand.GetComponent<Collider>().enabled = false;
+	  	rightHand.GetComponent<Collider>().enabled = false; 
+		rightForeArm.GetComponent<Collider>().enabled = false;  
+	  	leftForeArm.GetComponent<Collider>().enabled = false; 
       punching3 = false;                                                   
     } 
 	
@@ -385,12 +384,12 @@ public class PlayerAnimationControl : MonoBehaviour
 	private IEnumerator punchingmove()                                 
     {
 		punching3=true;
-		GameObject rightHand = GameObject.Find("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm/Bind_LeftHand");
-		rightHand.GetComponent<Collider>().enabled = false;
-		GameObject leftHand = GameObject.Find ("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
+		GameObject leftHand = GameObject.Find("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm/Bind_LeftHand");
 		leftHand.GetComponent<Collider>().enabled = false;
-		GameObject rightHand2 = GameObject.Find("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm");
-		rightHand2.GetComponent<Collider>().enabled = true;
+		GameObject rightHand = GameObject.Find ("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
+		rightHand.GetComponent<Collider>().enabled = false;
+		GameObject rightForeArm = GameObject.Find("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm");
+		rightForeArm.GetComponent<Collider>().enabled = true;
 	  	yield return new WaitForSeconds(0.3f);
 		punching3=false;		                                                   
     }
@@ -413,13 +412,13 @@ public class PlayerAnimationControl : MonoBehaviour
 		// the random pick was "kali_punch3".
 		if(GetComponent<Animation>().IsPlaying("kali_punch3"))
 		{
-			GameObject rightHand = GameObject.Find("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm/Bind_LeftHand");
-			rightHand.GetComponent<Collider>().enabled = false;
-			GameObject leftHand = GameObject.Find ("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
+			GameObject leftHand = GameObject.Find("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm/Bind_LeftHand");
 			leftHand.GetComponent<Collider>().enabled = false;
+			GameObject rightHand = GameObject.Find ("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
+			rightHand.GetComponent<Collider>().enabled = false;
 			punching3=true;
-			GameObject righta5 = GameObject.Find("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm");
-			righta5.GetComponent<Collider>().enabled = true;
+			GameObject rightForeArm = GameObject.Find("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm");
+			rightForeArm.GetComponent<Collider>().enabled = true;
 			StartCoroutine("pun");
 			// Stops any earlier IdleMe1 still holding punch1 before the new one starts below, so
 			// the one-second window counts from this punch.
@@ -440,13 +439,13 @@ public class PlayerAnimationControl : MonoBehaviour
 	/// </summary>
 	private IEnumerator IdleMe1()                                 
     {
-		GameObject rightHand = GameObject.Find("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm/Bind_LeftHand");
-		rightHand.GetComponent<Collider>().enabled = true;
-		GameObject leftHand = GameObject.Find ("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
+		GameObject leftHand = GameObject.Find("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_LeftShoulder/Bind_LeftArm/Bind_LeftForeArm/Bind_LeftHand");
 		leftHand.GetComponent<Collider>().enabled = true;
+		GameObject rightHand = GameObject.Find ("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
+		rightHand.GetComponent<Collider>().enabled = true;
 	  yield return new WaitForSeconds(1f);
-	  rightHand.GetComponent<Collider>().enabled = false;
 	  leftHand.GetComponent<Collider>().enabled = false;
+	  rightHand.GetComponent<Collider>().enabled = false;
       punch1 = false;                                                    
     }
 	
@@ -526,8 +525,7 @@ public class PlayerAnimationControl : MonoBehaviour
 			this.BT_Car_Drive.enabled = false;
 			// Leaving any listed vehicle restores the current vehicle to the chosen one stored
 			// under "Gangster_ChoosedVehicle", which is 0 if that key was never set.
-			int @int = PlayerPrefs.GetInt("Gangster_ChoosedVehicle");
-			PlayerPrefs.SetInt("Gangster_CurentVehicle", @int);
+			PlayerPrefs.SetInt("Gangster_CurentVehicle", PlayerPrefs.GetInt("Gangster_ChoosedVehicle"));
 		}
 	}
 	public void HomeBT() 
