@@ -37,9 +37,9 @@ public Canvas choseweaponcanvas;
 	/// </summary>
 	private int  PistolPrize = 5000;
 	private int  ShotGunPrize = 10000;
-	private int ak47 = 8000;
-	private int machinegun = 20000;
-	private int rocketloncher = 25000;
+	private int Ak47Prize = 8000;
+	private int MachineGunPrize = 20000;
+	private int RocketPrize = 25000;
 
 	/// <summary>
 	/// Which gun equipBT tries to buy: 1 pistol, 2 shotgun, 3 ak47, 4 machinegun, 5 rocket. Only
@@ -227,25 +227,25 @@ public Canvas choseweaponcanvas;
 			}
 		}else if (CurentWeapon == 3) {
 			Debug.Log ("ak47");
-			if (PlayerPrefs.GetInt ("AK47_PURCHASE") <= 0&& PlayerPrefs.GetInt ("Total_Money") >= ak47) {
+			if (PlayerPrefs.GetInt ("AK47_PURCHASE") <= 0&& PlayerPrefs.GetInt ("Total_Money") >= Ak47Prize) {
 				PlayerPrefs.SetInt ("AK47_PURCHASE", 3);
-				PlayerPrefs.SetInt ("Total_Money", PlayerPrefs.GetInt ("Total_Money") - ak47);
+				PlayerPrefs.SetInt ("Total_Money", PlayerPrefs.GetInt ("Total_Money") - Ak47Prize);
 				
 				
 			}
 		}else if (CurentWeapon == 4) {
 			Debug.Log ("machingun");
-			if (PlayerPrefs.GetInt ("machinegun_PURCHASE") <= 0&& PlayerPrefs.GetInt ("Total_Money") >= machinegun) {
+			if (PlayerPrefs.GetInt ("machinegun_PURCHASE") <= 0&& PlayerPrefs.GetInt ("Total_Money") >= MachineGunPrize) {
 				PlayerPrefs.SetInt ("machinegun_PURCHASE", 4);
-				PlayerPrefs.SetInt ("Total_Money", PlayerPrefs.GetInt ("Total_Money") - machinegun);
+				PlayerPrefs.SetInt ("Total_Money", PlayerPrefs.GetInt ("Total_Money") - MachineGunPrize);
 				
 				
 			}
 		}else if (CurentWeapon == 5) 
 		{
-			if (PlayerPrefs.GetInt ("rocket_PURCHASE") <= 0&& PlayerPrefs.GetInt ("Total_Money") >= rocketloncher) {
+			if (PlayerPrefs.GetInt ("rocket_PURCHASE") <= 0&& PlayerPrefs.GetInt ("Total_Money") >= RocketPrize) {
 				PlayerPrefs.SetInt ("rocket_PURCHASE", 5);
-				PlayerPrefs.SetInt ("Total_Money", PlayerPrefs.GetInt ("Total_Money") - rocketloncher);
+				PlayerPrefs.SetInt ("Total_Money", PlayerPrefs.GetInt ("Total_Money") - RocketPrize);
 				Debug.Log ("dg");
 				
 			}
@@ -572,9 +572,9 @@ public Canvas choseweaponcanvas;
 		Time.timeScale = 1;
 		weaponTotalPriceTXT.enabled = false;
 		choseweaponcanvas.enabled = false;
-		GameObject play0rObj = GameObject.Find ("mainPlayer");
-		play0rObj.GetComponent<Animation>().Stop("kali_run");
-		play0rObj.GetComponent<Animation>().CrossFade("kali_idle");
+		GameObject playerObj = GameObject.Find ("mainPlayer");
+		playerObj.GetComponent<Animation>().Stop("kali_run");
+		playerObj.GetComponent<Animation>().CrossFade("kali_idle");
 
 
 		GameObject AdsOBj = GameObject.Find ("Ads");
