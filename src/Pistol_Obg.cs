@@ -32,14 +32,14 @@ public class Pistol_Obg : MonoBehaviour {
 			
 			PlayerPrefs.SetInt("lvl_finish", 1);
 			
-		GameObject sm= GameObject.Find("final_city");	shopmanager sms = sm.GetComponent<shopmanager>();
+		shopmanager shop = GameObject.Find("final_city").GetComponent<shopmanager>();
 		 // A PISTOL_PURCHASE value of 0 or less means not owned; the price is taken from the saved
 		 // money only once.
 		 if(PlayerPrefs.GetInt("PISTOL_PURCHASE") <=0 && PlayerPrefs.GetInt("Total_Money") >= PistolPrize)
 		{
 		PlayerPrefs.SetInt("PISTOL_PURCHASE",1);
 		PlayerPrefs.SetInt("Total_Money",PlayerPrefs.GetInt("Total_Money") - PistolPrize);
-		sms.weaponlock.enabled = false;
+		shop.weaponlock.enabled = false;
 		}
 			
 			// Destroyed after use so the trigger cannot run a second time.
@@ -69,14 +69,14 @@ public class Pistol_Obg : MonoBehaviour {
 	//==============================Cheak Weapons===============================
 	
 	public void CheckLOck(){
-		GameObject sm= GameObject.Find("final_city");	shopmanager sms = sm.GetComponent<shopmanager>();
+		shopmanager shop = GameObject.Find("final_city").GetComponent<shopmanager>();
 		if(PlayerPrefs.GetInt("PISTOL_PURCHASE") <=0)
 		{
-			sms.weaponlock.enabled= true;
+			shop.weaponlock.enabled= true;
 		}
 		else
 		{
-			sms.weaponlock.enabled= false;
+			shop.weaponlock.enabled= false;
 		}
 	}
 
