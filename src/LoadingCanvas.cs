@@ -9,7 +9,7 @@ using UnityEngine.UI;
 public class LoadingCanvas : MonoBehaviour {
 
 	public Image LevelSCR;
-	AsyncOperation ASY;
+	AsyncOperation loadOperation;
 	float COUNTER;
 
 	public Text countertxt;
@@ -20,9 +20,9 @@ public class LoadingCanvas : MonoBehaviour {
 		GoogleMobileAdsDemoScript script = ads.GetComponent<GoogleMobileAdsDemoScript> ();
 		script.ShowBannerAds ();
 		script.HideBannerTop ();
-		ASY = Application .LoadLevelAsync ("main");
+		loadOperation = Application .LoadLevelAsync ("main");
 		// Activation is held back so the scene only switches once the counter reaches 100.
-		ASY.allowSceneActivation = false;	
+		loadOperation.allowSceneActivation = false;	
 		StartCoroutine ("StartCounter");
 	}
 
@@ -35,7 +35,7 @@ public class LoadingCanvas : MonoBehaviour {
 			countertxt.text = string.Empty +COUNTER + "%";
 			if (COUNTER >= 100f){
 				StopCoroutine("StartCounter");
-				ASY.allowSceneActivation = true;
+				loadOperation.allowSceneActivation = true;
 			}
 		}
 	}	
