@@ -3,10 +3,10 @@ using UnityEngine;
 public class moneyRotate : MonoBehaviour {
 
 
-	private bool IsGot;
+	private bool IsPayable;
 
 	void Start () {
-		IsGot=true;
+		IsPayable=true;
 	}
 	
 	void Update () {
@@ -23,8 +23,8 @@ public class moneyRotate : MonoBehaviour {
 		{
 			// The trigger can fire again during the 2 seconds before removal. This flag keeps the
 			// payout to one.
-			if(IsGot){
-				IsGot=false;
+			if(IsPayable){
+				IsPayable=false;
 				PlayerPrefs.SetInt("Total_Money",PlayerPrefs.GetInt("Total_Money")+100);	
 			}
 			Destroy(this.gameObject,2f);
