@@ -17,11 +17,10 @@ public class dropman : MonoBehaviour {
 	void    OnTriggerEnter (Collider other)
 	{
 		if(other.gameObject.tag == "lootcar"){
-			GameObject lv1 = GameObject.Find ("loot_car");
-			loot_Car gp = lv1.GetComponent<loot_Car> ();
-			gp.IsDriveUser = false;
+			GameObject lootCar = GameObject.Find ("loot_car");
+			lootCar.GetComponent<loot_Car> ().IsDriveUser = false;
 			// The player lands at the loot car's x, a fixed height, and 2 units further along z.
-			MainPlayer.transform.position = new Vector3 (lv1.transform.position.x, -12.808f, lv1.transform.position.z + 2);
+			MainPlayer.transform.position = new Vector3 (lootCar.transform.position.x, -12.808f, lootCar.transform.position.z + 2);
 			Debug.Log ("enetercaraaaaaaaa");
 			StartCoroutine ("levelup");
 		}
@@ -34,8 +33,7 @@ public class dropman : MonoBehaviour {
 	{
 		// The level rises five seconds after entry.
 		yield return new WaitForSeconds(5);
-		GameObject lv1 = GameObject.Find ("MapCamera");
-		gamehandle gl = lv1.GetComponent<gamehandle> ();	
+		gamehandle gl = GameObject.Find ("MapCamera").GetComponent<gamehandle> ();	
 		gl.levelUpValueSet ();
 	}
 }
