@@ -18,7 +18,7 @@ public partial class gamehandle : MonoBehaviour {
     /// These are the per-level goals the static counters are compared with. They are private, so
     /// only this class sets them.
     /// </summary>
-    private float L_V_target;
+    private float vehicleGoal;
     private float LevelTarget;
     private float citizen_target;
 
@@ -50,7 +50,7 @@ public partial class gamehandle : MonoBehaviour {
         // overwritten.
         LevelTarget = 0;
         KILL_TARGET = 0;
-        L_V_target = 0;
+        vehicleGoal = 0;
         vehicle_target = 0;
         citizen_kill = 0;
         citizen_target = 0;
@@ -193,8 +193,7 @@ public partial class gamehandle : MonoBehaviour {
             StartCoroutine("lastlevlfinish");
         }
 
-        GameObject go = GameObject.Find("ForSound");
-        BGSound BSS = go.GetComponent<BGSound>();
+        BGSound BSS = GameObject.Find("ForSound").GetComponent<BGSound>();
         BSS.PlayareaPlay1();
     }
 
@@ -303,9 +302,9 @@ public partial class gamehandle : MonoBehaviour {
         {
             KILL_TARGET = LevelTarget;
         }
-        if (vehicle_target>L_V_target)
+        if (vehicle_target>vehicleGoal)
         {
-            vehicle_target = L_V_target;
+            vehicle_target = vehicleGoal;
         }
         if (citizen_kill > citizen_target)
         {
@@ -315,7 +314,7 @@ public partial class gamehandle : MonoBehaviour {
 
         // All three counter pairs must match at once. A goal of 0 counts as met while its counter
         // is also 0.
-        if (LevelTarget == KILL_TARGET && L_V_target == vehicle_target && citizen_target == citizen_kill)
+        if (LevelTarget == KILL_TARGET && vehicleGoal == vehicle_target && citizen_target == citizen_kill)
         {
             Debug.Log("kill"+ KILL_TARGET);
             Debug.Log("level target" + LevelTarget);
@@ -474,8 +473,7 @@ public partial class gamehandle : MonoBehaviour {
     /// </summary>
     public void FindSoundObj()
     {
-        GameObject go = GameObject.Find("ForSound");
-        BGSound BSS = go.GetComponent<BGSound>();
+        BGSound BSS = GameObject.Find("ForSound").GetComponent<BGSound>();
         BSS.BTEffect();
 
     }
@@ -492,8 +490,7 @@ public partial class gamehandle : MonoBehaviour {
     {
         Time.timeScale =1;
         Application.LoadLevel("Splash");
-        GameObject go = GameObject.Find("Ads");
-        GoogleMobileAdsDemoScript handlead = go.GetComponent<GoogleMobileAdsDemoScript>();
+        GoogleMobileAdsDemoScript handlead = GameObject.Find("Ads").GetComponent<GoogleMobileAdsDemoScript>();
         handlead.ShowIntersialGoogle();
         handlead.HideBannerAds();
 
@@ -511,8 +508,7 @@ public partial class gamehandle : MonoBehaviour {
         {
             if (level < 16)
             {
-                int levelnew = PlayerPrefs.GetInt("GRAND_LEVEL");
-                PlayerPrefs.SetInt("GRAND_LEVEL", levelnew + 1);
+                PlayerPrefs.SetInt("GRAND_LEVEL", PlayerPrefs.GetInt("GRAND_LEVEL") + 1);
                 Application.LoadLevel("main");
                 Time.timeScale = 1;
             }
@@ -544,8 +540,7 @@ public partial class gamehandle : MonoBehaviour {
         {
 
             PlayerPrefs.SetInt("Total_Money", PlayerPrefs.GetInt("Total_Money") + 100);
-            GameObject GAB = GameObject.Find("Ads");
-            GoogleMobileAdsDemoScript GMA = GAB.GetComponent<GoogleMobileAdsDemoScript>();
+            GoogleMobileAdsDemoScript GMA = GameObject.Find("Ads").GetComponent<GoogleMobileAdsDemoScript>();
             GMA.ShowIntersialGoogle();
             // Sets a static flag on the ads script after the interstitial is requested. Its
             // meaning lies in that script.
@@ -554,15 +549,13 @@ public partial class gamehandle : MonoBehaviour {
     }
     public void rateusBT()
     {
-        GameObject GAB = GameObject.Find("Ads");
-        GoogleMobileAdsDemoScript GMA = GAB.GetComponent<GoogleMobileAdsDemoScript>();
+        GoogleMobileAdsDemoScript GMA = GameObject.Find("Ads").GetComponent<GoogleMobileAdsDemoScript>();
         GMA.RateUs();
     }
 
     public void MoreGamesBT()
     {
-        GameObject GAB = GameObject.Find("Ads");
-        GoogleMobileAdsDemoScript GMA = GAB.GetComponent<GoogleMobileAdsDemoScript>();
+        GoogleMobileAdsDemoScript GMA = GameObject.Find("Ads").GetComponent<GoogleMobileAdsDemoScript>();
         GMA.MoreGames();
     }
     
@@ -586,8 +579,7 @@ public partial class gamehandle : MonoBehaviour {
         FindSoundObj();
 
       
-        GameObject go = GameObject.Find("final_city");
-        Hero HS = go.GetComponent<Hero>();
+        Hero HS = GameObject.Find("final_city").GetComponent<Hero>();
         missionBGImages.enabled = false;
         
             // The controls are first all enabled, then the MeDrive branch below decides what stays
@@ -624,21 +616,21 @@ public partial class gamehandle : MonoBehaviour {
             HS.JumpBT.enabled = true;
 
               HS.joystick.SetActive(true);
-              GameObject go1 = GameObject.Find("mainPlayer");
-            Controller3DExample c3d = go1.GetComponent <Controller3DExample>();
+              GameObject player = GameObject.Find("mainPlayer");
+            Controller3DExample c3d = player.GetComponent <Controller3DExample>();
             c3d.movementSpeed = 2f;
-            PlayerDamage kick = go1.GetComponent<PlayerDamage>();
+            PlayerDamage playerDamage = player.GetComponent<PlayerDamage>();
             // The stick button and stick hand show only when st1 is set on the player's
             // PlayerDamage.
-            if (kick.st1 == true)
+            if (playerDamage.st1 == true)
             {
-                kick.stickBT1.enabled = true;
-                kick.stickHand.SetActive(true);
+                playerDamage.stickBT1.enabled = true;
+                playerDamage.stickHand.SetActive(true);
             }
             else
             {
-                kick.stickBT1.enabled = false;
-                kick.stickHand.SetActive(false);
+                playerDamage.stickBT1.enabled = false;
+                playerDamage.stickHand.SetActive(false);
             }
            
         }
@@ -748,11 +740,10 @@ public partial class gamehandle : MonoBehaviour {
         missionBGImages.enabled = true;
 
         Time.timeScale = 0;
-        GameObject go1 = GameObject.Find("final_city");
-        Hero HS1 = go1.GetComponent<Hero>();
+        Hero HS = GameObject.Find("final_city").GetComponent<Hero>();
 
-        HS1.fireBT.enabled = false;
-        HS1.joystick.SetActive(false);
+        HS.fireBT.enabled = false;
+        HS.joystick.SetActive(false);
 
         // On foot, the player is also stopped and switched to the idle animation so the player
         // does not appear frozen mid-move while time is 0.
@@ -760,12 +751,12 @@ public partial class gamehandle : MonoBehaviour {
         {
            
             Time.timeScale = 0;
-            GameObject go = GameObject.Find("mainPlayer");
-            Controller3DExample c3d = go.GetComponent<Controller3DExample>();
+            GameObject player = GameObject.Find("mainPlayer");
+            Controller3DExample c3d = player.GetComponent<Controller3DExample>();
             c3d.movementSpeed = 0;
 
-            go.GetComponent<Animation>().Stop();
-            go.GetComponent<Animation>().Play("kali_idle");
+            player.GetComponent<Animation>().Stop();
+            player.GetComponent<Animation>().Play("kali_idle");
         }
 
         // Each level 1 to 15 shows its briefing image here. Level 1 also shows mission1.
@@ -857,14 +848,12 @@ public partial class gamehandle : MonoBehaviour {
     /// </summary>
     IEnumerator DelayInLevelCmpltCanvas()
     {
-        GameObject go = GameObject.Find("ForSound");
-        BGSound bs = go.GetComponent<BGSound>();
+        BGSound bs = GameObject.Find("ForSound").GetComponent<BGSound>();
         bs.weldonePlay();
         yield return new WaitForSeconds(3);
         levelCmpltcanvas.enabled = true;
 
-         GameObject go1 = GameObject.Find("Ads");
-        GoogleMobileAdsDemoScript ads = go1.GetComponent<GoogleMobileAdsDemoScript>();
+        GoogleMobileAdsDemoScript ads = GameObject.Find("Ads").GetComponent<GoogleMobileAdsDemoScript>();
         Debug.Log("continue");
         ads.ShowIntersialGoogle();
         // Freezing here keeps the level paused behind the completion panel. ReplayBT, HomeBT and
@@ -898,9 +887,7 @@ public partial class gamehandle : MonoBehaviour {
         // Waits 100 seconds before finding MapCamera's gamehandle and calling levelUpValueSet.
         yield return new WaitForSeconds(100f);
 
-        GameObject lv1 = GameObject.Find("MapCamera");
-
-        gamehandle gl = lv1.GetComponent<gamehandle>();
+        gamehandle gl = GameObject.Find("MapCamera").GetComponent<gamehandle>();
 
         gl.levelUpValueSet();
 
