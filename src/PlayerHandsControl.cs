@@ -176,13 +176,13 @@ public class PlayerHandsControl : MonoBehaviour {
 			tempmale=col.gameObject;
 			MyName="Citizen_character/"+col.gameObject.name;
 			
-			GameObject mafian=GameObject.Find(MyName);
-			GirlFightControl mafiac=mafian.GetComponent<GirlFightControl>();
+			GameObject citizen=GameObject.Find(MyName);
+			GirlFightControl citizenControl=citizen.GetComponent<GirlFightControl>();
 		
 			// The coroutine is started by its string name, so renaming maleDeath on
 			// GirlFightControl stops it silently.
-			mafiac.StartCoroutine("maleDeath");
-			Destroy(mafian.GetComponent<CharacterController>());
+			citizenControl.StartCoroutine("maleDeath");
+			Destroy(citizen.GetComponent<CharacterController>());
 			
 			Instantiate(Resources.Load("BLOODY"), this.transform.position, this.transform.rotation);
 			
@@ -192,7 +192,7 @@ public class PlayerHandsControl : MonoBehaviour {
 			wm.enabled=false;
 			
 			// 100 damage is applied in one hit, so a citizen falls on the first contact.
-			mafiac.MaleTakeDamage((int)100);
+			citizenControl.MaleTakeDamage(100);
 			Debug.Log("money");
 			// Cash spawns 0.1 units above the citizen's position. Picking it up adds 100 to the
 			// total in moneyRotate.
@@ -261,16 +261,16 @@ public class PlayerHandsControl : MonoBehaviour {
 			tempmale=col.gameObject;
 			MyName="Citizen_character/"+col.gameObject.name;
 			
-			GameObject mafian=GameObject.Find(MyName);
+			GameObject citizen=GameObject.Find(MyName);
 			Instantiate(Resources.Load("BLOODY"), this.transform.position, this.transform.rotation);
-			MaleFightControl mafiac=mafian.GetComponent<MaleFightControl>();
-			mafiac.StartCoroutine("maleDeath");
+			MaleFightControl citizenControl=citizen.GetComponent<MaleFightControl>();
+			citizenControl.StartCoroutine("maleDeath");
 			col.GetComponent<Animation>().CrossFade("male2_3_death");
 			
 			WanderMale wm=col.GetComponent<WanderMale>();
 			wm.enabled=false;
 			
-			mafiac.MaleTakeDamage((int)100);
+			citizenControl.MaleTakeDamage(100);
 			
 			gamehandle.citizen_kill+=1;
 			
@@ -281,16 +281,16 @@ public class PlayerHandsControl : MonoBehaviour {
 				// further 20 damage is added on top of the 100 already dealt.
 				if(this.GetComponent<Animation>().Play("kali_punch3")){
 					Debug.Log("handpunching");
-					mafiac.MaleTakeDamage((int)20);
+					citizenControl.MaleTakeDamage(20);
 				}
-			Destroy(mafian.GetComponent<CharacterController>());
+			Destroy(citizen.GetComponent<CharacterController>());
 				
 			GameObject gobj=GameObject.Find("ForSound");
 			BGSound bsobj=gobj.GetComponent<BGSound>();
 			bsobj.ManHitPlay();
 			bsobj.PunchPlay();
 			
-			Destroy(mafian.GetComponent<CharacterController>());
+			Destroy(citizen.GetComponent<CharacterController>());
 			
 		}//hit femalecitizen
 		else if(col.gameObject.tag=="woman_citizen")
@@ -298,16 +298,16 @@ public class PlayerHandsControl : MonoBehaviour {
 			tempmale=col.gameObject;
 			MyName="Citizen_character/"+col.gameObject.name;
 			
-			GameObject mafian=GameObject.Find(MyName);
+			GameObject citizen=GameObject.Find(MyName);
 			Instantiate(Resources.Load("BLOODY"), this.transform.position, this.transform.rotation);
-			womanFightControl1 mafiac=mafian.GetComponent<womanFightControl1>();
-			mafiac.StartCoroutine("maleDeath");
+			womanFightControl1 citizenControl=citizen.GetComponent<womanFightControl1>();
+			citizenControl.StartCoroutine("maleDeath");
 			col.gameObject.GetComponent<Animation>().CrossFade("woman2_death");
 			
 			WanderMale wm=col.GetComponent<WanderMale>();
 			wm.enabled=false;
 			
-			mafiac.MaleTakeDamage((int)100);
+			citizenControl.MaleTakeDamage(100);
 			Vector3 pos1=new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y+.1f,col.gameObject.transform.position.z);
 			
 			GameObject ne=Instantiate(money,pos1,Quaternion.identity) as GameObject;	
@@ -318,7 +318,7 @@ public class PlayerHandsControl : MonoBehaviour {
 			
 				if(this.GetComponent<Animation>().Play("kali_punch3")){
 					Debug.Log("handpunching");
-					mafiac.MaleTakeDamage((int)20);
+					citizenControl.MaleTakeDamage(20);
 				}
 			
 			GameObject gobj=GameObject.Find("ForSound");
@@ -326,7 +326,7 @@ public class PlayerHandsControl : MonoBehaviour {
 			bsobj.GirlHitPlay();
 			bsobj.PunchPlay();
 			
-			Destroy(mafian.GetComponent<CharacterController>());
+			Destroy(citizen.GetComponent<CharacterController>());
 			
 		}
 	
