@@ -134,22 +134,22 @@ public class punchfight : MonoBehaviour {
 			tempmale=col.gameObject;
 			MyName="Citizen_character/"+col.gameObject.name;
 			
-			GameObject mafian=GameObject.Find(MyName);
-			GirlFightControl mafiac=mafian.GetComponent<GirlFightControl>();
+			GameObject citizen=GameObject.Find(MyName);
+			GirlFightControl citizenControl=citizen.GetComponent<GirlFightControl>();
 			
 			Instantiate(Resources.Load("BLOODY"), this.transform.position, this.transform.rotation);
 			
 			col.GetComponent<Animation>().CrossFade("girl_reations");
 			
-			WanderMale wm=mafian.GetComponent<WanderMale>();
+			WanderMale wm=citizen.GetComponent<WanderMale>();
 			wm.enabled=false;
 			
-			mafiac.MaleTakeDamage(30);
+			citizenControl.MaleTakeDamage(30);
 			
-			if (mafiac.MaleHealth <= 0)
+			if (citizenControl.MaleHealth <= 0)
 			{
-				mafian.GetComponent<Animation>().CrossFade("girl_death");
-				Destroy(mafian.GetComponent<CharacterController>());
+				citizen.GetComponent<Animation>().CrossFade("girl_death");
+				Destroy(citizen.GetComponent<CharacterController>());
 				PlayerPrefs.SetInt("Total_Money",PlayerPrefs.GetInt("Total_Money")+100);
 				Destroy(col.gameObject, 50);
 			}
@@ -191,23 +191,23 @@ public class punchfight : MonoBehaviour {
 			tempmale=col.gameObject;
 			MyName="Citizen_character/"+col.gameObject.name;
 			
-			GameObject mafian=GameObject.Find(MyName);
-			MaleFightControl mafiac=mafian.GetComponent<MaleFightControl>();
+			GameObject citizen=GameObject.Find(MyName);
+			MaleFightControl citizenControl=citizen.GetComponent<MaleFightControl>();
 			
 			Instantiate(Resources.Load("BLOODY"), this.transform.position, this.transform.rotation);
 			
 			// Male citizens reuse the "girl_reations" clip as their hit reaction.
 			col.GetComponent<Animation>().CrossFade("girl_reations");
 			
-			WanderMale wm=mafian.GetComponent<WanderMale>();
+			WanderMale wm=citizen.GetComponent<WanderMale>();
 			wm.enabled=false;
 			
-			mafiac.MaleTakeDamage(30);
+			citizenControl.MaleTakeDamage(30);
 			
-			if (mafiac.MaleHealth <= 0)
+			if (citizenControl.MaleHealth <= 0)
 			{
-				mafian.GetComponent<Animation>().CrossFade("male2_3_death");
-				Destroy(mafian.GetComponent<CharacterController>());
+				citizen.GetComponent<Animation>().CrossFade("male2_3_death");
+				Destroy(citizen.GetComponent<CharacterController>());
 				PlayerPrefs.SetInt("Total_Money",PlayerPrefs.GetInt("Total_Money")+100);
 				Destroy(col.gameObject, 50);
 			}
@@ -224,21 +224,21 @@ public class punchfight : MonoBehaviour {
 			tempmale=col.gameObject;
 			MyName="Citizen_character/"+col.gameObject.name;
 			
-			GameObject mafian=GameObject.Find(MyName);
-			womanFightControl1 mafiac=mafian.GetComponent<womanFightControl1>();
+			GameObject citizen=GameObject.Find(MyName);
+			womanFightControl1 citizenControl=citizen.GetComponent<womanFightControl1>();
 			
 			Instantiate(Resources.Load("BLOODY"), this.transform.position, this.transform.rotation);
 			
 			col.GetComponent<Animation>().CrossFade("girl_reations");
-			WanderMale wm=mafian.GetComponent<WanderMale>();
+			WanderMale wm=citizen.GetComponent<WanderMale>();
 			wm.enabled=false;
 			
-			mafiac.MaleTakeDamage(30);
+			citizenControl.MaleTakeDamage(30);
 			
-			if (mafiac.MaleHealth <= 0)
+			if (citizenControl.MaleHealth <= 0)
 			{
-				mafian.GetComponent<Animation>().CrossFade("woman2_death");
-				Destroy(mafian.GetComponent<CharacterController>());
+				citizen.GetComponent<Animation>().CrossFade("woman2_death");
+				Destroy(citizen.GetComponent<CharacterController>());
 				PlayerPrefs.SetInt("Total_Money",PlayerPrefs.GetInt("Total_Money")+100);
 				Destroy(col.gameObject, 50);
 			}
