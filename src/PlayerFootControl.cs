@@ -79,9 +79,9 @@ public class PlayerFootControl : MonoBehaviour {
 			mm.mafiaTakeDamage(30f);			
 			Instantiate (Resources.Load ("BLOODY"), transform.position, transform.rotation);
 			GameObject ForSoundObj = GameObject.Find("ForSound");
-			BGSound isRun1 = ForSoundObj.GetComponent<BGSound> ();
-			isRun1.ManHitPlay(); 
-			isRun1.kickplay();
+			BGSound bgSound = ForSoundObj.GetComponent<BGSound> ();
+			bgSound.ManHitPlay(); 
+			bgSound.kickplay();
 			// The mafia object is destroyed 5 s after the kick, before DisableCanas runs at 8 s;
 			// by then that canvas is gone, so only the other tagged mafia canvases get hidden.
 			Destroy (col.gameObject,5f);
@@ -100,8 +100,8 @@ public class PlayerFootControl : MonoBehaviour {
 
 			tt.mafiaTakeDamage(35f);
 			GameObject ForSoundObj = GameObject.Find("ForSound");
-			BGSound isRun1 = ForSoundObj.GetComponent<BGSound> ();
-			isRun1.ManHitPlay(); 
+			BGSound bgSound = ForSoundObj.GetComponent<BGSound> ();
+			bgSound.ManHitPlay(); 
 
 			} 
 		else if (col.gameObject.tag == "mafia_fight") {
@@ -119,9 +119,9 @@ public class PlayerFootControl : MonoBehaviour {
 			col.GetComponent<Animation> ().CrossFade ("kali_receive");
 			bag.policeTakeDamage(30f);
 			GameObject ForSoundObj = GameObject.Find("ForSound");
-			BGSound isRun1 = ForSoundObj.GetComponent<BGSound> ();
-			isRun1.ManHitPlay(); 
-			isRun1.kickplay();
+			BGSound bgSound = ForSoundObj.GetComponent<BGSound> ();
+			bgSound.ManHitPlay(); 
+			bgSound.kickplay();
 		} 
 		
 		else if (col.gameObject.tag == "bagman") {
@@ -140,9 +140,9 @@ public class PlayerFootControl : MonoBehaviour {
 			
 			Instantiate (Resources.Load ("BLOODY"), transform.position, transform.rotation);
 			GameObject ForSoundObj = GameObject.Find ("ForSound");
-			BGSound isRun1 = ForSoundObj.GetComponent<BGSound> ();
-			isRun1.ManHitPlay ();
-			isRun1.kickplay ();
+			BGSound bgSound = ForSoundObj.GetComponent<BGSound> ();
+			bgSound.ManHitPlay ();
+			bgSound.kickplay ();
 		}
 		
 		
@@ -164,9 +164,9 @@ public class PlayerFootControl : MonoBehaviour {
 			// gamehandle.citizen_kill is static, so the count is shared across all instances.
 			gamehandle.citizen_kill++;
 			GameObject ForSoundObj1 = GameObject.Find ("ForSound");
-			BGSound isRun11 = ForSoundObj1.GetComponent<BGSound> ();
-			isRun11.GirlHitPlay();
-			isRun11.kickplay();
+			BGSound bgSound = ForSoundObj1.GetComponent<BGSound> ();
+			bgSound.GirlHitPlay();
+			bgSound.kickplay();
 			mm1.MaleTakeDamage (100f);
 			Vector3 pos = new Vector3 (col.gameObject.transform.position.x, col.gameObject.transform.position.y+0.1f, col.gameObject.transform.position.z); 
 			GameObject go = Instantiate (money, pos, Quaternion.identity) as GameObject;
@@ -185,9 +185,9 @@ public class PlayerFootControl : MonoBehaviour {
 
 			gamehandle.citizen_kill++;
 			GameObject ForSoundObj1 = GameObject.Find ("ForSound");
-			BGSound isRun11 = ForSoundObj1.GetComponent<BGSound> ();
-			isRun11.ManHitPlay();
-			isRun11.kickplay();
+			BGSound bgSound = ForSoundObj1.GetComponent<BGSound> ();
+			bgSound.ManHitPlay();
+			bgSound.kickplay();
 			mm1.MaleTakeDamage (100f);
 			Vector3 pos = new Vector3 (col.gameObject.transform.position.x, col.gameObject.transform.position.y+0.1f, col.gameObject.transform.position.z); 
 			GameObject go = Instantiate (money, pos, Quaternion.identity) as GameObject;
@@ -207,9 +207,9 @@ public class PlayerFootControl : MonoBehaviour {
 			
 			gamehandle.citizen_kill++;
 			GameObject ForSoundObj1 = GameObject.Find ("ForSound");
-			BGSound isRun11 = ForSoundObj1.GetComponent<BGSound> ();
-			isRun11.GirlHitPlay();
-			isRun11.kickplay();
+			BGSound bgSound = ForSoundObj1.GetComponent<BGSound> ();
+			bgSound.GirlHitPlay();
+			bgSound.kickplay();
 			mm1.MaleTakeDamage (100f);
 			Vector3 pos = new Vector3 (col.gameObject.transform.position.x, col.gameObject.transform.position.y+0.1f, col.gameObject.transform.position.z); 
 			GameObject go = Instantiate (money, pos, Quaternion.identity) as GameObject;
@@ -227,9 +227,9 @@ public class PlayerFootControl : MonoBehaviour {
 			mgo.GetComponent<Canvas>().enabled = true;
 			Instantiate (Resources.Load ("BLOODY"), transform.position, transform.rotation);
 			GameObject ForSoundObj = GameObject.Find ("ForSound");
-			BGSound isRun1 = ForSoundObj.GetComponent<BGSound> ();
-			isRun1.ManHitPlay ();
-			isRun1.kickplay ();
+			BGSound bgSound = ForSoundObj.GetComponent<BGSound> ();
+			bgSound.ManHitPlay ();
+			bgSound.kickplay ();
 		}
 
 	}
