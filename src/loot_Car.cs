@@ -104,19 +104,19 @@ public class loot_Car : MonoBehaviour  {
 
 			DriveByUser();
 
-			GameObject player = GameObject.Find ("ForSound");
-			BGSound MyPlayer = player.GetComponent<BGSound> ();
-			MyPlayer.CurentSpeed = (int)speed;
+			GameObject forSound = GameObject.Find ("ForSound");
+			BGSound bgSound = forSound.GetComponent<BGSound> ();
+			bgSound.CurentSpeed = (int)speed;
 
 			// Absolute scene paths. Renaming AI_Car_1 or its wheel children makes Find return null
 			// here.
-			GameObject CanvasElements = GameObject.Find ("/AI_Car_1/collider/RL1 (1)");
-			cskid rightskid = CanvasElements.GetComponent<cskid> ();
-			rightskid.enabled = true;
+			GameObject rearLeftWheelObj = GameObject.Find ("/AI_Car_1/collider/RL1 (1)");
+			cskid rearLeftSkid = rearLeftWheelObj.GetComponent<cskid> ();
+			rearLeftSkid.enabled = true;
 
-			GameObject CanvasElements1 = GameObject.Find ("/AI_Car_1/collider/RR1 (1)");
-			cskid leftskid = CanvasElements1.GetComponent<cskid> ();
-			leftskid.enabled = true;
+			GameObject rearRightWheelObj = GameObject.Find ("/AI_Car_1/collider/RR1 (1)");
+			cskid rearRightSkid = rearRightWheelObj.GetComponent<cskid> ();
+			rearRightSkid.enabled = true;
 		}
 
 	}
@@ -239,18 +239,18 @@ public class loot_Car : MonoBehaviour  {
 			// The hit citizen is looked up again by name under Citizen_character, so names there
 			// must be unique.
 			MyName = "Citizen_character/" + col.gameObject.name;
-			GameObject TempMale1 = GameObject.Find (MyName);
+			GameObject citizen = GameObject.Find (MyName);
 
-			GirlFightControl MyControl = TempMale1.GetComponent<GirlFightControl>();
+			GirlFightControl MyControl = citizen.GetComponent<GirlFightControl>();
 			MyControl.StartCoroutine("maleDeath");
 		
-			Destroy (TempMale1.GetComponent<CharacterController> ());
+			Destroy (citizen.GetComponent<CharacterController> ());
 
 			Instantiate (Resources.Load("BLOODY"),transform.position,transform.rotation);
 
-			TempMale1.GetComponent<Animation>().CrossFade("girl_death");
+			citizen.GetComponent<Animation>().CrossFade("girl_death");
 
-			WanderMale Mywander12 = TempMale1.GetComponent<WanderMale>();
+			WanderMale Mywander12 = citizen.GetComponent<WanderMale>();
 			Mywander12.enabled = false;
 
 			// Each kill also adds 100 to the Total_Money saved in PlayerPrefs.
@@ -258,37 +258,37 @@ public class loot_Car : MonoBehaviour  {
 
 			// Girl bodies are removed after 10 s; other citizens after 60 s.
 			Destroy(col.gameObject,10f);
-			GameObject player = GameObject.Find ("ForSound");
-			BGSound MyPlayer = player.GetComponent<BGSound> ();
-			MyPlayer.GirlHitPlay ();
+			GameObject forSound = GameObject.Find ("ForSound");
+			BGSound bgSound = forSound.GetComponent<BGSound> ();
+			bgSound.GirlHitPlay ();
 			PlayerPrefs.SetInt ("Total_Money", PlayerPrefs.GetInt("Total_Money") + 100);
 		}
 		else if(col.gameObject.tag == "male_citizen")
 		{
 			tempmale = col.gameObject;
 			string Name = "Citizen_character/" + col.gameObject.name;
-			GameObject TempMale1 = GameObject.Find (Name);
+			GameObject citizen = GameObject.Find (Name);
 			Instantiate (Resources.Load("BLOODY"),transform.position,transform.rotation);
-			MaleFightControl MyControl = TempMale1.GetComponent<MaleFightControl>();
+			MaleFightControl MyControl = citizen.GetComponent<MaleFightControl>();
 			
 			MyControl.StartCoroutine("maleDeath");
-			TempMale1.GetComponent<Animation>().CrossFade("male2_3_death");
+			citizen.GetComponent<Animation>().CrossFade("male2_3_death");
 			
-			WanderMale Mywander12 = TempMale1.GetComponent<WanderMale>();
+			WanderMale Mywander12 = citizen.GetComponent<WanderMale>();
 			Mywander12.enabled = false;
 			MyControl.MaleTakeDamage(100);
 
 			Destroy(col.gameObject,60f);
-			Destroy(TempMale1.GetComponent<CharacterController>());
+			Destroy(citizen.GetComponent<CharacterController>());
 
 				// The hit sound plays only when R1's bounds lie inside the main camera's frustum.
 				if (IsVisibleFrom (R1, Camera.main)) {
-					GameObject player = GameObject.Find ("ForSound");
-					BGSound MyPlayer = player.GetComponent<BGSound> ();
-					MyPlayer.ManHitPlay ();
+					GameObject forSound = GameObject.Find ("ForSound");
+					BGSound bgSound = forSound.GetComponent<BGSound> ();
+					bgSound.ManHitPlay ();
 			}
 
-				Destroy(TempMale1.GetComponent<CharacterController>());
+				Destroy(citizen.GetComponent<CharacterController>());
 			PlayerPrefs.SetInt ("Total_Money", PlayerPrefs.GetInt("Total_Money") + 100);
 		}else if(col.gameObject.tag == "woman_citizen"){
 			tempmale = col.gameObject;
@@ -307,9 +307,9 @@ public class loot_Car : MonoBehaviour  {
 
 			Destroy(col.gameObject,60f);
 			if (IsVisibleFrom (R1, Camera.main)) {
-				GameObject player = GameObject.Find ("ForSound");
-				BGSound MyPlayer = player.GetComponent<BGSound> ();
-				MyPlayer.GirlHitPlay ();
+				GameObject forSound = GameObject.Find ("ForSound");
+				BGSound bgSound = forSound.GetComponent<BGSound> ();
+				bgSound.GirlHitPlay ();
 			}
 			
 			Destroy(MyGirl.GetComponent<CharacterController>());
@@ -317,23 +317,21 @@ public class loot_Car : MonoBehaviour  {
 		}else if(col.gameObject.tag == "mafia")
 		{
 			col.gameObject.GetComponent<Animation>().CrossFade("kali_death");
-			string mafiatrigger = "Male_Character/" + col.gameObject.name +"/mafia_trigger";
-			GameObject mafialove1 = GameObject.Find(mafiatrigger);
+			GameObject mafiaTrigger = GameObject.Find("Male_Character/" + col.gameObject.name +"/mafia_trigger");
 			
-			mafia_bag_gang_fight mafia123 = mafialove1.GetComponent<mafia_bag_gang_fight>();
-			Canvas aaa = mafialove1.GetComponent<Canvas>();
-			aaa.enabled = true;
+			mafia_bag_gang_fight mafiaControl = mafiaTrigger.GetComponent<mafia_bag_gang_fight>();
+			Canvas canvas = mafiaTrigger.GetComponent<Canvas>();
+			canvas.enabled = true;
 			
-			mafia123.policeTakeDamage(100);
-			mafia123.GetComponent<Animation>().CrossFade("kali_death");
+			mafiaControl.policeTakeDamage(100);
+			mafiaControl.GetComponent<Animation>().CrossFade("kali_death");
 			Destroy(col.gameObject.GetComponent<CharacterController>());
 			Destroy(col.gameObject,2f);
 		}
 		else if(col.gameObject.tag == "mafia_fight")
 		{
-			string mafiatrigger = "Male_Character/" + col.gameObject.name +"/mafia_trigger";
-			GameObject mafialove1 = GameObject.Find(mafiatrigger);
-			mafialove1.GetComponent<SphereCollider>().enabled = false;
+			GameObject mafiaTrigger = GameObject.Find("Male_Character/" + col.gameObject.name +"/mafia_trigger");
+			mafiaTrigger.GetComponent<SphereCollider>().enabled = false;
 
 			string MyName = "Male_Character/" + col.gameObject.name;
 			GameObject MafiaMe = GameObject.Find(MyName);
@@ -344,9 +342,9 @@ public class loot_Car : MonoBehaviour  {
 
 			Instantiate(Resources.Load ("BLOODY"),transform.position,transform.rotation);
 			if (IsVisibleFrom (R1, Camera.main)) {
-				GameObject player = GameObject.Find ("ForSound");
-				BGSound MyPlayer = player.GetComponent<BGSound> ();
-				MyPlayer.ManHitPlay ();
+				GameObject forSound = GameObject.Find ("ForSound");
+				BGSound bgSound = forSound.GetComponent<BGSound> ();
+				bgSound.ManHitPlay ();
 			}
 			
 			// mafiarun turns the mafia trigger back on after 20 s.
@@ -356,9 +354,9 @@ public class loot_Car : MonoBehaviour  {
 		{
 			
 			if (IsVisibleFrom (R1, Camera.main)) {
-				GameObject player = GameObject.Find ("ForSound");
-				BGSound MyPlayer = player.GetComponent<BGSound> ();
-				MyPlayer.carAccsidentPlay ();
+				GameObject forSound = GameObject.Find ("ForSound");
+				BGSound bgSound = forSound.GetComponent<BGSound> ();
+				bgSound.carAccsidentPlay ();
 			}
 		}
 		
@@ -376,8 +374,7 @@ public class loot_Car : MonoBehaviour  {
 	{	
 		yield return new WaitForSeconds(20f);
 		
-		string mafiatrigger = "Male_Character/" + tempG.name +"/mafia_trigger";
-		GameObject mafiatrigger1 = GameObject.Find(mafiatrigger);
-		mafiatrigger1.GetComponent<SphereCollider>().enabled = true;
+		GameObject mafiaTrigger = GameObject.Find("Male_Character/" + tempG.name +"/mafia_trigger");
+		mafiaTrigger.GetComponent<SphereCollider>().enabled = true;
 	}
 }
