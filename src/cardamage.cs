@@ -65,9 +65,9 @@ public class cardamage : MonoBehaviour {
 		if (MaleHealth<=0) {
 			MaleHealth = 0;
 
-			GameObject player = GameObject.Find ("ForSound");
-			BGSound MyPlayer = player.GetComponent<BGSound> ();
-			MyPlayer.tankblastPlay ();
+			GameObject forSound = GameObject.Find ("ForSound");
+			BGSound bgSound = forSound.GetComponent<BGSound> ();
+			bgSound.tankblastPlay ();
 
 			if(gameObject.name == "airandom3")
 			{
@@ -76,9 +76,9 @@ public class cardamage : MonoBehaviour {
 				// vehicle_target is static, so destroyed vehicles are counted across all
 				// instances.
 				gamehandle.vehicle_target += 1;
-				GameObject claim_int = GameObject.Find ("MapCamera");
-				gamehandle atar = claim_int.GetComponent<gamehandle> ();
-				atar.levelUpValueSet();
+				GameObject mapCamera = GameObject.Find ("MapCamera");
+				gamehandle gameHandle = mapCamera.GetComponent<gamehandle> ();
+				gameHandle.levelUpValueSet();
 			} else if (gameObject.name == "airandom2")
 			{
 				Instantiate(Resources.Load ("airandom2 (1)"), transform.position, transform.rotation);
