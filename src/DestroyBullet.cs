@@ -156,7 +156,7 @@ public class DestroyBullet : MonoBehaviour
 				
 				// The money spawns 0.1 units above the target's origin rather than at it.
 				Vector3 poss = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y+0.1f,col.gameObject.transform.position.z);
-				GameObject clonelog = Instantiate(money, poss, Quaternion.identity) as GameObject;
+				GameObject moneyObject = Instantiate(money, poss, Quaternion.identity) as GameObject;
 				
 				
 				GameObject forSound = GameObject.Find("ForSound");
@@ -190,7 +190,7 @@ public class DestroyBullet : MonoBehaviour
 				policefight pf = go4.GetComponent<policefight>();
 				
 				Vector3 poss = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y+0.1f,col.gameObject.transform.position.z);
-				GameObject clonelog = Instantiate(money, poss, Quaternion.identity) as GameObject;
+				GameObject moneyObject = Instantiate(money, poss, Quaternion.identity) as GameObject;
 				
 				
 				pf.StartCoroutine(DisableCanas(col.gameObject));
@@ -214,7 +214,7 @@ public class DestroyBullet : MonoBehaviour
 				cvv1.enabled=true;
 				
 				Vector3 possa = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y+0.1f,col.gameObject.transform.position.z);
-				GameObject clonelog = Instantiate(money, possa, Quaternion.identity) as GameObject;
+				GameObject moneyObject = Instantiate(money, possa, Quaternion.identity) as GameObject;
 				
 				bmd.StartCoroutine(DisableCanas(col.gameObject));
 				col.gameObject.GetComponent<Animation>().CrossFade("male2_3_death");
@@ -243,7 +243,7 @@ public class DestroyBullet : MonoBehaviour
 			}
 			
 			Vector3 poss1 = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y+0.1f,col.gameObject.transform.position.z);
-			GameObject clonelog = Instantiate(money, poss1, Quaternion.identity) as GameObject;
+			GameObject moneyObject = Instantiate(money, poss1, Quaternion.identity) as GameObject;
 			
 			mb.StartCoroutine(DisableCanas(col.gameObject));
 			col.gameObject.GetComponent<Animation>().CrossFade("male2_3_death");
@@ -279,7 +279,7 @@ public class DestroyBullet : MonoBehaviour
 				fc1.MaleTakeDamage(100f);
 				
 				Vector3 poss1 = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y+0.1f,col.gameObject.transform.position.z);
-				GameObject clonelog = Instantiate(money, poss1, Quaternion.identity) as GameObject;
+				GameObject moneyObject = Instantiate(money, poss1, Quaternion.identity) as GameObject;
 				
 				Destroy(go10.GetComponent<CharacterController>());
 				// The citizen is removed 5 seconds later, which leaves time for the death
@@ -310,7 +310,7 @@ public class DestroyBullet : MonoBehaviour
 				fc2.MaleTakeDamage(100f);
 				
 				Vector3 poss1 = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y+0.1f,col.gameObject.transform.position.z);
-				GameObject clonelog = Instantiate(money, poss1, Quaternion.identity) as GameObject;
+				GameObject moneyObject = Instantiate(money, poss1, Quaternion.identity) as GameObject;
 				
 				Destroy(go11.GetComponent<CharacterController>());
 				Destroy(col.gameObject,5.0f);
@@ -337,7 +337,7 @@ public class DestroyBullet : MonoBehaviour
 				fc3.MaleTakeDamage(100f);
 				
 				Vector3 poss1 = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y+0.1f,col.gameObject.transform.position.z);
-				GameObject clonelog = Instantiate(money, poss1, Quaternion.identity) as GameObject;
+				GameObject moneyObject = Instantiate(money, poss1, Quaternion.identity) as GameObject;
 				
 				Destroy(go12.GetComponent<CharacterController>());
 				PlayerPrefs.SetInt("Total_Money",PlayerPrefs.GetInt("Total_Money")+100);
