@@ -7,7 +7,7 @@ using System.Collections;
 /// </summary>
 public class stickAtteck : MonoBehaviour {
 
-	string MyName;
+	string characterPath;
 
 	string girlname;
 
@@ -15,7 +15,7 @@ public class stickAtteck : MonoBehaviour {
 
 	string zombie;
 
-	string malecanvas;
+	string canvasPath;
 	
 	string policecanvas;
 	
@@ -38,13 +38,13 @@ public class stickAtteck : MonoBehaviour {
 
 		// Health canvases of the mafia_fight characters begin hidden and are shown only while one
 		// of them is being hit.
-		foreach (GameObject gg1 in GameObject.FindGameObjectsWithTag("mafia_fight")) 
+		foreach (GameObject character in GameObject.FindGameObjectsWithTag("mafia_fight")) 
 		{
 		 // The canvas is looked up by absolute hierarchy path, so the character must sit directly
 		 // under a root object named Male_Character.
-		 malecanvas = "/Male_Character/" +gg1.name + "/canvas";
+		 canvasPath = "/Male_Character/" +character.name + "/canvas";
 			
-			GameObject mgo = GameObject.Find(malecanvas);
+			GameObject mgo = GameObject.Find(canvasPath);
 			// Objects without a canvas child, or without a Canvas on it, are skipped here, unlike
 			// the loops below.
 			if (mgo) 
@@ -120,19 +120,17 @@ public class stickAtteck : MonoBehaviour {
 		
 			// The script object is found by the collider's name under Male_Character, so the
 			// collider's object must share its name with a child of that root.
-			MyName = "Male_Character/" +col.gameObject.name;
+			characterPath = "Male_Character/" +col.gameObject.name;
 
 
 
 
-			GameObject mafiaFightMale = GameObject.Find(MyName);
+			GameObject mafiaFightMale = GameObject.Find(characterPath);
 			
 			mafiaFightControl mafiaFightMaleScript = mafiaFightMale.GetComponent<mafiaFightControl>();
 
 
-			string malecanvas = "/Male_Character/" + col.gameObject.name + "/canvas";
-
-			GameObject mgo = GameObject.Find(malecanvas);
+			GameObject mgo = GameObject.Find("/Male_Character/" + col.gameObject.name + "/canvas");
 			
 			Canvas cvv  = mgo.GetComponent<Canvas>();
 			
@@ -159,9 +157,7 @@ public class stickAtteck : MonoBehaviour {
 
 			
 
-			GameObject mafia_mafia_peed = GameObject.Find("ForSound");
-			
-			BGSound BGSoundScript = mafia_mafia_peed.GetComponent<BGSound>();
+			BGSound BGSoundScript = GameObject.Find("ForSound").GetComponent<BGSound>();
 			
 			BGSoundScript.ManHitPlay();
 			
@@ -175,19 +171,19 @@ public class stickAtteck : MonoBehaviour {
 			
 			tempmale = col.gameObject;	
 			
-			MyName = "Male_Character/" +col.gameObject.name;
+			characterPath = "Male_Character/" +col.gameObject.name;
 			
 			
 			
 			
-			GameObject maleFgt = GameObject.Find(MyName);
+			GameObject maleFgt = GameObject.Find(characterPath);
 			
 			mafia_bag_gang_fight maleFgtScrpit = maleFgt.GetComponent<mafia_bag_gang_fight>();
 
 
-			malecanvas = "/Male_Character/" + col.gameObject.name + "/canvas";
+			canvasPath = "/Male_Character/" + col.gameObject.name + "/canvas";
 
-			GameObject mgo = GameObject.Find(malecanvas);
+			GameObject mgo = GameObject.Find(canvasPath);
 			
 			Canvas cvv  = mgo.GetComponent<Canvas>();
 			
@@ -205,9 +201,7 @@ public class stickAtteck : MonoBehaviour {
 
 			Instantiate(Resources.Load("BLOODY"), transform.position, transform.rotation);
 
-			GameObject gogirl = GameObject.Find("ForSound");
-			
-			BGSound BGSoundScript = gogirl.GetComponent<BGSound>();
+			BGSound BGSoundScript = GameObject.Find("ForSound").GetComponent<BGSound>();
 			
 			BGSoundScript.ManHitPlay();
 			
@@ -224,9 +218,9 @@ public class stickAtteck : MonoBehaviour {
 			tempmale = col.gameObject;	
 
 
-			GameObject fightmale = GameObject.Find("police_walk");
+			GameObject police = GameObject.Find("police_walk");
 			
-			policefight fightmalescript = fightmale.GetComponent<policefight>();
+			policefight policeScript = police.GetComponent<policefight>();
 			
 
 
@@ -247,13 +241,11 @@ public class stickAtteck : MonoBehaviour {
 			
 			// The police script is found by the fixed name police_walk, so every police-tagged
 			// collider damages that one object.
-			fightmalescript.mafiaTakeDamage(35f);
+			policeScript.mafiaTakeDamage(35f);
 			
 			
 			
-			GameObject mafia_mafia_peed = GameObject.Find("ForSound");
-			
-			BGSound BGSoundScript = mafia_mafia_peed.GetComponent<BGSound>();
+			BGSound BGSoundScript = GameObject.Find("ForSound").GetComponent<BGSound>();
 			
 			BGSoundScript.ManHitPlay();
 			
@@ -265,18 +257,18 @@ public class stickAtteck : MonoBehaviour {
 
 			tempmale = col.gameObject;	
 			
-			MyName = "Citizen_character/" +col.gameObject.name;
+			characterPath = "Citizen_character/" +col.gameObject.name;
 
 
-			GameObject Male;
+			GameObject girl;
 			
-			Male = GameObject.Find(MyName);
+			girl = GameObject.Find(characterPath);
 			
-			GirlFightControl Malescript = Male.GetComponent<GirlFightControl>();
+			GirlFightControl girlScript = girl.GetComponent<GirlFightControl>();
 			
 			// The death coroutine is started by name, so renaming maleDeath in GirlFightControl
 			// breaks this call without a compile error.
-			Malescript.StartCoroutine("maleDeath");
+			girlScript.StartCoroutine("maleDeath");
 			
 			Instantiate(Resources.Load("BLOODY"), transform.position, transform.rotation);
 			
@@ -291,7 +283,7 @@ public class stickAtteck : MonoBehaviour {
 			gamehandle.citizen_kill++;
 
 			
-			Malescript.MaleTakeDamage(100f);
+			girlScript.MaleTakeDamage(100f);
 			
 			
 			Vector3 fpos5 = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y + 0.1f,col.gameObject.transform.position.z);
@@ -306,9 +298,7 @@ public class stickAtteck : MonoBehaviour {
 			Destroy(col.GetComponent<CharacterController>());
 
 			
-			GameObject gogirl = GameObject.Find("ForSound");
-			
-			BGSound BGSoundScript = gogirl.GetComponent<BGSound>();
+			BGSound BGSoundScript = GameObject.Find("ForSound").GetComponent<BGSound>();
 			
 			BGSoundScript.GirlHitPlay();
 			
@@ -345,9 +335,7 @@ public class stickAtteck : MonoBehaviour {
 
 			Instantiate(Resources.Load("BLOODY"), transform.position, transform.rotation);
 
-			GameObject mafia_mafia_peed = GameObject.Find("ForSound");
-			
-			BGSound BGSoundScript = mafia_mafia_peed.GetComponent<BGSound>();
+			BGSound BGSoundScript = GameObject.Find("ForSound").GetComponent<BGSound>();
 			
 			BGSoundScript.ManHitPlay();
 			
@@ -360,15 +348,15 @@ public class stickAtteck : MonoBehaviour {
 		{
 
 			
-			GameObject bagman = GameObject.Find("male_brifcase");
-			male_brifcast bagmanscript = bagman.GetComponent<male_brifcast>();
+			GameObject briefcaseMan = GameObject.Find("male_brifcase");
+			male_brifcast briefcaseManScript = briefcaseMan.GetComponent<male_brifcast>();
 			
 			
 			col.GetComponent<Animation>().CrossFade("bag_reaction");
 			
 			// At 20 per hit the briefcase man needs several hits, and male_brifcast ends the level
 			// once health reaches zero.
-			bagmanscript.MaleTakeDamage(20f);
+			briefcaseManScript.MaleTakeDamage(20f);
 			
 			
 			GameObject mgo = GameObject.Find("/male_brifcase/canvas");
@@ -384,9 +372,7 @@ public class stickAtteck : MonoBehaviour {
 
 
 			
-			GameObject mafia_mafia_peed = GameObject.Find("ForSound");
-			
-			BGSound BGSoundScript = mafia_mafia_peed.GetComponent<BGSound>();
+			BGSound BGSoundScript = GameObject.Find("ForSound").GetComponent<BGSound>();
 			
 			BGSoundScript.ManHitPlay();
 			
@@ -400,12 +386,12 @@ public class stickAtteck : MonoBehaviour {
 
 			tempmale = col.gameObject;	
 			
-			MyName = "Citizen_character/" +col.gameObject.name;
+			characterPath = "Citizen_character/" +col.gameObject.name;
 			
 			
 			GameObject Male;
 			
-			Male = GameObject.Find(MyName);
+			Male = GameObject.Find(characterPath);
 			
 
 			Instantiate(Resources.Load("BLOODY"), transform.position, transform.rotation);
@@ -439,9 +425,7 @@ public class stickAtteck : MonoBehaviour {
 			Destroy(col.GetComponent<CharacterController>());
 			
 
-			GameObject gogirl = GameObject.Find("ForSound");
-			
-			BGSound BGSoundScript = gogirl.GetComponent<BGSound>();
+			BGSound BGSoundScript = GameObject.Find("ForSound").GetComponent<BGSound>();
 			
 			BGSoundScript.ManHitPlay();
 			
@@ -456,20 +440,20 @@ public class stickAtteck : MonoBehaviour {
 			
 			tempmale = col.gameObject;	
 			
-			MyName = "Citizen_character/" +col.gameObject.name;
+			characterPath = "Citizen_character/" +col.gameObject.name;
 			
 			
-			GameObject Male;
+			GameObject woman;
 			
-			Male = GameObject.Find(MyName);
+			woman = GameObject.Find(characterPath);
 			
 			
 			Instantiate(Resources.Load("BLOODY"), transform.position, transform.rotation);
 			
 			
-			womanFightControl1 Malescript = Male.GetComponent<womanFightControl1>();
+			womanFightControl1 womanScript = woman.GetComponent<womanFightControl1>();
 			
-			Malescript.StartCoroutine("maleDeath");
+			womanScript.StartCoroutine("maleDeath");
 			
 			col.GetComponent<Animation>().CrossFade("woman2_death");
 			
@@ -480,7 +464,7 @@ public class stickAtteck : MonoBehaviour {
 
 			
 			
-			Malescript.MaleTakeDamage(100f);
+			womanScript.MaleTakeDamage(100f);
 
 			gamehandle.citizen_kill++;
 			
@@ -496,9 +480,7 @@ public class stickAtteck : MonoBehaviour {
 			Destroy(col.GetComponent<CharacterController>());
 			
 			
-			GameObject gogirl = GameObject.Find("ForSound");
-			
-			BGSound BGSoundScript = gogirl.GetComponent<BGSound>();
+			BGSound BGSoundScript = GameObject.Find("ForSound").GetComponent<BGSound>();
 			
 			BGSoundScript.GirlHitPlay();
 			
@@ -519,11 +501,11 @@ public class stickAtteck : MonoBehaviour {
 
 		// Both tag groups share the Male_Character root, so both are hidden. The tempG argument is
 		// not used.
-		foreach (GameObject gg1 in GameObject.FindGameObjectsWithTag("mafia")) 
+		foreach (GameObject character in GameObject.FindGameObjectsWithTag("mafia")) 
 		{
-			malecanvas = "/Male_Character/" + gg1.name + "/canvas";
+			canvasPath = "/Male_Character/" + character.name + "/canvas";
 			
-			GameObject mgo = GameObject.Find(malecanvas);
+			GameObject mgo = GameObject.Find(canvasPath);
 			if (mgo) 
 			{
 				Canvas cvv  = mgo.GetComponent<Canvas>();
@@ -542,11 +524,11 @@ public class stickAtteck : MonoBehaviour {
 		
 		
 		
-		foreach (GameObject gg1 in GameObject.FindGameObjectsWithTag("mafia_fight")) 
+		foreach (GameObject character in GameObject.FindGameObjectsWithTag("mafia_fight")) 
 		{
-			malecanvas = "/Male_Character/" + gg1.name + "/canvas";
+			canvasPath = "/Male_Character/" + character.name + "/canvas";
 			
-			GameObject mgo = GameObject.Find(malecanvas);
+			GameObject mgo = GameObject.Find(canvasPath);
 			if (mgo) 
 			{
 				Canvas cvv  = mgo.GetComponent<Canvas>();
