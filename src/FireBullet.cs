@@ -143,9 +143,7 @@ public class FireBullet : MonoBehaviour {
             CameraPosChange=true;
 		    // Cooldown per weapon: pistol 1s, shotgun 2.5s, ak47 0.5s, machinegun 0.2s, RPG 2s.
 		    StartCoroutine(BulletDelay(1f));
-            GameObject Pistolobj =  GameObject.Find ("ForSound");
-            BGSound	bsPistol = Pistolobj.GetComponent<BGSound>();
-            bsPistol.PistolPlay();
+            GameObject.Find ("ForSound").GetComponent<BGSound>().PistolPlay();
             BuletFire();
 			pistol.SetActive(true);
 			shotgun.SetActive(false);
@@ -166,9 +164,7 @@ public class FireBullet : MonoBehaviour {
              joy.SetActive(false);
                CameraPosChange=true;
 		     StartCoroutine(BulletDelay(2.5f));
-		    GameObject Pistolobj =  GameObject.Find ("ForSound");
-            BGSound	bsPistol = Pistolobj.GetComponent<BGSound>();
-            bsPistol.ShotGunPlay();
+		    GameObject.Find ("ForSound").GetComponent<BGSound>().ShotGunPlay();
 		    // Started by string name; the shotgun round spawns 1.3s later, inside the 2.5s
 		    // cooldown.
 		    StartCoroutine("shotgundelay");
@@ -240,9 +236,7 @@ public class FireBullet : MonoBehaviour {
                   joy.SetActive(false);
               CameraPosChange=true;
               StartCoroutine(BulletDelay(2f));
-		    GameObject Pistolobj =  GameObject.Find ("ForSound");
-            BGSound	bsPistol = Pistolobj.GetComponent<BGSound>();
-            bsPistol.RPGPlay();
+		    GameObject.Find ("ForSound").GetComponent<BGSound>().RPGPlay();
 		    LauncherFire();
 			RPG.SetActive(true);
 			pistol.SetActive(false);
@@ -293,7 +287,7 @@ public class FireBullet : MonoBehaviour {
 			newMuzzleFlash.GetComponent<Renderer> ().material = materials [materialId];
 
 
-		GameObject newMuzzleFlash1 = Instantiate (somke_effect, Pistol_somke_point.transform.position, Pistol_somke_point.transform.rotation) as GameObject;
+		GameObject newSmoke = Instantiate (somke_effect, Pistol_somke_point.transform.position, Pistol_somke_point.transform.rotation) as GameObject;
 
 
 
@@ -324,7 +318,7 @@ public class FireBullet : MonoBehaviour {
 		int materialId = Mathf.RoundToInt (Random.Range (0, materials.Length));
 		newMuzzleFlash.GetComponent<Renderer> ().material = materials [materialId];
 
-		GameObject newMuzzleFlash1 = Instantiate (somke_effect, shotgun_somke_point.transform.position, shotgun_somke_point.transform.rotation) as GameObject;
+		GameObject newSmoke = Instantiate (somke_effect, shotgun_somke_point.transform.position, shotgun_somke_point.transform.rotation) as GameObject;
 	   
 	}
 
@@ -363,7 +357,7 @@ public class FireBullet : MonoBehaviour {
 		newMuzzleFlash.GetComponent<Renderer> ().material = materials [materialId];
 
 
-		GameObject newMuzzleFlash1 = Instantiate (somke_effect, ak47_somke_point.transform.position, ak47_somke_point.transform.rotation) as GameObject;
+		GameObject newSmoke = Instantiate (somke_effect, ak47_somke_point.transform.position, ak47_somke_point.transform.rotation) as GameObject;
 
 		}
 
@@ -374,7 +368,7 @@ public class FireBullet : MonoBehaviour {
 		while (true) {
 		// Unlike Ak47Fire, flash and smoke are spawned with the bullet in the same frame.
 		GameObject newMuzzleFlash = Instantiate (machineGun_mozzel, Terrorist_Mozzel_Pos.transform.position, Terrorist_Mozzel_Pos.transform.rotation) as GameObject;
-		GameObject newMuzzleFlash1 = Instantiate (somke_effect, machin_somke.transform.position, machin_somke.transform.rotation) as GameObject;
+		GameObject newSmoke = Instantiate (somke_effect, machin_somke.transform.position, machin_somke.transform.rotation) as GameObject;
 		
 		
 		kickBT11.GetComponent<Button>().interactable = false;
