@@ -337,15 +337,15 @@ public class BGSound : MonoBehaviour {
 		PlayAreaSound [1].Stop ();
 		PlayAreaSound [2].Stop ();
 		PlayAreaSound [3].Stop ();
-		int plarea=	PlayerPrefs .GetInt("GRAND_LEVEL");
+		int level=	PlayerPrefs .GetInt("GRAND_LEVEL");
 		if( PlayerPrefs .GetInt ("gang_Music") ==1){
-				if(plarea==1||plarea==3|| plarea==5||plarea==9||plarea==11 || plarea==13){		
+				if(level==1||level==3|| level==5||level==9||level==11 || level==13){		
 				PlayAreaSound [0].Play ();
 				}
-				else if(plarea==6){
+				else if(level==6){
 					PlayAreaSound [1].Play ();
 				}
-				else if(plarea==7){
+				else if(level==7){
 					PlayAreaSound [3].Play ();
 				}
 				else{
@@ -381,14 +381,14 @@ public class BGSound : MonoBehaviour {
 	
 	public void ShotGunPlay(){
 		if( PlayerPrefs .GetInt ("gang_Sound") ==1){
-			StartCoroutine (StartMe());
+			StartCoroutine (PlayShotgunDelayed());
 		}
 	}
 
 	/// <summary>
 	/// Shotgun clip is delayed 1.11 s after the call.
 	/// </summary>
-	IEnumerator StartMe(){
+	IEnumerator PlayShotgunDelayed(){
 		yield return new WaitForSeconds(1.11f);
 		ShotgunSound.Play ();
 	}
