@@ -67,9 +67,9 @@ public class CamHandle : MonoBehaviour {
 		}
 	    
 		//change FOV depending of car velocity
-		float acc = car.GetComponent<Rigidbody>().velocity.magnitude;
+		float speed = car.GetComponent<Rigidbody>().velocity.magnitude;
 		// FOV widens with speed: at 20 units/s it is 60 + 20*0.5 = 70.
-		GetComponent<Camera>().fieldOfView = DefaultFOV + acc * zoomRacio;
+		GetComponent<Camera>().fieldOfView = DefaultFOV + speed * zoomRacio;
 		
 	}
 
