@@ -30,19 +30,18 @@ public class cskid : MonoBehaviour
 		transform.GetComponent<WheelCollider>().GetGroundHit(out hit);
 
 		currentFrictionValue = Mathf.Abs(hit.sidewaysSlip);
-		GameObject player = GameObject.Find ("ForSound");
-		BGSound MyPlayer = player.GetComponent<BGSound> ();
+		BGSound bgSound = GameObject.Find ("ForSound").GetComponent<BGSound> ();
 		if(skidAt <= currentFrictionValue)
 		{
 
-			MyPlayer.SkidOn ();
+			bgSound.SkidOn ();
 			smokeleft.SetActive (true);
 			smokeright.SetActive (true);
 			SkidMesh ();
 		}
 		else
 		{
-			MyPlayer.SkidOFF ();
+			bgSound.SkidOFF ();
 			smokeleft.SetActive (false);
 			smokeright.SetActive (false);
 			// Resetting skidding makes the next skid start a new strip instead of joining the last
@@ -57,9 +56,9 @@ public class cskid : MonoBehaviour
 		WheelHit wheel;
 		transform.GetComponent<WheelCollider>().GetGroundHit(out wheel);
 		//Drawing Mesh
-		GameObject lstgmk = new GameObject("Mark");
-		MeshFilter mf = lstgmk.AddComponent<MeshFilter>();
-		lstgmk.AddComponent<MeshRenderer>();
+		GameObject mark = new GameObject("Mark");
+		MeshFilter mf = mark.AddComponent<MeshFilter>();
+		mark.AddComponent<MeshRenderer>();
 
 		Mesh m =new Mesh();
 		Vector3[] vertices = new Vector3[4];
@@ -102,9 +101,9 @@ public class cskid : MonoBehaviour
 		
 		m.uv = uvs;
 		mf.mesh = m ;
-		lstgmk.GetComponent<Renderer>().material= skidMaterial;
+		mark.GetComponent<Renderer>().material= skidMaterial;
 		// Each segment is its own GameObject, removed later by destroytimeskid.
-		lstgmk.AddComponent<destroytimeskid>();
+		mark.AddComponent<destroytimeskid>();
 	}
 	
 }
