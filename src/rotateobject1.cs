@@ -10,9 +10,9 @@ public class rotateobject1 : MonoBehaviour {
 	float x, y;
 	public Camera maincamera;
 	float speed=5f;
-	float speed1=5f;
-	Rect myRect;
-	Rect myRect1;
+	float pitchSpeed=5f;
+	Rect leftControlArea;
+	Rect rightControlArea;
 	// Use this for initialization
 	void Start () {
 		IsHeroRotate=true;
@@ -36,14 +36,14 @@ public class rotateobject1 : MonoBehaviour {
 			float newWidth = Screen.width / 4.3f;
 			float newHeight = Screen.height / 2.4f;
 			
-			myRect = new Rect(0,Screen.height-newHeight,newWidth, newHeight );
+			leftControlArea = new Rect(0,Screen.height-newHeight,newWidth, newHeight );
 			
-			float newWidth1 = Screen.width / 4.3f;
-			float newHeight1 = Screen.height / 1.8f;
+			float rightWidth = Screen.width / 4.3f;
+			float rightHeight = Screen.height / 1.8f;
 			
 			// The right area is taller at 1/1.8 of the height. At 1080 that is 600 high from y
 			// 480, against the right edge.
-			myRect1 = new Rect(Screen.width-newWidth1,Screen.height-newHeight1,newWidth1, newHeight1 );
+			rightControlArea = new Rect(Screen.width-rightWidth,Screen.height-rightHeight,rightWidth, rightHeight );
 			
 			if(Input.touchCount > 0)
 			 {
@@ -52,7 +52,7 @@ public class rotateobject1 : MonoBehaviour {
 				 	// Event.current holds no event outside OnGUI, so the touch is turned into GUI
 				 	// coordinates (y down from the top), where the control areas are.
 				 	Vector2 guiPosition = new Vector2(Input.GetTouch(0).position.x, Screen.height - Input.GetTouch(0).position.y);
-				 	if(myRect.Contains (guiPosition)==false && myRect1.Contains (guiPosition)==false)
+				 	if(leftControlArea.Contains (guiPosition)==false && rightControlArea.Contains (guiPosition)==false)
 					{
 					
 					  Touch touch = Input.GetTouch(0); 
@@ -61,17 +61,17 @@ public class rotateobject1 : MonoBehaviour {
 					 
 					  if(maincamera.fieldOfView==30f || maincamera.fieldOfView==15f)
 					  {
-					  	speed=10f;speed1=10f;
+					  	speed=10f;pitchSpeed=10f;
 					  }
 					  else
 					  {
-					  	speed=10f;speed1=10f;
+					  	speed=10f;pitchSpeed=10f;
 					  }
 					  // Scaling by frame time makes the turn follow finger speed. For example, 20
 					  // px at 60 fps gives 20 × 0.0167 × 10 ≈ 3.3 degrees.
 					  deltaPos.y=deltaPos.y * Time.deltaTime;
 					  deltaPos.x=deltaPos.x * Time.deltaTime;
-					  transform.Rotate(-deltaPos.y*speed1,deltaPos.x*speed,0);
+					  transform.Rotate(-deltaPos.y*pitchSpeed,deltaPos.x*speed,0);
 					
 						float gg=transform.rotation.z;
 						if(gg>=0)
@@ -96,15 +96,15 @@ public class rotateobject1 : MonoBehaviour {
 					 
 					  if(maincamera.fieldOfView==30f || maincamera.fieldOfView==15f)
 					  {
-					  	speed=10f;speed1=10f;
+					  	speed=10f;pitchSpeed=10f;
 					  }
 					  else
 					  {
-					  	speed=10f;speed1=10f;
+					  	speed=10f;pitchSpeed=10f;
 					  }
 					  deltaPos.y=deltaPos.y * Time.deltaTime;
 					  deltaPos.x=deltaPos.x * Time.deltaTime;
-					  transform.Rotate(-deltaPos.y*speed1,deltaPos.x*speed,0);
+					  transform.Rotate(-deltaPos.y*pitchSpeed,deltaPos.x*speed,0);
 					
 						float gg=transform.rotation.z;
 						if(gg>=0)
