@@ -27,7 +27,7 @@ public class stickAtteck : MonoBehaviour {
 	
 	
 	GameObject tempgirl;
-	GameObject tempmale;
+	GameObject lastHitCharacter;
 	
 
 
@@ -116,7 +116,7 @@ public class stickAtteck : MonoBehaviour {
 		{
 
 
-			tempmale = col.gameObject;	
+			lastHitCharacter = col.gameObject;	
 		
 			// The script object is found by the collider's name under Male_Character, so the
 			// collider's object must share its name with a child of that root.
@@ -169,7 +169,7 @@ public class stickAtteck : MonoBehaviour {
 		{
 			
 			
-			tempmale = col.gameObject;	
+			lastHitCharacter = col.gameObject;	
 			
 			characterPath = "Male_Character/" +col.gameObject.name;
 			
@@ -215,7 +215,7 @@ public class stickAtteck : MonoBehaviour {
 		else if (col.gameObject.tag == "police") 
 		{
 			
-			tempmale = col.gameObject;	
+			lastHitCharacter = col.gameObject;	
 
 
 			GameObject police = GameObject.Find("police_walk");
@@ -226,9 +226,9 @@ public class stickAtteck : MonoBehaviour {
 
 			// Money spawns 0.1 above the hit character's pivot. For a pivot at (5, 0, 3) that
 			// gives (5, 0.1, 3).
-			Vector3 fpos2 = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y + 0.1f,col.gameObject.transform.position.z);
+			Vector3 moneyPos = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y + 0.1f,col.gameObject.transform.position.z);
 
-			GameObject bb = Instantiate(money,fpos2, Quaternion.identity) as GameObject;
+			GameObject droppedMoney = Instantiate(money,moneyPos, Quaternion.identity) as GameObject;
 
 
 			StopAllCoroutines();
@@ -255,7 +255,7 @@ public class stickAtteck : MonoBehaviour {
 		else if (col.gameObject.tag == "girl_citizen")
 		{
 
-			tempmale = col.gameObject;	
+			lastHitCharacter = col.gameObject;	
 			
 			characterPath = "Citizen_character/" +col.gameObject.name;
 
@@ -286,9 +286,9 @@ public class stickAtteck : MonoBehaviour {
 			girlScript.MaleTakeDamage(100f);
 			
 			
-			Vector3 fpos5 = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y + 0.1f,col.gameObject.transform.position.z);
+			Vector3 moneyPos = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y + 0.1f,col.gameObject.transform.position.z);
 			
-			GameObject jjj = Instantiate(money,fpos5, Quaternion.identity) as GameObject;
+			GameObject droppedMoney = Instantiate(money,moneyPos, Quaternion.identity) as GameObject;
 			
 			
 			// The body stays 7 seconds for the death animation. Its CharacterController is removed
@@ -384,7 +384,7 @@ public class stickAtteck : MonoBehaviour {
 		{
 
 
-			tempmale = col.gameObject;	
+			lastHitCharacter = col.gameObject;	
 			
 			characterPath = "Citizen_character/" +col.gameObject.name;
 			
@@ -413,9 +413,9 @@ public class stickAtteck : MonoBehaviour {
 			Malescript.MaleTakeDamage(100f);
 			
 			
-			Vector3 fpos5 = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y + 0.1f,col.gameObject.transform.position.z);
+			Vector3 moneyPos = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y + 0.1f,col.gameObject.transform.position.z);
 			
-			GameObject jjj = Instantiate(money,fpos5, Quaternion.identity) as GameObject;
+			GameObject droppedMoney = Instantiate(money,moneyPos, Quaternion.identity) as GameObject;
 			
 	
 
@@ -438,7 +438,7 @@ public class stickAtteck : MonoBehaviour {
 		{
 			
 			
-			tempmale = col.gameObject;	
+			lastHitCharacter = col.gameObject;	
 			
 			characterPath = "Citizen_character/" +col.gameObject.name;
 			
@@ -469,9 +469,9 @@ public class stickAtteck : MonoBehaviour {
 			gamehandle.citizen_kill++;
 			
 			
-			Vector3 fpos5 = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y + 0.1f,col.gameObject.transform.position.z);
+			Vector3 moneyPos = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y + 0.1f,col.gameObject.transform.position.z);
 			
-			GameObject jjj = Instantiate(money,fpos5, Quaternion.identity) as GameObject;
+			GameObject droppedMoney = Instantiate(money,moneyPos, Quaternion.identity) as GameObject;
 			
 			
 			
@@ -495,11 +495,11 @@ public class stickAtteck : MonoBehaviour {
 	}
 
 
-	IEnumerator DisableCanas(GameObject tempG) {
+	IEnumerator DisableCanas(GameObject hitCharacter) {
 		
 		yield return new WaitForSeconds(8f);
 
-		// Both tag groups share the Male_Character root, so both are hidden. The tempG argument is
+		// Both tag groups share the Male_Character root, so both are hidden. The hitCharacter argument is
 		// not used.
 		foreach (GameObject character in GameObject.FindGameObjectsWithTag("mafia")) 
 		{
