@@ -11,7 +11,7 @@ public class mafiaFightControl : MonoBehaviour {
 
 	public UnityEngine.UI.Scrollbar  scr1;
 
-	private string mafia1;
+	private string canvasPath;
 
 	private string mafiaName;
 
@@ -19,17 +19,16 @@ public class mafiaFightControl : MonoBehaviour {
 	void Start () {
 
    // Hides the health canvas of every mafia-tagged character at start.
-   GameObject[] mafiaboss2 = GameObject.FindGameObjectsWithTag("mafia");
 
-            foreach (GameObject go in mafiaboss2)
+            foreach (GameObject go in GameObject.FindGameObjectsWithTag("mafia"))
 
             {
 
 
 
-     		 mafia1="/Male_Character/"+go.name+"/canvas";
+     		 canvasPath="/Male_Character/"+go.name+"/canvas";
 
-     		GameObject MalePlaneHealth=GameObject.Find(mafia1);
+     		GameObject MalePlaneHealth=GameObject.Find(canvasPath);
 
      		if(MalePlaneHealth)
      		{
@@ -60,18 +59,14 @@ public class mafiaFightControl : MonoBehaviour {
 
 			mafiahealth=1000f;
 
-			string myhandfight="Male_Character/"+gameObject.name+"/firing_trigger";
+                GameObject firingTrigger=GameObject.Find("Male_Character/"+gameObject.name+"/firing_trigger");
 
-                GameObject myhand=GameObject.Find(myhandfight);
-
-                myhand.GetComponent<SphereCollider>().enabled = false;
+                firingTrigger.GetComponent<SphereCollider>().enabled = false;
 			
 				
-			string myhand1="Male_Character/"+gameObject.name+"/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand";
-                
-                GameObject myhand2=GameObject.Find(myhand1);
+                GameObject hand=GameObject.Find("Male_Character/"+gameObject.name+"/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
 
-                Destroy(myhand2.GetComponent<CharacterController>());
+                Destroy(hand.GetComponent<CharacterController>());
 
 
                // Each mafia death adds 200 money and counts one toward gamehandle.KILL_TARGET.
