@@ -12,7 +12,7 @@ public class mafia_bag_gang_fight : MonoBehaviour
 	public Scrollbar maleHealthBar;
 	public Canvas maleHealthcanvas;
 
-	string mafia1;
+	string canvasPath;
 	public float policeHealth = 100f;
 
 	string MyName;
@@ -26,20 +26,20 @@ public class mafia_bag_gang_fight : MonoBehaviour
 	void Start()
 	{
 	
-		foreach(GameObject tempg in GameObject.FindGameObjectsWithTag("mafia"))
+		foreach(GameObject mafia in GameObject.FindGameObjectsWithTag("mafia"))
 		{
 			
 			// Path is absolute from the scene root, so the mafia object must sit directly under
 			// Male_Character with a child named canvas.
-			mafia1 ="/Male_Character/"+tempg.name+"/canvas";
-			GameObject mgo= GameObject.Find(mafia1);
+			canvasPath ="/Male_Character/"+mafia.name+"/canvas";
+			GameObject canvasObject= GameObject.Find(canvasPath);
 			
-			if(mgo)
+			if(canvasObject)
 			{
-				Canvas cvv= mgo.GetComponent<Canvas>();
+				Canvas healthCanvas= canvasObject.GetComponent<Canvas>();
 				
-				if(cvv)
-					cvv.enabled=false;
+				if(healthCanvas)
+					healthCanvas.enabled=false;
 			}	
 		}			
 
@@ -62,12 +62,11 @@ public class mafia_bag_gang_fight : MonoBehaviour
 			Collider coll2= trigger2.GetComponent<SphereCollider>();
 			coll2.enabled=false;
 
-			string kali1 ="Male_Character/"+((GameObject)this.gameObject).name+"/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand";
-			GameObject kli= GameObject.Find(kali1);
+			GameObject hand= GameObject.Find("Male_Character/"+this.gameObject.name+"/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
 		
 			// Removes the CharacterController on the right hand bone, which is what deals melee
 			// hits.
-			Destroy(kli.GetComponent<CharacterController>());
+			Destroy(hand.GetComponent<CharacterController>());
 			policeHealth=3f;
 			gamehandle.KILL_TARGET++;
 			// Each kill adds 200 to the saved Total_Money.
@@ -109,17 +108,15 @@ public class mafia_bag_gang_fight : MonoBehaviour
 			Collider cc1= trigger1.GetComponent<SphereCollider>();
 			cc1.enabled=false;
 
-			string mafiaanim ="Male_Character/"+((GameObject)this.gameObject).name;
-			GameObject trigger11= GameObject.Find(mafiaanim);
+			GameObject character= GameObject.Find("Male_Character/"+this.gameObject.name);
 
-			trigger11.GetComponent<Animation>().Stop("kali_run");
-			trigger11.GetComponent<Animation>().Play("kali_idle");
+			character.GetComponent<Animation>().Stop("kali_run");
+			character.GetComponent<Animation>().Play("kali_idle");
 			GetComponent<Animation>().CrossFade("kali_receive");
 		
 			Instantiate (Resources.Load("BLOODY"), transform.position, transform.rotation);
 		
-			GameObject ss = GameObject.Find("ForSound");
-			BGSound bss =  (BGSound )ss.GetComponent("BGSound");
+			BGSound bss =  (BGSound )GameObject.Find("ForSound").GetComponent("BGSound");
 			bss.ManHitPlay();
 		
 			// Trigger stays off for 20 seconds after a car hit, then mafiarun turns it back on.
@@ -145,18 +142,18 @@ public class mafia_bag_gang_fight : MonoBehaviour
 	{
 	
 		yield return new WaitForSeconds(5f);
-		foreach(GameObject gg1 in GameObject.FindGameObjectsWithTag("mafia"))
+		foreach(GameObject mafia in GameObject.FindGameObjectsWithTag("mafia"))
 		{
 		
-			mafia1 ="/Male_Character/"+gg1.name+"/canvas";
-			GameObject mgo= GameObject.Find(mafia1);
+			canvasPath ="/Male_Character/"+mafia.name+"/canvas";
+			GameObject canvasObject= GameObject.Find(canvasPath);
 		
-			if(mgo)
+			if(canvasObject)
 			{
-				Canvas cvv= mgo.GetComponent<Canvas>();
+				Canvas healthCanvas= canvasObject.GetComponent<Canvas>();
 			
-				if(cvv)
-					cvv.enabled=false;
+				if(healthCanvas)
+					healthCanvas.enabled=false;
 			}	
 		}
 	}
