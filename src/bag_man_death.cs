@@ -110,12 +110,10 @@ public class bag_man_death : MonoBehaviour {
 			Destroy(gameObject,7f);
 
 
-				GameObject myboxCol=GameObject.Find("/Male_Character/jules_male1");
-					myboxCol.SetActive(false);
+				GameObject.Find("/Male_Character/jules_male1").SetActive(false);
 
 
-				GameObject sphereCol=GameObject.Find("/Male_Character/jules_male9");
-					sphereCol.SetActive(false);
+				GameObject.Find("/Male_Character/jules_male9").SetActive(false);
 
                 }
 
