@@ -121,8 +121,8 @@ public class male_brifcast : MonoBehaviour
 			
 			playerarrow2.SetActive(false);
 
-			GameObject aObject5 = (GameObject)Instantiate(Resources.Load("lvl_finish"),new Vector3(-510.6f,(float)(-12.7), 293.9f), Quaternion.Euler(90,0,0));
-			aObject5.name = aObject5.name.Replace("lvl_finish(Clone)", "lvlfinishparticle");
+			GameObject scoreupFinish = (GameObject)Instantiate(Resources.Load("lvl_finish"),new Vector3(-510.6f,(float)(-12.7), 293.9f), Quaternion.Euler(90,0,0));
+			scoreupFinish.name = scoreupFinish.name.Replace("lvl_finish(Clone)", "lvlfinishparticle");
 			
 			
 			
@@ -147,8 +147,7 @@ public class male_brifcast : MonoBehaviour
 		
 		
 		yield return new WaitForSeconds(5);
-		GameObject ui = GameObject.Find ("MapCamera");
-		gamehandle script = ui.GetComponent<gamehandle> ();
+		gamehandle script = GameObject.Find ("MapCamera").GetComponent<gamehandle> ();
 		script.levelUpValueSet ();
 		
 		
