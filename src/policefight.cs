@@ -18,16 +18,16 @@ public class policefight : MonoBehaviour {
 	
 	void Start () {
 
-		foreach(GameObject tempg in GameObject.FindGameObjectsWithTag("police"))
+		foreach(GameObject police in GameObject.FindGameObjectsWithTag("police"))
 		{
-			GameObject mst= GameObject.Find("police_walk");
+			GameObject policeAgent= GameObject.Find("police_walk");
 			
-			if(mst)
+			if(policeAgent)
 			{
-				Canvas cvv= mst.GetComponent<Canvas>();
+				Canvas healthCanvas= policeAgent.GetComponent<Canvas>();
 				
-				if(cvv)
-					cvv.enabled=false;
+				if(healthCanvas)
+					healthCanvas.enabled=false;
 			}	
 		}					
 
@@ -41,12 +41,12 @@ public class policefight : MonoBehaviour {
 		{
 			GetComponent<Animation>().Play("kali_death");
 		
-			GameObject police_agent11= GameObject.Find("police_walk");
+			GameObject policeAgent= GameObject.Find("police_walk");
 			mafiahealth =1000;
 			GameObject trigger1 = GameObject.Find("police_walk/firing_trigger");
 			Collider coll1= trigger1.GetComponent<SphereCollider>();
 			coll1.enabled=false;
-			Destroy(police_agent11.GetComponent<CharacterController>());
+			Destroy(policeAgent.GetComponent<CharacterController>());
 			
 			// Each kill adds 200 to the saved Total_Money.
 			PlayerPrefs.SetInt("Total_Money",PlayerPrefs.GetInt("Total_Money")+200);
@@ -71,12 +71,12 @@ public class policefight : MonoBehaviour {
 		if(mafiahealth <= 0)
 		{
 			mafiahealth=0;
-			GameObject police_agent11= GameObject.Find("police_walk");
+			GameObject policeAgent= GameObject.Find("police_walk");
 			
 			finishPOINT.SetActive(true);
 			// Finish point is placed 2 units ahead on z of the object named police_walk, at a
 			// fixed height.
-			finishPOINT.transform.position=new Vector3(police_agent11.transform.position.x,-12.808f,police_agent11.transform.position.z+2f);
+			finishPOINT.transform.position=new Vector3(policeAgent.transform.position.x,-12.808f,policeAgent.transform.position.z+2f);
 			
 			Destroy(GetComponent<CharacterController>());
 			
