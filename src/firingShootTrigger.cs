@@ -110,9 +110,9 @@ public class firingShootTrigger : MonoBehaviour {
 
 	IEnumerator GoBullet()
 {
-			GameObject tt=Instantiate(bullet,bulletPOS.transform.position,bulletPOS.transform.rotation) as GameObject;
+			GameObject newBullet=Instantiate(bullet,bulletPOS.transform.position,bulletPOS.transform.rotation) as GameObject;
 		
-		 tt.GetComponent<Rigidbody>().AddForce(tt.transform.forward * 500);
+		 newBullet.GetComponent<Rigidbody>().AddForce(newBullet.transform.forward * 500);
 			
 			FireTime = 1;
 
@@ -124,10 +124,9 @@ public class firingShootTrigger : MonoBehaviour {
 
 			newMuzzleFlash.GetComponent<Renderer>().material = materials[materialId];
 
-			GameObject somke1 = Instantiate(somke_effect,Pistol_somke_point.transform.position, Pistol_somke_point.transform.rotation) as GameObject;
+			GameObject newSmoke = Instantiate(somke_effect,Pistol_somke_point.transform.position, Pistol_somke_point.transform.rotation) as GameObject;
 
-			GameObject go1=GameObject.Find("ForSound");
-			BGSound bs=go1.GetComponent<BGSound>();
+			BGSound bs=GameObject.Find("ForSound").GetComponent<BGSound>();
 			bs.AK47Play();
 
 	yield return new WaitForSeconds (5.0f);

@@ -36,8 +36,8 @@ public class police_shoot : MonoBehaviour {
 		gun.SetActive(true);
 
 	
-		mafiahand ="Male_Character/"+((GameObject)mafia.gameObject).name+"/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand";
-		GameObject bj= GameObject.Find(mafiahand);
+		mafiahand ="Male_Character/"+mafia.gameObject.name+"/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand";
+		GameObject myhandCol= GameObject.Find(mafiahand);
 
 	}
 	
@@ -101,11 +101,10 @@ public class police_shoot : MonoBehaviour {
 		// array would make this index fail.
 		int materialId = Mathf.RoundToInt(UnityEngine.Random.Range(0,materials.Length));
 		newMuzzleFlash.GetComponent<Renderer>().material =materials[materialId];
-		GameObject newMuzzleFlash1 = Instantiate(somke_effect,Pistol_somke_point.transform.position, Pistol_somke_point.transform.rotation) as GameObject;
+		GameObject newSmoke = Instantiate(somke_effect,Pistol_somke_point.transform.position, Pistol_somke_point.transform.rotation) as GameObject;
 
 		
-	GameObject go1 = GameObject.Find("ForSound");
-	BGSound bs =  (BGSound)go1.GetComponent("BGSound");
+	BGSound bs =  (BGSound)GameObject.Find("ForSound").GetComponent("BGSound");
 	bs.AK47Play();
 	
 		// Cooldown between shots; the gunfire sound plays with the shot.
