@@ -6,7 +6,7 @@ using UnityEngine;
 public class policehandfight : MonoBehaviour {
 
 	GameObject tempplayer;
-	GameObject tempmale;
+	GameObject hitPlayer;
 
 	void Start () {
 	
@@ -17,15 +17,14 @@ public class policehandfight : MonoBehaviour {
 		
 		if(col.gameObject.tag =="Player")
 		{
-			tempmale=col.gameObject;
+			hitPlayer=col.gameObject;
 			
-			GameObject ss = GameObject.Find("mainPlayer");
 			// Damage goes to the mainPlayer object, not to the collider that entered.
-			PlayerDamage bss =  (PlayerDamage )ss.GetComponent("PlayerDamage");
+			PlayerDamage playerDamage =  (PlayerDamage )GameObject.Find("mainPlayer").GetComponent("PlayerDamage");
 		
 			col.gameObject.GetComponent<Animation>().CrossFade("kali_receive");
 			Instantiate (Resources.Load("BLOODY"), transform.position, transform.rotation);
-			bss.TakeDamage(3f);
+			playerDamage.TakeDamage(3f);
 			
 		}
 	}	
