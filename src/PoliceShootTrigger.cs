@@ -9,14 +9,14 @@ public class PoliceShootTrigger : MonoBehaviour {
 	string policechar;
 	public	string[] punchKicks;
 	private	bool check=false;
-	Vector3 temppolice;
+	Vector3 targetPosition;
 	private int FireTime=0;
 
 	GameObject c1;
 	GameObject c2;
 	GameObject c3;
 	GameObject c4;
-	Transform TEMP;
+	Transform targetCube;
 
 	public int Who;
 
@@ -33,25 +33,25 @@ public class PoliceShootTrigger : MonoBehaviour {
 		if(Who==1)
 		{
 
-			TEMP=c1.transform;
+			targetCube=c1.transform;
 
 		}
 
 		else if(Who==2)
 		{
 
-			TEMP=c2.transform;
+			targetCube=c2.transform;
 
 		}
 
 		else if(Who==3)
 		{
-			TEMP=c3.transform;
+			targetCube=c3.transform;
 
 		}
 
 		else
-			TEMP=c4.transform;
+			targetCube=c4.transform;
 		
 
 	}
@@ -78,7 +78,7 @@ public class PoliceShootTrigger : MonoBehaviour {
 		{
 
 			// Chases the chosen cube rather than the player's centre.
-			temppolice = TEMP.position;
+			targetPosition = targetCube.position;
 
 
 			policechar="Male_Character/"+transform.parent.gameObject.name;
@@ -92,7 +92,7 @@ public class PoliceShootTrigger : MonoBehaviour {
 					// target for this to close the distance.
 					police1.transform.Translate(Vector3.forward * 2.2f* Time.deltaTime);
 
-					Vector3 tmp1=temppolice;
+					Vector3 tmp1=targetPosition;
 					tmp1.y = police1.transform.position.y;
 					police1.transform.LookAt(tmp1);
 
@@ -115,8 +115,7 @@ public class PoliceShootTrigger : MonoBehaviour {
 					StartCoroutine("wait_punch");
 										
 					police1.GetComponent<Animation>().Stop("kali_run");
-					GameObject go1=GameObject.Find("ForSound");
-					BGSound bs=go1.GetComponent<BGSound>();
+					BGSound bs=GameObject.Find("ForSound").GetComponent<BGSound>();
 					bs.ManHitPlay();
 
 
@@ -138,7 +137,7 @@ public class PoliceShootTrigger : MonoBehaviour {
 		if(col.gameObject.tag == "ENEMY" && MapHandle.MeDrive == true)
 		{
 
-			temppolice = col.transform.position;
+			targetPosition = col.transform.position;
 
 
 			policechar="Male_Character/"+transform.parent.gameObject.name;
@@ -150,7 +149,7 @@ public class PoliceShootTrigger : MonoBehaviour {
 
 					police1.transform.Translate(Vector3.forward * 2.2f* Time.deltaTime);
 
-					Vector3 tmp1=temppolice;
+					Vector3 tmp1=targetPosition;
 					tmp1.y = police1.transform.position.y;
 					police1.transform.LookAt(tmp1);
 				
@@ -171,8 +170,7 @@ public class PoliceShootTrigger : MonoBehaviour {
 					StartCoroutine("wait_punch");
 										
 					police1.GetComponent<Animation>().Stop("kali_run");
-					GameObject go1=GameObject.Find("ForSound");
-					BGSound bs=go1.GetComponent<BGSound>();
+					BGSound bs=GameObject.Find("ForSound").GetComponent<BGSound>();
 					bs.ManHitPlay();
 
 
