@@ -91,9 +91,9 @@ public class police_shoot : MonoBehaviour {
 	IEnumerator GoBullet()
 	{
 
-		GameObject bullet1 = Instantiate(bullet,bulletPOS.transform.position, bulletPOS.transform.rotation)as GameObject;
+		GameObject newBullet = Instantiate(bullet,bulletPOS.transform.position, bulletPOS.transform.rotation)as GameObject;
 		// Bullet is pushed along its own forward axis, which comes from bulletPOS.
-		bullet1.GetComponent<Rigidbody>().AddForce(bullet1.transform.forward * 500);
+		newBullet.GetComponent<Rigidbody>().AddForce(newBullet.transform.forward * 500);
 		FireTime=1;
 
 		GameObject newMuzzleFlash = Instantiate(Terrorist_Mozzel,Pistol_mozeel_point.transform.position, Pistol_mozeel_point.transform.rotation) as GameObject;
