@@ -7,32 +7,32 @@ using UnityEngine;
 public class looket : MonoBehaviour {
 
 	public static   bool IsAproach = true;
-	private GameObject go;
-	private GameObject go1;
-	private GameObject go2;
-	private GameObject go4;
-	private GameObject go5;
-	private GameObject go6;
-	private GameObject go7;
-	private GameObject go11;
-	private GameObject go13;
-	private GameObject go51;
+	private GameObject briefcaseManTarget;
+	private GameObject pistolTarget;
+	private GameObject bikeTarget;
+	private GameObject bagManTarget;
+	private GameObject policeTarget;
+	private GameObject lootCarTarget;
+	private GameObject girlCarTarget;
+	private GameObject jules1Target;
+	private GameObject jules3Target;
+	private GameObject girlTarget;
  
 	// Use this for initialization
 	void Start () {
 		      
                // Targets are cached once at Start; the Update checks below only confirm each one
                // still exists.
-               go1=GameObject.Find("/pistol");
-               go2=GameObject.Find("/kali_bike");
-               go4=GameObject.Find("/male_2_with_bag");
-               go5=GameObject.Find("/police_walk");
-               go=GameObject.Find("/male_brifcase");
-               go6=GameObject.Find("/loot_car");
-               go7=GameObject.Find("/girltakecar");
-               go11=GameObject.Find("/Male_Character/jules_male1");
-               go13=GameObject.Find("/Male_Character/jules_male3");
-               go51=GameObject.Find("/GF");
+               pistolTarget=GameObject.Find("/pistol");
+               bikeTarget=GameObject.Find("/kali_bike");
+               bagManTarget=GameObject.Find("/male_2_with_bag");
+               policeTarget=GameObject.Find("/police_walk");
+               briefcaseManTarget=GameObject.Find("/male_brifcase");
+               lootCarTarget=GameObject.Find("/loot_car");
+               girlCarTarget=GameObject.Find("/girltakecar");
+               jules1Target=GameObject.Find("/Male_Character/jules_male1");
+               jules3Target=GameObject.Find("/Male_Character/jules_male3");
+               girlTarget=GameObject.Find("/GF");
                
 
 	
@@ -50,7 +50,7 @@ public class looket : MonoBehaviour {
               
                       // Keeps this object's own height so LookAt only yaws and never tilts up or
                       // down.
-                      Vector3 temp=new Vector3(go1.transform.position.x,transform.position.y,go1.transform.position.z);
+                      Vector3 temp=new Vector3(pistolTarget.transform.position.x,transform.position.y,pistolTarget.transform.position.z);
               
                       transform.LookAt(temp);     
                       }
@@ -58,31 +58,31 @@ public class looket : MonoBehaviour {
 		else if(lvlnum==4) {
                       GameObject kalibike=GameObject.Find("/kali_bike");
                       if(kalibike) {
-                      Vector3 temp=new Vector3(go2.transform.position.x,transform.position.y,go2.transform.position.z);
+                      Vector3 temp=new Vector3(bikeTarget.transform.position.x,transform.position.y,bikeTarget.transform.position.z);
                       transform.LookAt(temp);   
                       }
               }
 		else if(lvlnum==5) {
                       GameObject GF=GameObject.Find("/GF");
                       if(GF) {
-                      Vector3 temp=new Vector3(go51.transform.position.x,transform.position.y,go51.transform.position.z);
+                      Vector3 temp=new Vector3(girlTarget.transform.position.x,transform.position.y,girlTarget.transform.position.z);
                       transform.LookAt(temp);   
                         }
               }
 
 		else if(lvlnum==6) {
 
-                          GameObject gonna=GameObject.Find("/male_2_with_bag");
-              if(gonna) {
+                          GameObject bagman=GameObject.Find("/male_2_with_bag");
+              if(bagman) {
 
-                      Vector3 temp=new Vector3(go4.transform.position.x,transform.position.y,go4.transform.position.z);
+                      Vector3 temp=new Vector3(bagManTarget.transform.position.x,transform.position.y,bagManTarget.transform.position.z);
                       transform.LookAt(temp);   
                    }
               }
 		else if(lvlnum==7) {
-                      GameObject standing=GameObject.Find("/police_walk");
-                      if(standing) {
-                      Vector3 temp=new Vector3(go5.transform.position.x,transform.position.y,go5.transform.position.z);
+                      GameObject police=GameObject.Find("/police_walk");
+                      if(police) {
+                      Vector3 temp=new Vector3(policeTarget.transform.position.x,transform.position.y,policeTarget.transform.position.z);
                       transform.LookAt(temp);   
                       }
               }
@@ -90,7 +90,7 @@ public class looket : MonoBehaviour {
                       GameObject briefcase=GameObject.Find("/male_brifcase");
                       if(briefcase) {
                               
-                      Vector3 temp=new Vector3(go.transform.position.x,transform.position.y,go.transform.position.z);
+                      Vector3 temp=new Vector3(briefcaseManTarget.transform.position.x,transform.position.y,briefcaseManTarget.transform.position.z);
                       transform.LookAt(temp);
                       }
                       
@@ -99,11 +99,11 @@ public class looket : MonoBehaviour {
 	      else if(lvlnum==9) {
 			 
                       // Unlike the other levels, this search has no leading slash, so it can match
-                      // a non-root object with this name while go6 came from a root-only search.
-                      GameObject helmet=GameObject.Find("loot_car");
-                      if(helmet) {
+                      // a non-root object with this name while lootCarTarget came from a root-only search.
+                      GameObject lootcar=GameObject.Find("loot_car");
+                      if(lootcar) {
                               
-                      Vector3 temp=new Vector3(go6.transform.position.x,transform.position.y,go6.transform.position.z);
+                      Vector3 temp=new Vector3(lootCarTarget.transform.position.x,transform.position.y,lootCarTarget.transform.position.z);
                       transform.LookAt(temp);
                       }
                 
@@ -114,7 +114,7 @@ public class looket : MonoBehaviour {
                       GameObject girlcar=GameObject.Find("girltakecar");
                       if(girlcar) {
                               
-                      Vector3 temp=new Vector3(go7.transform.position.x,transform.position.y,go7.transform.position.z);
+                      Vector3 temp=new Vector3(girlCarTarget.transform.position.x,transform.position.y,girlCarTarget.transform.position.z);
                       transform.LookAt(temp);
                       }
                 
@@ -122,10 +122,10 @@ public class looket : MonoBehaviour {
 	
 	      else if(lvlnum==11) {
 
-                      GameObject laser=GameObject.Find("/Male_Character/jules_male1");
-                      if(laser) {
+                      GameObject jules1=GameObject.Find("/Male_Character/jules_male1");
+                      if(jules1) {
 			      
-                      Vector3 temp=new Vector3(go11.transform.position.x,transform.position.y,go11.transform.position.z);
+                      Vector3 temp=new Vector3(jules1Target.transform.position.x,transform.position.y,jules1Target.transform.position.z);
                       transform.LookAt(temp);
                       }
               }
@@ -133,10 +133,10 @@ public class looket : MonoBehaviour {
 	      else if(lvlnum==13) {
 			
 
-                      GameObject laserpower=GameObject.Find("/Male_Character/jules_male3");
-                      if(laserpower) {
+                      GameObject jules3=GameObject.Find("/Male_Character/jules_male3");
+                      if(jules3) {
 			      
-                      Vector3 temp=new Vector3(go13.transform.position.x,transform.position.y,go13.transform.position.z);
+                      Vector3 temp=new Vector3(jules3Target.transform.position.x,transform.position.y,jules3Target.transform.position.z);
                       transform.LookAt(temp);
                       }
               }
