@@ -18,9 +18,9 @@ public class wall_gril : MonoBehaviour {
 	{
 		// bike_girl stays hidden and GF stays idle until kali_bike arrives.
 		bike_girl.SetActive (false);
-		GameObject main_car = GameObject.Find ("GF");
+		GameObject girl = GameObject.Find ("GF");
 		
-		girl_walk walk1 = main_car.GetComponent<girl_walk>();
+		girl_walk walk1 = girl.GetComponent<girl_walk>();
 		walk1.enabled = false;
 	}
 	// Update is called once per frame
@@ -68,15 +68,15 @@ public class wall_gril : MonoBehaviour {
 		{
 			// kali_bike swaps wall1 for wall2 and starts GF walking. Its exit branch does nothing,
 			// so the box stays enabled.
-			GameObject main_car = GameObject.Find ("kali_bike");
+			GameObject bike = GameObject.Find ("kali_bike");
 			
-			RealBikeDrive player_bikedrive = main_car.GetComponent<RealBikeDrive>();
+			RealBikeDrive player_bikedrive = bike.GetComponent<RealBikeDrive>();
 			wall1.SetActive(false);
 			wall2.SetActive(true);
 			
-			GameObject main_car1 = GameObject.Find ("GF");
+			GameObject girl = GameObject.Find ("GF");
 			
-			girl_walk walk1 = main_car1.GetComponent<girl_walk>();
+			girl_walk walk1 = girl.GetComponent<girl_walk>();
 			walk1.enabled = true;
 		}
 		else if(other.transform.parent.name == "kali_bike_dummy1")
@@ -133,7 +133,7 @@ public class wall_gril : MonoBehaviour {
 		else if(other.transform.parent.name == "LemoCar")
 		{
 			GameObject final_city1 = GameObject.Find ("final_city");
-			Hero mirchi = final_city1.GetComponent<Hero>();
+			Hero hero = final_city1.GetComponent<Hero>();
 			
 			
 		}
