@@ -46,8 +46,8 @@ public class PlayerDamage : MonoBehaviour {
 		kickdeathBT.enabled = false;
 		// The bat collider on the right hand stays off until a stick swing turns it on, so walking
 		// into things with the bat deals no hits.
-		GameObject rightHand = GameObject.Find ("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand/baseball");
-		rightHand.GetComponent<Collider> ().enabled = false;
+		GameObject bat = GameObject.Find ("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand/baseball");
+		bat.GetComponent<Collider> ().enabled = false;
 	
 			
 
@@ -155,10 +155,10 @@ public void stickfight(){
 	/// </summary>
 	IEnumerator delaystick(){
 		
-		GameObject rightHand = GameObject.Find ("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand/baseball");
-		rightHand.GetComponent<Collider> ().enabled = true;
+		GameObject bat = GameObject.Find ("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand/baseball");
+		bat.GetComponent<Collider> ().enabled = true;
 		yield return new WaitForSeconds(2f);
-		rightHand.GetComponent<Collider> ().enabled = false;
+		bat.GetComponent<Collider> ().enabled = false;
 
 	}
 
@@ -175,8 +175,8 @@ public void stickfight(){
 
 	public void FindSoundObj(){
 		GameObject ForSoundObj = GameObject.Find ("ForSound");
-		BGSound isRun1 = ForSoundObj.GetComponent<BGSound> ();
-		isRun1.BTEffect();
+		BGSound bgSound = ForSoundObj.GetComponent<BGSound> ();
+		bgSound.BTEffect();
 	}
 
 	/// <summary>
@@ -214,8 +214,8 @@ public void stickfight(){
 			TakeDamage (1f); 
 			Instantiate (Resources.Load ("BLOODY"), transform.position, transform.rotation);
 			GameObject ForSoundObj = GameObject.Find("ForSound");
-			BGSound isRun1 = ForSoundObj.GetComponent<BGSound> ();
-			isRun1.ManHitPlay(); 
+			BGSound bgSound = ForSoundObj.GetComponent<BGSound> ();
+			bgSound.ManHitPlay(); 
 			Destroy (col.gameObject); 
 		} 
 		else if (col.gameObject.tag == "stickTAG") {
@@ -227,13 +227,13 @@ public void stickfight(){
 
 				string ch = "Player_stick/" + col.gameObject.name;
 				GameObject temp = GameObject.Find (ch);
-				GameObject rightHand = GameObject.Find ("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand/baseball");
-				rightHand.GetComponent<Collider> ().enabled = false;
+				GameObject bat = GameObject.Find ("mainPlayer/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand/baseball");
+				bat.GetComponent<Collider> ().enabled = false;
 				stickHand.SetActive (true);
 				stickBT1.enabled = true;
 				GameObject ForSoundObj1 = GameObject.Find ("ForSound");
-				BGSound isRun2 = ForSoundObj1.GetComponent<BGSound> ();
-				isRun2.stickPlay();
+				BGSound bgSound = ForSoundObj1.GetComponent<BGSound> ();
+				bgSound.stickPlay();
 				StartCoroutine ("stickdestoy");
 				Destroy (col. gameObject);
 				st1 = true; 
@@ -243,8 +243,8 @@ public void stickfight(){
 //miss mission complete
 		else if (col.gameObject.tag == "finish") {
 			GameObject ForManCamera = GameObject.Find ("MapCamera");
-			gamehandle SetValueLevelUp = ForManCamera.GetComponent<gamehandle> ();
-			SetValueLevelUp.levelUpValueSet ();
+			gamehandle gameHandle = ForManCamera.GetComponent<gamehandle> ();
+			gameHandle.levelUpValueSet ();
 		} else if (col.gameObject.tag == "girl_citizen") {
 			kickdeathBT.enabled = true;
 			kickBT1.enabled = false;
@@ -266,8 +266,8 @@ public void stickfight(){
 		if (col.gameObject.tag == "enemybullet") {
 			TakeDamage(5f);
 				GameObject ForSoundObj = GameObject.Find("ForSound");
-				BGSound isRun1 = ForSoundObj.GetComponent<BGSound> ();
-				isRun1.ManHitPlay(); 
+				BGSound bgSound = ForSoundObj.GetComponent<BGSound> ();
+				bgSound.ManHitPlay(); 
 				Destroy(col.gameObject);
 		}
 	}
