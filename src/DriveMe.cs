@@ -12,7 +12,7 @@ public class DriveMe : MonoBehaviour {
 	public float Acceleration = 5f;
 	public float speed;
 
-	bool liver;
+	bool throttle;
 	bool brake;
 	float groundHeight;
 
@@ -21,7 +21,7 @@ public class DriveMe : MonoBehaviour {
 	}
 
 	void Update () {
-		if (liver) {
+		if (throttle) {
 			speed = Mathf.Min (speed + Acceleration * Time.deltaTime, MaxSpeed);
 			if (transform.position.y < groundHeight + MaxHeight) {
 				transform.position = transform.position + Vector3.up * ClimbSpeed * Time.deltaTime;
@@ -34,11 +34,11 @@ public class DriveMe : MonoBehaviour {
 	}
 
 	public void LiverDown () {
-		liver = true;
+		throttle = true;
 	}
 
 	public void LiverUp () {
-		liver = false;
+		throttle = false;
 	}
 
 	public void BreakDown () {
