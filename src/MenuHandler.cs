@@ -27,8 +27,7 @@ public class MenuHandler : MonoBehaviour {
 	}
 
 	BGSound FindSound () {
-		GameObject go = GameObject.Find ("ForSound");
-		return go.GetComponent<BGSound> ();
+		return GameObject.Find ("ForSound").GetComponent<BGSound> ();
 	}
 
 	public void SettingClick () {
@@ -95,8 +94,7 @@ public class MenuHandler : MonoBehaviour {
 	}
 
 	GoogleMobileAdsDemoScript FindAds () {
-		GameObject go = GameObject.Find ("Ads");
-		return go.GetComponent<GoogleMobileAdsDemoScript> ();
+		return GameObject.Find ("Ads").GetComponent<GoogleMobileAdsDemoScript> ();
 	}
 
 	public void RateUsClick () {
