@@ -7,17 +7,17 @@ using System.Collections;
 /// </summary>
 public class DestroyBullet : MonoBehaviour 
 {
-	private string MyName;
+	private string characterPath;
 	private string girlname;
 	private string policename;
 	private string zombie;
-	private string mafiacanvas;
+	private string canvasPath;
 	private string policecanvas;
 	private string girlcanvas;
 	private string zombiecanvas;
 	
 	private GameObject tempgirl;
-	private GameObject tempmale;
+	private GameObject lastHitCharacter;
 	
 	public GameObject money;
 	/// <summary>
@@ -32,8 +32,8 @@ public class DestroyBullet : MonoBehaviour
 		{
 			// The leading slash makes Find look from the scene root, so the canvas must be a
 			// direct child of Male_Character/<name>.
-			mafiacanvas="/Male_Character/"+gg1.name+"/canvas";
-			GameObject mgo = GameObject.Find(mafiacanvas);
+			canvasPath="/Male_Character/"+gg1.name+"/canvas";
+			GameObject mgo = GameObject.Find(canvasPath);
 			if(mgo)
 			{
 				Canvas cvv = mgo.GetComponent<Canvas>();
@@ -48,8 +48,8 @@ public class DestroyBullet : MonoBehaviour
 		GameObject []MyGameObjectArray12 = GameObject.FindGameObjectsWithTag("mafia_fight");
 		foreach(GameObject gg1 in MyGameObjectArray12)
 		{
-			mafiacanvas="/Male_Character/"+gg1.name+"/canvas";
-			GameObject mgo = GameObject.Find(mafiacanvas);
+			canvasPath="/Male_Character/"+gg1.name+"/canvas";
+			GameObject mgo = GameObject.Find(canvasPath);
 			if(mgo)
 			{
 				Canvas cvv = mgo.GetComponent<Canvas>();
@@ -109,17 +109,17 @@ public class DestroyBullet : MonoBehaviour
 		// listed here just removes the bullet.
 		if(col.gameObject.tag == "mafia")
 			{
-				tempmale=col.gameObject;
-				MyName = "Male_Character/"+col.gameObject.name;
-				GameObject go1 = GameObject.Find(MyName);
+				lastHitCharacter=col.gameObject;
+				characterPath = "Male_Character/"+col.gameObject.name;
+				GameObject go1 = GameObject.Find(characterPath);
 				
 				mafiaFightControl mafiaFC = go1.GetComponent<mafiaFightControl>();
 				
 				
 				
 				
-				mafiacanvas="/Male_Character/"+col.gameObject.name+"/canvas";
-				GameObject mgo = GameObject.Find(mafiacanvas);
+				canvasPath="/Male_Character/"+col.gameObject.name+"/canvas";
+				GameObject mgo = GameObject.Find(canvasPath);
 				Canvas cvv = mgo.GetComponent<Canvas>();
 				cvv.enabled=true;
 				mafiaFC.StartCoroutine(DisableCanas(col.gameObject));
@@ -137,14 +137,14 @@ public class DestroyBullet : MonoBehaviour
 			}
 		else if(col.gameObject.tag == "mafia_fight")
 			{
-				tempmale=col.gameObject;
-				MyName = "Male_Character/"+col.gameObject.name;
-				GameObject go2 = GameObject.Find(MyName);
+				lastHitCharacter=col.gameObject;
+				characterPath = "Male_Character/"+col.gameObject.name;
+				GameObject go2 = GameObject.Find(characterPath);
 				
 				mafia_bag_gang_fight MBGF = go2.GetComponent<mafia_bag_gang_fight>();
 				
-				mafiacanvas="/Male_Character/"+col.gameObject.name+"/canvas";
-				GameObject mgo = GameObject.Find(mafiacanvas);
+				canvasPath="/Male_Character/"+col.gameObject.name+"/canvas";
+				GameObject mgo = GameObject.Find(canvasPath);
 				Canvas cvv = mgo.GetComponent<Canvas>();
 				cvv.enabled=true;
 				MBGF.StartCoroutine(DisableCanas(col.gameObject));
@@ -183,7 +183,7 @@ public class DestroyBullet : MonoBehaviour
 			}
 		else if(col.gameObject.tag == "police")
 			{
-				tempmale=col.gameObject;
+				lastHitCharacter=col.gameObject;
 				// This looks up the scene's police_walk object by name, not the collided object.
 				// The damage therefore always goes to that one object.
 				GameObject go4 = GameObject.Find("police_walk");
@@ -205,7 +205,7 @@ public class DestroyBullet : MonoBehaviour
 			}
 		else if(col.gameObject.tag == "bagman")
 			{
-				tempmale=col.gameObject;
+				lastHitCharacter=col.gameObject;
 				GameObject go6 = GameObject.Find("male_2_with_bag");
 				bag_man_death bmd = go6.GetComponent<bag_man_death>();
 				
@@ -228,7 +228,7 @@ public class DestroyBullet : MonoBehaviour
 			}
 		else if(col.gameObject.tag == "brifcaseman")
 		{
-			tempmale=col.gameObject;
+			lastHitCharacter=col.gameObject;
 			GameObject go8 = GameObject.Find("male_brifcase");
 			male_brifcast mb = go8.GetComponent<male_brifcast>();
 			
@@ -258,9 +258,9 @@ public class DestroyBullet : MonoBehaviour
 		else if(col.gameObject.tag == "girl_citizen")
 			{
 				
-				tempmale=col.gameObject;
-				MyName = "Citizen_character/"+col.gameObject.name;
-				GameObject go10 = GameObject.Find(MyName);
+				lastHitCharacter=col.gameObject;
+				characterPath = "Citizen_character/"+col.gameObject.name;
+				GameObject go10 = GameObject.Find(characterPath);
 				GirlFightControl fc1 = go10.GetComponent<GirlFightControl>();
 				// The coroutine is started on the target's own component. It keeps running after
 				// this bullet is destroyed later in this method.
@@ -291,10 +291,10 @@ public class DestroyBullet : MonoBehaviour
 			}
 		else if(col.gameObject.tag == "male_citizen")
 			{
-				tempmale=col.gameObject;
+				lastHitCharacter=col.gameObject;
 				
-				MyName = "Citizen_character/"+col.gameObject.name;
-				GameObject go11 = GameObject.Find(MyName);
+				characterPath = "Citizen_character/"+col.gameObject.name;
+				GameObject go11 = GameObject.Find(characterPath);
 				
 				MaleFightControl fc2 = go11.GetComponent<MaleFightControl>();
 				fc2.StartCoroutine("maleDeath");
@@ -319,9 +319,9 @@ public class DestroyBullet : MonoBehaviour
 		else if(col.gameObject.tag == "woman_citizen")
 			{
 				
-				tempmale=col.gameObject;
-				MyName = "Citizen_character/"+col.gameObject.name;
-				GameObject go12 = GameObject.Find(MyName);
+				lastHitCharacter=col.gameObject;
+				characterPath = "Citizen_character/"+col.gameObject.name;
+				GameObject go12 = GameObject.Find(characterPath);
 				womanFightControl1 fc3 = go12.GetComponent<womanFightControl1>();
 				fc3.StartCoroutine("maleDeath");
 				go12.GetComponent<Animation>().CrossFade("woman2_death");
@@ -346,7 +346,7 @@ public class DestroyBullet : MonoBehaviour
 		else if(col.gameObject.tag == "policecar")
 			{
 				Debug.Log("tuch");
-				tempmale=col.gameObject;
+				lastHitCharacter=col.gameObject;
 				cardamage cd = col.gameObject.GetComponent<cardamage>();
 				
 				GameObject forSound = GameObject.Find("ForSound");
@@ -388,8 +388,8 @@ public class DestroyBullet : MonoBehaviour
 		GameObject []MyGameObjectArray1 = GameObject.FindGameObjectsWithTag("mafia");
 		foreach(GameObject gg1 in MyGameObjectArray1)
 		{
-			mafiacanvas="/Male_Character/"+gg1.name+"/canvas";
-			GameObject mgo = GameObject.Find(mafiacanvas);
+			canvasPath="/Male_Character/"+gg1.name+"/canvas";
+			GameObject mgo = GameObject.Find(canvasPath);
 			Canvas cvv = mgo.GetComponent<Canvas>();
 			cvv.enabled=false;
 		}
@@ -397,8 +397,8 @@ public class DestroyBullet : MonoBehaviour
 		GameObject []MyGameObjectArray12 = GameObject.FindGameObjectsWithTag("mafia_fight");
 		foreach(GameObject gg1 in MyGameObjectArray12)
 		{
-			mafiacanvas="/Male_Character/"+gg1.name+"/canvas";
-			GameObject mgo = GameObject.Find(mafiacanvas);
+			canvasPath="/Male_Character/"+gg1.name+"/canvas";
+			GameObject mgo = GameObject.Find(canvasPath);
 			Canvas cvv = mgo.GetComponent<Canvas>();
 			cvv.enabled=false;
 		}
@@ -412,7 +412,7 @@ public class DestroyBullet : MonoBehaviour
 	IEnumerator mafia_animation()
 	{
 		yield return new WaitForSeconds(0.5f);
-		MyName = "Male_Character/"+tempmale.name;
-	GameObject go1 = GameObject.Find(MyName);
+		characterPath = "Male_Character/"+lastHitCharacter.name;
+	GameObject go1 = GameObject.Find(characterPath);
 	}
 }

@@ -10,9 +10,9 @@ using SmartLocalization;
 /// handling.
 /// </summary>
 public class PlayerFootControl : MonoBehaviour {
-	private string MyName,girlname,policename,zombie;
-	private string malecanvas,policecanvas,girlcanvas,zombiecanvas;
-	private GameObject tempgirl,tempmale;
+	private string characterPath,girlname,policename,zombie;
+	private string canvasPath,policecanvas,girlcanvas,zombiecanvas;
+	private GameObject tempgirl,lastHitCharacter;
 	public GameObject money;
 	// Use this for initialization
 	void Start () {
@@ -21,8 +21,8 @@ public class PlayerFootControl : MonoBehaviour {
 		// kicked.
 		GameObject[] mafias1 = GameObject.FindGameObjectsWithTag ("mafia_fight");
 		foreach (GameObject mafiaObj1 in mafias1) {
-			malecanvas = "/Male_Character/" +  mafiaObj1.name + "/canvas";
-			GameObject mgo = GameObject.Find (malecanvas);
+			canvasPath = "/Male_Character/" +  mafiaObj1.name + "/canvas";
+			GameObject mgo = GameObject.Find (canvasPath);
 			if (mgo) {
 				Canvas cvv = mgo.GetComponent<Canvas> ();
 				if (cvv) {
@@ -64,12 +64,12 @@ public class PlayerFootControl : MonoBehaviour {
 		// Enemies are looked up under "Male_Character" by the collider's own name, so the collider
 		// and its controller object must have the same name.
 		if (col.gameObject.tag == "mafia") {
-			tempmale = col.gameObject;
-			MyName = "Male_Character/" +  col.gameObject.name;
-			GameObject gg = GameObject.Find (MyName);
+			lastHitCharacter = col.gameObject;
+			characterPath = "Male_Character/" +  col.gameObject.name;
+			GameObject gg = GameObject.Find (characterPath);
 			mafiaFightControl mm = gg.GetComponent<mafiaFightControl>();
-			malecanvas = "/Male_Character/" + col.gameObject.name + "/canvas";
-			GameObject mgo = GameObject.Find (malecanvas);
+			canvasPath = "/Male_Character/" + col.gameObject.name + "/canvas";
+			GameObject mgo = GameObject.Find (canvasPath);
 			Canvas cv = mgo.GetComponent<Canvas> (); 
 			cv.enabled = true;
 			StartCoroutine (DisableCanas (col.gameObject));
@@ -90,7 +90,7 @@ public class PlayerFootControl : MonoBehaviour {
 
 		else if (col.gameObject.tag == "police") {
 			
-			tempmale = col.gameObject;
+			lastHitCharacter = col.gameObject;
 			// Police damage always goes to the single object "police_walk", whichever police
 			// collider was kicked.
 			GameObject temp = GameObject.Find ("police_walk");
@@ -105,12 +105,12 @@ public class PlayerFootControl : MonoBehaviour {
 
 			} 
 		else if (col.gameObject.tag == "mafia_fight") {
-			tempmale = col.gameObject;
-			MyName = "Male_Character/" +  col.gameObject.name;
-			GameObject gg = GameObject.Find (MyName);
+			lastHitCharacter = col.gameObject;
+			characterPath = "Male_Character/" +  col.gameObject.name;
+			GameObject gg = GameObject.Find (characterPath);
 			mafia_bag_gang_fight bag = gg.GetComponent<mafia_bag_gang_fight>();
-			malecanvas = "/Male_Character/" + col.gameObject.name + "/canvas";
-			GameObject mgo = GameObject.Find (malecanvas);
+			canvasPath = "/Male_Character/" + col.gameObject.name + "/canvas";
+			GameObject mgo = GameObject.Find (canvasPath);
 			Canvas cv = mgo.GetComponent<Canvas> (); 
 			cv.enabled = true;
 			StartCoroutine (DisableCanas (col.gameObject));
@@ -150,9 +150,9 @@ public class PlayerFootControl : MonoBehaviour {
 		else if(col.gameObject.tag == "girl_citizen"){
 			// Citizens take 100 damage per kick and drop money 0.1 units above where they stand.
 			// They are removed 50 s later, so the death animation and body stay visible.
-			tempmale = col.gameObject;
-			MyName = "Citizen_character/" +  col.gameObject.name;
-			GameObject gg1 = GameObject.Find (MyName);
+			lastHitCharacter = col.gameObject;
+			characterPath = "Citizen_character/" +  col.gameObject.name;
+			GameObject gg1 = GameObject.Find (characterPath);
 			GirlFightControl mm1 = gg1.GetComponent<GirlFightControl>();
 			mm1.StartCoroutine("maleDeath");
 			Destroy (gg1.GetComponent<CharacterController>());
@@ -172,9 +172,9 @@ public class PlayerFootControl : MonoBehaviour {
 			GameObject go = Instantiate (money, pos, Quaternion.identity) as GameObject;
 			Destroy (col.gameObject, 50);
 		} else if (col.gameObject.tag == "male_citizen") {
-			tempmale = col.gameObject;
-			MyName = "Citizen_character/" +  col.gameObject.name;
-			GameObject gg1 = GameObject.Find (MyName);
+			lastHitCharacter = col.gameObject;
+			characterPath = "Citizen_character/" +  col.gameObject.name;
+			GameObject gg1 = GameObject.Find (characterPath);
 			Destroy (gg1.GetComponent<CharacterController> ());
 			MaleFightControl mm1 = gg1.GetComponent<MaleFightControl>();
 			mm1.StartCoroutine("maleDeath");
@@ -193,9 +193,9 @@ public class PlayerFootControl : MonoBehaviour {
 			GameObject go = Instantiate (money, pos, Quaternion.identity) as GameObject;
 			Destroy (col.gameObject, 50);
 		} else if (col.gameObject.tag == "woman_citizen") {
-			tempmale = col.gameObject;
-			MyName = "Citizen_character/" +  col.gameObject.name;
-			GameObject gg1 = GameObject.Find (MyName);
+			lastHitCharacter = col.gameObject;
+			characterPath = "Citizen_character/" +  col.gameObject.name;
+			GameObject gg1 = GameObject.Find (characterPath);
 			Destroy (gg1.GetComponent<CharacterController> ());
 
 			Instantiate (Resources.Load ("BLOODY"), transform.position, transform.rotation);
@@ -244,8 +244,8 @@ public class PlayerFootControl : MonoBehaviour {
 		foreach (string tag in new string[] { "mafia", "mafia_fight" })
 		foreach (GameObject gg1 in GameObject.FindGameObjectsWithTag (tag)) {
 			
-			string malecanvas = "Male_Character/" + gg1.name + "/canvas";
-			GameObject mgo = GameObject.Find (malecanvas);
+			string canvasPath = "Male_Character/" + gg1.name + "/canvas";
+			GameObject mgo = GameObject.Find (canvasPath);
 			if (mgo) {
 				Canvas cvv = mgo.GetComponent<Canvas> ();
 				if (cvv) {

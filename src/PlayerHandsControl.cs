@@ -2,17 +2,17 @@ using UnityEngine;
 using System.Collections;
 
 public class PlayerHandsControl : MonoBehaviour {
-	string MyName;
+	string characterPath;
 	string girlname;
 	string policename;
 	string zombie;
 	public string[] punchKicks;
-	string malecanvas;
+	string canvasPath;
 	string policecanvas;
 	string girlcanvas;
 	string zombiecanvas;
 	GameObject tempgirl;
-	GameObject tempmale;
+	GameObject lastHitCharacter;
 	
 	//for money
 	public GameObject money;
@@ -29,8 +29,8 @@ public class PlayerHandsControl : MonoBehaviour {
 		foreach(GameObject gg1 in npcmaleobjects)
 		{
 			
-			malecanvas="/Male_Character/"+gg1.name+"/canvas";
-			GameObject mgo=GameObject.Find(malecanvas);
+			canvasPath="/Male_Character/"+gg1.name+"/canvas";
+			GameObject mgo=GameObject.Find(canvasPath);
 			if(mgo){
 				Canvas cvv=mgo.GetComponent<Canvas>();
 				if(cvv){
@@ -84,16 +84,16 @@ public class PlayerHandsControl : MonoBehaviour {
 		//HIT FIGHTER
 		if(col.gameObject.tag=="mafia")
 		{
-			tempmale=col.gameObject;
+			lastHitCharacter=col.gameObject;
 			
 			// The fighter component is taken from the object named after the collider's object
 			// under "Male_Character", not from the collider itself. The two names must match.
-			MyName="Male_Character/"+col.gameObject.name;
-			GameObject mafian=GameObject.Find(MyName);
+			characterPath="Male_Character/"+col.gameObject.name;
+			GameObject mafian=GameObject.Find(characterPath);
 			mafiaFightControl mafiac=mafian.GetComponent<mafiaFightControl>();
-			malecanvas="/Male_Character/"+col.gameObject.name+"/canvas";
+			canvasPath="/Male_Character/"+col.gameObject.name+"/canvas";
 			
-			GameObject mgo=GameObject.Find(malecanvas);
+			GameObject mgo=GameObject.Find(canvasPath);
 			Canvas cvv=mgo.GetComponent<Canvas>();
 			cvv.enabled=true;
 			// The bar shown above is hidden again 8 seconds later by DisableCanas.
@@ -124,7 +124,7 @@ public class PlayerHandsControl : MonoBehaviour {
 		else if(col.gameObject.tag=="police")
 		{
 			
-			tempmale=col.gameObject;
+			lastHitCharacter=col.gameObject;
 			
 			// Damage always goes to the object named "police_walk", whichever police object was
 			// touched.
@@ -144,14 +144,14 @@ public class PlayerHandsControl : MonoBehaviour {
 		//HIT FIGHTER GANG
 		else if(col.gameObject.tag=="mafia_fight")
 		{
-			tempmale=col.gameObject;
+			lastHitCharacter=col.gameObject;
 			
-			MyName="Male_Character/"+col.gameObject.name;
-			GameObject mafian=GameObject.Find(MyName);
+			characterPath="Male_Character/"+col.gameObject.name;
+			GameObject mafian=GameObject.Find(characterPath);
 			mafia_bag_gang_fight mafiac=mafian.GetComponent<mafia_bag_gang_fight>();
-			malecanvas="/Male_Character/"+col.gameObject.name+"/canvas";
+			canvasPath="/Male_Character/"+col.gameObject.name+"/canvas";
 			
-			GameObject mgo=GameObject.Find(malecanvas);
+			GameObject mgo=GameObject.Find(canvasPath);
 			Canvas cvv=mgo.GetComponent<Canvas>();
 			cvv.enabled=true;
 			StartCoroutine(DisableCanas(col.gameObject ));
@@ -173,10 +173,10 @@ public class PlayerHandsControl : MonoBehaviour {
 		{ 
 			//hit femalecharacter
 			
-			tempmale=col.gameObject;
-			MyName="Citizen_character/"+col.gameObject.name;
+			lastHitCharacter=col.gameObject;
+			characterPath="Citizen_character/"+col.gameObject.name;
 			
-			GameObject citizen=GameObject.Find(MyName);
+			GameObject citizen=GameObject.Find(characterPath);
 			GirlFightControl citizenControl=citizen.GetComponent<GirlFightControl>();
 		
 			// The coroutine is started by its string name, so renaming maleDeath on
@@ -258,10 +258,10 @@ public class PlayerHandsControl : MonoBehaviour {
 		
 		else if(col.gameObject.tag=="male_citizen")
 		{
-			tempmale=col.gameObject;
-			MyName="Citizen_character/"+col.gameObject.name;
+			lastHitCharacter=col.gameObject;
+			characterPath="Citizen_character/"+col.gameObject.name;
 			
-			GameObject citizen=GameObject.Find(MyName);
+			GameObject citizen=GameObject.Find(characterPath);
 			Instantiate(Resources.Load("BLOODY"), this.transform.position, this.transform.rotation);
 			MaleFightControl citizenControl=citizen.GetComponent<MaleFightControl>();
 			citizenControl.StartCoroutine("maleDeath");
@@ -295,10 +295,10 @@ public class PlayerHandsControl : MonoBehaviour {
 		}//hit femalecitizen
 		else if(col.gameObject.tag=="woman_citizen")
 		{
-			tempmale=col.gameObject;
-			MyName="Citizen_character/"+col.gameObject.name;
+			lastHitCharacter=col.gameObject;
+			characterPath="Citizen_character/"+col.gameObject.name;
 			
-			GameObject citizen=GameObject.Find(MyName);
+			GameObject citizen=GameObject.Find(characterPath);
 			Instantiate(Resources.Load("BLOODY"), this.transform.position, this.transform.rotation);
 			womanFightControl1 citizenControl=citizen.GetComponent<womanFightControl1>();
 			citizenControl.StartCoroutine("maleDeath");

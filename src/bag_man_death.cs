@@ -18,7 +18,7 @@ public class bag_man_death : MonoBehaviour {
 
     public bool IsFight = true;
 
-	string MyName;
+	string characterPath;
 
 	bool CarInAir=false;
 

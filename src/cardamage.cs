@@ -5,7 +5,7 @@ public class cardamage : MonoBehaviour {
 
 	public float MaleHealth;
 	private string male;
-	private string MyName;
+	private string characterPath;
 	private bool CarInAir;
 
 	public bool IsFight = true;

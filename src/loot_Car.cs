@@ -35,8 +35,8 @@ public class loot_Car : MonoBehaviour  {
 	private WheelHit WheelHitFL;
 	private WheelHit WheelHitFR;
 
-	private string MyName;
-	private GameObject tempmale;
+	private string characterPath;
+	private GameObject lastHitCharacter;
 
 	//Car Setup Data
 	private float maxTroque =15;
@@ -235,11 +235,11 @@ public class loot_Car : MonoBehaviour  {
 
 		if (col.gameObject.tag == "girl_citizen") 
 		{
-			tempmale = col.gameObject;
+			lastHitCharacter = col.gameObject;
 			// The hit citizen is looked up again by name under Citizen_character, so names there
 			// must be unique.
-			MyName = "Citizen_character/" + col.gameObject.name;
-			GameObject citizen = GameObject.Find (MyName);
+			characterPath = "Citizen_character/" + col.gameObject.name;
+			GameObject citizen = GameObject.Find (characterPath);
 
 			GirlFightControl MyControl = citizen.GetComponent<GirlFightControl>();
 			MyControl.StartCoroutine("maleDeath");
@@ -265,7 +265,7 @@ public class loot_Car : MonoBehaviour  {
 		}
 		else if(col.gameObject.tag == "male_citizen")
 		{
-			tempmale = col.gameObject;
+			lastHitCharacter = col.gameObject;
 			string Name = "Citizen_character/" + col.gameObject.name;
 			GameObject citizen = GameObject.Find (Name);
 			Instantiate (Resources.Load("BLOODY"),transform.position,transform.rotation);
@@ -291,10 +291,10 @@ public class loot_Car : MonoBehaviour  {
 				Destroy(citizen.GetComponent<CharacterController>());
 			PlayerPrefs.SetInt ("Total_Money", PlayerPrefs.GetInt("Total_Money") + 100);
 		}else if(col.gameObject.tag == "woman_citizen"){
-			tempmale = col.gameObject;
-			MyName = "Citizen_character/" + col.gameObject.name;
+			lastHitCharacter = col.gameObject;
+			characterPath = "Citizen_character/" + col.gameObject.name;
 			
-			GameObject MyGirl = GameObject.Find (MyName);
+			GameObject MyGirl = GameObject.Find (characterPath);
 
 			Instantiate(Resources.Load ("BLOODY"),transform.position,transform.rotation);
 
@@ -333,8 +333,8 @@ public class loot_Car : MonoBehaviour  {
 			GameObject mafiaTrigger = GameObject.Find("Male_Character/" + col.gameObject.name +"/mafia_trigger");
 			mafiaTrigger.GetComponent<SphereCollider>().enabled = false;
 
-			string MyName = "Male_Character/" + col.gameObject.name;
-			GameObject MafiaMe = GameObject.Find(MyName);
+			string characterPath = "Male_Character/" + col.gameObject.name;
+			GameObject MafiaMe = GameObject.Find(characterPath);
 			
 			MafiaMe.GetComponent<Animation>().Stop("kali_run");
 			MafiaMe.GetComponent<Animation>().Play("kali_idle");

@@ -15,7 +15,7 @@ public class mafia_bag_gang_fight : MonoBehaviour
 	string canvasPath;
 	public float policeHealth = 100f;
 
-	string MyName;
+	string characterPath;
 	public	bool IsFight = true;
 	bool CarInAir;
 

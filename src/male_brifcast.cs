@@ -23,7 +23,7 @@ public class male_brifcast : MonoBehaviour
 	
 	string male;
 	
-	string MyName;
+	string characterPath;
 
 	// Use this for initialization
 	void Start()

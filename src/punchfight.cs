@@ -2,16 +2,16 @@ using UnityEngine;
 using System.Collections;
 
 public class punchfight : MonoBehaviour {
-	string MyName;
+	string characterPath;
 	string girlname;
 	string policename;
 	string zombie;
-	string malecanvas;
+	string canvasPath;
 	string policecanvas;
 	string girlcanvas;
 	string zombiecanvas;
 	GameObject tempgirl;
-	GameObject tempmale;
+	GameObject lastHitCharacter;
 	// Use this for initialization
 	void Start () {
 		
@@ -19,8 +19,8 @@ public class punchfight : MonoBehaviour {
 		foreach(GameObject gg1 in npcmaleobjects)
 		{
 			
-			malecanvas="/Male_Character/"+gg1.name+"/canvas";
-			GameObject mgo=GameObject.Find(malecanvas);
+			canvasPath="/Male_Character/"+gg1.name+"/canvas";
+			GameObject mgo=GameObject.Find(canvasPath);
 			if(mgo){
 				Canvas cvv=mgo.GetComponent<Canvas>();
 				if(cvv){
@@ -51,14 +51,14 @@ public class punchfight : MonoBehaviour {
 	{
 		if(col.gameObject.tag=="mafia")
 		{
-			tempmale=col.gameObject;
+			lastHitCharacter=col.gameObject;
 			
-			MyName="Male_Character/"+col.gameObject.name;
-			GameObject mafian=GameObject.Find(MyName);
+			characterPath="Male_Character/"+col.gameObject.name;
+			GameObject mafian=GameObject.Find(characterPath);
 			mafiaFightControl mafiac=mafian.GetComponent<mafiaFightControl>();
-			malecanvas="/Male_Character/"+col.gameObject.name+"/canvas";
+			canvasPath="/Male_Character/"+col.gameObject.name+"/canvas";
 			
-			GameObject mgo=GameObject.Find(malecanvas);
+			GameObject mgo=GameObject.Find(canvasPath);
 			Canvas cvv=mgo.GetComponent<Canvas>();
 			cvv.enabled=true;
 			StartCoroutine(DisableCanas(col.gameObject ));
@@ -91,14 +91,14 @@ public class punchfight : MonoBehaviour {
 		}
 		else if(col.gameObject.tag=="mafia_fight")
 		{
-			tempmale=col.gameObject;
+			lastHitCharacter=col.gameObject;
 			
-			MyName="Male_Character/"+col.gameObject.name;
-			GameObject mafian=GameObject.Find(MyName);
+			characterPath="Male_Character/"+col.gameObject.name;
+			GameObject mafian=GameObject.Find(characterPath);
 			mafia_bag_gang_fight mafiac=mafian.GetComponent<mafia_bag_gang_fight>();
-			malecanvas="/Male_Character/"+col.gameObject.name+"/canvas";
+			canvasPath="/Male_Character/"+col.gameObject.name+"/canvas";
 			
-			GameObject mgo=GameObject.Find(malecanvas);
+			GameObject mgo=GameObject.Find(canvasPath);
 			Canvas cvv=mgo.GetComponent<Canvas>();
 			cvv.enabled=true;
 			StartCoroutine(DisableCanas(col.gameObject ));
@@ -131,10 +131,10 @@ public class punchfight : MonoBehaviour {
 		{ 
 			// The idle clip is played first so that the reaction crossfade below starts from it.
 			col.GetComponent<Animation>().Play("girl_idle");
-			tempmale=col.gameObject;
-			MyName="Citizen_character/"+col.gameObject.name;
+			lastHitCharacter=col.gameObject;
+			characterPath="Citizen_character/"+col.gameObject.name;
 			
-			GameObject citizen=GameObject.Find(MyName);
+			GameObject citizen=GameObject.Find(characterPath);
 			GirlFightControl citizenControl=citizen.GetComponent<GirlFightControl>();
 			
 			Instantiate(Resources.Load("BLOODY"), this.transform.position, this.transform.rotation);
@@ -188,10 +188,10 @@ public class punchfight : MonoBehaviour {
 		else if(col.gameObject.tag=="male_citizen")
 		{
 			col.GetComponent<Animation>().Play("male3_idle");
-			tempmale=col.gameObject;
-			MyName="Citizen_character/"+col.gameObject.name;
+			lastHitCharacter=col.gameObject;
+			characterPath="Citizen_character/"+col.gameObject.name;
 			
-			GameObject citizen=GameObject.Find(MyName);
+			GameObject citizen=GameObject.Find(characterPath);
 			MaleFightControl citizenControl=citizen.GetComponent<MaleFightControl>();
 			
 			Instantiate(Resources.Load("BLOODY"), this.transform.position, this.transform.rotation);
@@ -221,10 +221,10 @@ public class punchfight : MonoBehaviour {
 		else if(col.gameObject.tag=="woman_citizen")
 		{
 			col.GetComponent<Animation>().Play("woman2_idle");
-			tempmale=col.gameObject;
-			MyName="Citizen_character/"+col.gameObject.name;
+			lastHitCharacter=col.gameObject;
+			characterPath="Citizen_character/"+col.gameObject.name;
 			
-			GameObject citizen=GameObject.Find(MyName);
+			GameObject citizen=GameObject.Find(characterPath);
 			womanFightControl1 citizenControl=citizen.GetComponent<womanFightControl1>();
 			
 			Instantiate(Resources.Load("BLOODY"), this.transform.position, this.transform.rotation);

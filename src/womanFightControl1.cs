@@ -4,7 +4,7 @@ using System.Collections;
 public class womanFightControl1 : MonoBehaviour {
 	public float MaleHealth;
 	private string male;
-	private string MyName;
+	private string characterPath;
 	private bool CarInAir;
 	public bool IsFight = true;
 	public GameObject money;
