@@ -134,8 +134,8 @@ public class PlayAreaUIControl : MonoBehaviour
     /// </summary>
     public void FindSoundObj()
     {
-        GameObject soundObject = GameObject.Find("ForSound");
-        BGSound bGSound = soundObject.GetComponent<BGSound>();
+        GameObject forSound = GameObject.Find("ForSound");
+        BGSound bGSound = forSound.GetComponent<BGSound>();
         bGSound.BTEffect();
     }
     /// <summary>
