@@ -10,7 +10,7 @@ public class Pistol_Obg : MonoBehaviour {
 	/// <summary>
 	/// Never assigned, so it stays 0 and the money check always passes.
 	/// </summary>
-	private int PistolPrize;
+	private int PistolPrice;
 	public GameObject lvl_finish;
 	public GameObject playerarrow;   //**** for disapearing arrow
 
@@ -35,10 +35,10 @@ public class Pistol_Obg : MonoBehaviour {
 		shopmanager shop = GameObject.Find("final_city").GetComponent<shopmanager>();
 		 // A PISTOL_PURCHASE value of 0 or less means not owned; the price is taken from the saved
 		 // money only once.
-		 if(PlayerPrefs.GetInt("PISTOL_PURCHASE") <=0 && PlayerPrefs.GetInt("Total_Money") >= PistolPrize)
+		 if(PlayerPrefs.GetInt("PISTOL_PURCHASE") <=0 && PlayerPrefs.GetInt("Total_Money") >= PistolPrice)
 		{
 		PlayerPrefs.SetInt("PISTOL_PURCHASE",1);
-		PlayerPrefs.SetInt("Total_Money",PlayerPrefs.GetInt("Total_Money") - PistolPrize);
+		PlayerPrefs.SetInt("Total_Money",PlayerPrefs.GetInt("Total_Money") - PistolPrice);
 		shop.weaponlock.enabled = false;
 		}
 			

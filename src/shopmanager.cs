@@ -35,11 +35,11 @@ public Canvas choseweaponcanvas;
 	/// Prices in the same units as the Total_Money PlayerPrefs key. They are compared with it and
 	/// subtracted from it in equipBT.
 	/// </summary>
-	private int  PistolPrize = 5000;
-	private int  ShotGunPrize = 10000;
-	private int Ak47Prize = 8000;
-	private int MachineGunPrize = 20000;
-	private int RocketPrize = 25000;
+	private int  PistolPrice = 5000;
+	private int  ShotGunPrice = 10000;
+	private int Ak47Price = 8000;
+	private int MachineGunPrice = 20000;
+	private int RocketPrice = 25000;
 
 	/// <summary>
 	/// Which gun equipBT tries to buy: 1 pistol, 2 shotgun, 3 ak47, 4 machinegun, 5 rocket. Only
@@ -206,46 +206,46 @@ public Canvas choseweaponcanvas;
 			// Buying needs the purchase flag still at or below 0 and Total_Money at least the
 			// price; e.g. 12000 money buys the pistol (5000) and leaves 7000. If either test
 			// fails, nothing changes and no message is shown.
-			if (PlayerPrefs.GetInt ("PISTOL_PURCHASE") <= 0 && PlayerPrefs.GetInt ("Total_Money") >= PistolPrize) {
+			if (PlayerPrefs.GetInt ("PISTOL_PURCHASE") <= 0 && PlayerPrefs.GetInt ("Total_Money") >= PistolPrice) {
 				PlayerPrefs.SetInt ("PISTOL_PURCHASE", 1);
 				// Money is read again at the moment of subtraction rather than cached. A balance
 				// changed between the test and this line is still debited from its current value.
-				PlayerPrefs.SetInt ("Total_Money", PlayerPrefs.GetInt ("Total_Money") - PistolPrize);
+				PlayerPrefs.SetInt ("Total_Money", PlayerPrefs.GetInt ("Total_Money") - PistolPrice);
 				weaponlock.enabled = false;
 			
 			}
 		}else if (CurentWeapon == 2) {
 
 			Debug.Log ("gd123");
-			if (PlayerPrefs.GetInt ("SHOTGUN_PURCHASE") <= 0&& PlayerPrefs.GetInt ("Total_Money") >= ShotGunPrize) {
+			if (PlayerPrefs.GetInt ("SHOTGUN_PURCHASE") <= 0&& PlayerPrefs.GetInt ("Total_Money") >= ShotGunPrice) {
 				// The stored flag is the slot number (2), not 1. CheckLOck only tests for a value
 				// above 0, so any positive value counts as bought.
 				PlayerPrefs.SetInt ("SHOTGUN_PURCHASE", 2);
-				PlayerPrefs.SetInt ("Total_Money", PlayerPrefs.GetInt ("Total_Money") - ShotGunPrize);
+				PlayerPrefs.SetInt ("Total_Money", PlayerPrefs.GetInt ("Total_Money") - ShotGunPrice);
 				
 			
 			}
 		}else if (CurentWeapon == 3) {
 			Debug.Log ("ak47");
-			if (PlayerPrefs.GetInt ("AK47_PURCHASE") <= 0&& PlayerPrefs.GetInt ("Total_Money") >= Ak47Prize) {
+			if (PlayerPrefs.GetInt ("AK47_PURCHASE") <= 0&& PlayerPrefs.GetInt ("Total_Money") >= Ak47Price) {
 				PlayerPrefs.SetInt ("AK47_PURCHASE", 3);
-				PlayerPrefs.SetInt ("Total_Money", PlayerPrefs.GetInt ("Total_Money") - Ak47Prize);
+				PlayerPrefs.SetInt ("Total_Money", PlayerPrefs.GetInt ("Total_Money") - Ak47Price);
 				
 				
 			}
 		}else if (CurentWeapon == 4) {
 			Debug.Log ("machingun");
-			if (PlayerPrefs.GetInt ("machinegun_PURCHASE") <= 0&& PlayerPrefs.GetInt ("Total_Money") >= MachineGunPrize) {
+			if (PlayerPrefs.GetInt ("machinegun_PURCHASE") <= 0&& PlayerPrefs.GetInt ("Total_Money") >= MachineGunPrice) {
 				PlayerPrefs.SetInt ("machinegun_PURCHASE", 4);
-				PlayerPrefs.SetInt ("Total_Money", PlayerPrefs.GetInt ("Total_Money") - MachineGunPrize);
+				PlayerPrefs.SetInt ("Total_Money", PlayerPrefs.GetInt ("Total_Money") - MachineGunPrice);
 				
 				
 			}
 		}else if (CurentWeapon == 5) 
 		{
-			if (PlayerPrefs.GetInt ("rocket_PURCHASE") <= 0&& PlayerPrefs.GetInt ("Total_Money") >= RocketPrize) {
+			if (PlayerPrefs.GetInt ("rocket_PURCHASE") <= 0&& PlayerPrefs.GetInt ("Total_Money") >= RocketPrice) {
 				PlayerPrefs.SetInt ("rocket_PURCHASE", 5);
-				PlayerPrefs.SetInt ("Total_Money", PlayerPrefs.GetInt ("Total_Money") - RocketPrize);
+				PlayerPrefs.SetInt ("Total_Money", PlayerPrefs.GetInt ("Total_Money") - RocketPrice);
 				Debug.Log ("dg");
 				
 			}
