@@ -57,9 +57,8 @@ public class mafia_bag_gang_fight : MonoBehaviour
 		
 			// Disabling the sphere trigger stops this character from starting new fights while the
 			// death animation plays.
-			string mafiatrigger1 ="Male_Character/"+((GameObject)this.gameObject).name+"/mafia_trigger";
-			GameObject trigger2= GameObject.Find(mafiatrigger1);
-			Collider coll2= trigger2.GetComponent<SphereCollider>();
+			GameObject mafiaTrigger= GameObject.Find("Male_Character/"+this.gameObject.name+"/mafia_trigger");
+			Collider coll2= mafiaTrigger.GetComponent<SphereCollider>();
 			coll2.enabled=false;
 
 			GameObject hand= GameObject.Find("Male_Character/"+this.gameObject.name+"/Bind_Hips/Bind_Spine/Bind_Spine1/Bind_Spine2/Bind_RightShoulder/Bind_RightArm/Bind_RightForeArm/Bind_RightHand");
@@ -87,9 +86,8 @@ public class mafia_bag_gang_fight : MonoBehaviour
 		{
 			GetComponent<Animation>().CrossFade("kali_death");
 
-			string mafiatrigger ="Male_Character/"+((GameObject)this.gameObject).name+"/mafia_trigger";
-			GameObject trigger1= GameObject.Find(mafiatrigger);
-			Canvas cc1= trigger1.GetComponent<Canvas>();
+			GameObject mafiaTrigger= GameObject.Find("Male_Character/"+this.gameObject.name+"/mafia_trigger");
+			Canvas cc1= mafiaTrigger.GetComponent<Canvas>();
 			cc1.enabled=true;
 
 			policeTakeDamage(30f);
@@ -103,9 +101,8 @@ public class mafia_bag_gang_fight : MonoBehaviour
 		
 			Debug.Log("collision enter");
 
-			string mafiatrigger ="Male_Character/"+((GameObject)this.gameObject).name+"/mafia_trigger";
-			GameObject trigger1= GameObject.Find(mafiatrigger);
-			Collider cc1= trigger1.GetComponent<SphereCollider>();
+			GameObject mafiaTrigger= GameObject.Find("Male_Character/"+this.gameObject.name+"/mafia_trigger");
+			Collider cc1= mafiaTrigger.GetComponent<SphereCollider>();
 			cc1.enabled=false;
 
 			GameObject character= GameObject.Find("Male_Character/"+this.gameObject.name);
@@ -129,9 +126,8 @@ public class mafia_bag_gang_fight : MonoBehaviour
 	IEnumerator mafiarun()
 	{
 		yield return new WaitForSeconds(20f);
-		string mafiatrigger1 ="Male_Character/"+((GameObject)this.gameObject).name+"/mafia_trigger";
-		GameObject trigger2= GameObject.Find(mafiatrigger1);
-		Collider cc2= trigger2.GetComponent<SphereCollider>();
+		GameObject mafiaTrigger= GameObject.Find("Male_Character/"+this.gameObject.name+"/mafia_trigger");
+		Collider cc2= mafiaTrigger.GetComponent<SphereCollider>();
 		cc2.enabled=true;
 	}
 
