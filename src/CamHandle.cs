@@ -82,23 +82,23 @@ public class CamHandle : MonoBehaviour {
 		int chosen = PlayerPrefs .GetInt ("Gangster_ChoosedVehicle");
 		
 		if (chosen == 0) {
-			car = (Transform)transform.Find("/mainPlayer").transform;
+			car = transform.Find("/mainPlayer").transform;
 		}
 		
 		if(chosen == 1){
-			car = (Transform)transform.Find("/AI_Car_1").transform;
+			car = transform.Find("/AI_Car_1").transform;
 			distance = 3.5f;
 			height = 1.8f;
 		}
 		
 		else if (chosen ==2){
-			car = (Transform)transform.Find("/AI_Car_2").transform;
+			car = transform.Find("/AI_Car_2").transform;
 			distance = 3.0f;
 			height = 1.52f;		
 		}
 		
 		else if (chosen == 3){
-			car = (Transform)transform.Find("/AI_Car_3").transform;
+			car = transform.Find("/AI_Car_3").transform;
 			distance = 3.0f;
 			height = 1.8f;
 			
@@ -106,28 +106,28 @@ public class CamHandle : MonoBehaviour {
 		}
 		
 		else if (chosen == 4){
-			car = (Transform)transform.Find("/AI_Car_4").transform;
+			car = transform.Find("/AI_Car_4").transform;
 			distance = 3.5f;
 			height = 1.4f;
 			
 		}
 
 		else if (chosen == 5){
-			car = (Transform)transform.Find("/AI_Car_5").transform;
+			car = transform.Find("/AI_Car_5").transform;
 			distance = 3.11f;
 			height = 1.05f;
 			
 		}
 
 		else if (chosen == 6){
-			car = (Transform)transform.Find("/AI_Car_6").transform;
+			car = transform.Find("/AI_Car_6").transform;
 			distance = 3.5f;
 			height = 1.4f;
 			
 		}
 
 		else if (chosen == 7){
-			car = (Transform)transform.Find("/AI_Car_7").transform;
+			car = transform.Find("/AI_Car_7").transform;
 			distance = 3.0f;
 			height = 1.8f;
 			
@@ -135,25 +135,25 @@ public class CamHandle : MonoBehaviour {
 		}
 
 		else if (chosen == 8){
-			car = (Transform)transform.Find("/AI_Car_8").transform;
+			car = transform.Find("/AI_Car_8").transform;
 			distance = 3.5f;
 			height = 1.4f;
 			
 		}
 		else if (chosen == 9){
-			car = (Transform)transform.Find("/kali_bike").transform;
+			car = transform.Find("/kali_bike").transform;
 			distance = 3.3f;
 			height = 1.38f;
 			
 		}
 		else if (chosen == 10){
-			car = (Transform)transform.Find("/loot_car").transform;
+			car = transform.Find("/loot_car").transform;
 			distance = 3.3f;
 			height = 1.76f;
 			
 		}
 		else if (chosen == 11){
-			car = (Transform)transform.Find("/flycar_1").transform;
+			car = transform.Find("/flycar_1").transform;
 			distance = 3.3f;
 			height = 1.76f;
 			
