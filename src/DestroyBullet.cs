@@ -27,12 +27,11 @@ public class DestroyBullet : MonoBehaviour
 	void Start () 
 	{
 		#region Mafia
-		GameObject []MyGameObjectArray1 = GameObject.FindGameObjectsWithTag("mafia");
-		foreach(GameObject gg1 in MyGameObjectArray1)
+		foreach(GameObject character in GameObject.FindGameObjectsWithTag("mafia"))
 		{
 			// The leading slash makes Find look from the scene root, so the canvas must be a
 			// direct child of Male_Character/<name>.
-			canvasPath="/Male_Character/"+gg1.name+"/canvas";
+			canvasPath="/Male_Character/"+character.name+"/canvas";
 			GameObject mgo = GameObject.Find(canvasPath);
 			if(mgo)
 			{
@@ -45,10 +44,9 @@ public class DestroyBullet : MonoBehaviour
 			
 		}
 		
-		GameObject []MyGameObjectArray12 = GameObject.FindGameObjectsWithTag("mafia_fight");
-		foreach(GameObject gg1 in MyGameObjectArray12)
+		foreach(GameObject character in GameObject.FindGameObjectsWithTag("mafia_fight"))
 		{
-			canvasPath="/Male_Character/"+gg1.name+"/canvas";
+			canvasPath="/Male_Character/"+character.name+"/canvas";
 			GameObject mgo = GameObject.Find(canvasPath);
 			if(mgo)
 			{
@@ -62,8 +60,7 @@ public class DestroyBullet : MonoBehaviour
 		#endregion //Mafia
 		
 		#region bagman
-		GameObject []MyGameObjectArray2 = GameObject.FindGameObjectsWithTag("bagman");
-		foreach(GameObject gg2 in MyGameObjectArray2)
+		foreach(GameObject bagMan in GameObject.FindGameObjectsWithTag("bagman"))
 		{
 			// The path is fixed, so every bagman hides the same single canvas. The loop only
 			// repeats that once per tagged object.
@@ -74,8 +71,7 @@ public class DestroyBullet : MonoBehaviour
 		#endregion
 		
 		#region Police 
-		GameObject []MyGameObjectArray4 = GameObject.FindGameObjectsWithTag("police");
-		foreach(GameObject gg4 in MyGameObjectArray4)
+		foreach(GameObject police in GameObject.FindGameObjectsWithTag("police"))
 		{
 			
 			GameObject gc4= GameObject.Find("/police_walk/canvas");
@@ -84,9 +80,8 @@ public class DestroyBullet : MonoBehaviour
 		}
 		#endregion
 		
-		#region Brifecamsn
-		GameObject []MyGameObjectArray11 = GameObject.FindGameObjectsWithTag("brifcaseman");
-		foreach(GameObject gg11 in MyGameObjectArray11)
+		#region brifcaseman
+		foreach(GameObject briefcaseMan in GameObject.FindGameObjectsWithTag("brifcaseman"))
 		{
 
 			GameObject gc11= GameObject.Find("/male_brifcase/canvas");
@@ -111,9 +106,9 @@ public class DestroyBullet : MonoBehaviour
 			{
 				lastHitCharacter=col.gameObject;
 				characterPath = "Male_Character/"+col.gameObject.name;
-				GameObject go1 = GameObject.Find(characterPath);
+				GameObject mafia = GameObject.Find(characterPath);
 				
-				mafiaFightControl mafiaFC = go1.GetComponent<mafiaFightControl>();
+				mafiaFightControl mafiaFC = mafia.GetComponent<mafiaFightControl>();
 				
 				
 				
@@ -127,7 +122,7 @@ public class DestroyBullet : MonoBehaviour
 				col.gameObject.GetComponent<Animation>().CrossFade("kali_death");
 				
 				mafiaFC.mafiaTakeDamage(35f);
-				Destroy(go1.GetComponent<CharacterController>());
+				Destroy(mafia.GetComponent<CharacterController>());
 				
 				GameObject forSound = GameObject.Find("ForSound");
 				BGSound bGSound = forSound.GetComponent<BGSound>();
@@ -139,9 +134,9 @@ public class DestroyBullet : MonoBehaviour
 			{
 				lastHitCharacter=col.gameObject;
 				characterPath = "Male_Character/"+col.gameObject.name;
-				GameObject go2 = GameObject.Find(characterPath);
+				GameObject mafiaFighter = GameObject.Find(characterPath);
 				
-				mafia_bag_gang_fight MBGF = go2.GetComponent<mafia_bag_gang_fight>();
+				mafia_bag_gang_fight MBGF = mafiaFighter.GetComponent<mafia_bag_gang_fight>();
 				
 				canvasPath="/Male_Character/"+col.gameObject.name+"/canvas";
 				GameObject mgo = GameObject.Find(canvasPath);
@@ -171,10 +166,10 @@ public class DestroyBullet : MonoBehaviour
 				{
 
 					
-					go2.GetComponent<Animation>().CrossFade("kali_death");
+					mafiaFighter.GetComponent<Animation>().CrossFade("kali_death");
 					
-					Destroy(go2.GetComponent<CharacterController>());
-					Destroy(go2.GetComponent<SphereCollider>());
+					Destroy(mafiaFighter.GetComponent<CharacterController>());
+					Destroy(mafiaFighter.GetComponent<SphereCollider>());
 					MBGF.policeHealth =1000;
 					gamehandle.KILL_TARGET++;
 				}
@@ -186,8 +181,8 @@ public class DestroyBullet : MonoBehaviour
 				lastHitCharacter=col.gameObject;
 				// This looks up the scene's police_walk object by name, not the collided object.
 				// The damage therefore always goes to that one object.
-				GameObject go4 = GameObject.Find("police_walk");
-				policefight pf = go4.GetComponent<policefight>();
+				GameObject police = GameObject.Find("police_walk");
+				policefight pf = police.GetComponent<policefight>();
 				
 				Vector3 poss = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y+0.1f,col.gameObject.transform.position.z);
 				GameObject moneyObject = Instantiate(money, poss, Quaternion.identity) as GameObject;
@@ -197,7 +192,7 @@ public class DestroyBullet : MonoBehaviour
 				col.gameObject.GetComponent<Animation>().CrossFade("kali_death");
 				
 				pf.mafiaTakeDamage(35f);
-				Destroy(go4.GetComponent<CharacterController>());
+				Destroy(police.GetComponent<CharacterController>());
 				
 				GameObject forSound = GameObject.Find("ForSound");
 				BGSound bGSound = forSound.GetComponent<BGSound>();
@@ -206,11 +201,11 @@ public class DestroyBullet : MonoBehaviour
 		else if(col.gameObject.tag == "bagman")
 			{
 				lastHitCharacter=col.gameObject;
-				GameObject go6 = GameObject.Find("male_2_with_bag");
-				bag_man_death bmd = go6.GetComponent<bag_man_death>();
+				GameObject bagMan = GameObject.Find("male_2_with_bag");
+				bag_man_death bmd = bagMan.GetComponent<bag_man_death>();
 				
-				GameObject go7 = GameObject.Find("/male_2_with_bag/canvas");
-				Canvas cvv1 = go7.GetComponent<Canvas>();
+				GameObject bagManCanvas = GameObject.Find("/male_2_with_bag/canvas");
+				Canvas cvv1 = bagManCanvas.GetComponent<Canvas>();
 				cvv1.enabled=true;
 				
 				Vector3 possa = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y+0.1f,col.gameObject.transform.position.z);
@@ -220,7 +215,7 @@ public class DestroyBullet : MonoBehaviour
 				col.gameObject.GetComponent<Animation>().CrossFade("male2_3_death");
 				
 				bmd.MaleTakeDamage(35f);
-				Destroy(go6.GetComponent<CharacterController>());
+				Destroy(bagMan.GetComponent<CharacterController>());
 				
 				GameObject forSound = GameObject.Find("ForSound");
 				BGSound bGSound = forSound.GetComponent<BGSound>();
@@ -229,13 +224,13 @@ public class DestroyBullet : MonoBehaviour
 		else if(col.gameObject.tag == "brifcaseman")
 		{
 			lastHitCharacter=col.gameObject;
-			GameObject go8 = GameObject.Find("male_brifcase");
-			male_brifcast mb = go8.GetComponent<male_brifcast>();
+			GameObject briefcaseMan = GameObject.Find("male_brifcase");
+			male_brifcast mb = briefcaseMan.GetComponent<male_brifcast>();
 			
-			GameObject go9 = GameObject.Find("/male_brifcase/canvas");
-			if(go9)
+			GameObject briefcaseManCanvas = GameObject.Find("/male_brifcase/canvas");
+			if(briefcaseManCanvas)
 			{
-				Canvas cvv1 = go9.GetComponent<Canvas>();
+				Canvas cvv1 = briefcaseManCanvas.GetComponent<Canvas>();
 				if(cvv1)
 				{
 					cvv1.enabled=true;
@@ -249,7 +244,7 @@ public class DestroyBullet : MonoBehaviour
 			col.gameObject.GetComponent<Animation>().CrossFade("male2_3_death");
 			
 			mb.MaleTakeDamage(35f);
-			Destroy(go8.GetComponent<CharacterController>());
+			Destroy(briefcaseMan.GetComponent<CharacterController>());
 			
 			GameObject forSound = GameObject.Find("ForSound");
 			BGSound bGSound = forSound.GetComponent<BGSound>();
@@ -260,14 +255,14 @@ public class DestroyBullet : MonoBehaviour
 				
 				lastHitCharacter=col.gameObject;
 				characterPath = "Citizen_character/"+col.gameObject.name;
-				GameObject go10 = GameObject.Find(characterPath);
-				GirlFightControl fc1 = go10.GetComponent<GirlFightControl>();
+				GameObject citizen = GameObject.Find(characterPath);
+				GirlFightControl fc1 = citizen.GetComponent<GirlFightControl>();
 				// The coroutine is started on the target's own component. It keeps running after
 				// this bullet is destroyed later in this method.
 				fc1.StartCoroutine("maleDeath");
-				go10.GetComponent<Animation>().CrossFade("girl_death");
+				citizen.GetComponent<Animation>().CrossFade("girl_death");
 			
-				WanderMale  wanderMale = go10.GetComponent<WanderMale>();
+				WanderMale  wanderMale = citizen.GetComponent<WanderMale>();
 				wanderMale.enabled = false;
 				
 				GameObject forSound = GameObject.Find("ForSound");
@@ -281,7 +276,7 @@ public class DestroyBullet : MonoBehaviour
 				Vector3 poss1 = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y+0.1f,col.gameObject.transform.position.z);
 				GameObject moneyObject = Instantiate(money, poss1, Quaternion.identity) as GameObject;
 				
-				Destroy(go10.GetComponent<CharacterController>());
+				Destroy(citizen.GetComponent<CharacterController>());
 				// The citizen is removed 5 seconds later, which leaves time for the death
 				// animation.
 				Destroy(col.gameObject,5.0f);
@@ -294,13 +289,13 @@ public class DestroyBullet : MonoBehaviour
 				lastHitCharacter=col.gameObject;
 				
 				characterPath = "Citizen_character/"+col.gameObject.name;
-				GameObject go11 = GameObject.Find(characterPath);
+				GameObject citizen = GameObject.Find(characterPath);
 				
-				MaleFightControl fc2 = go11.GetComponent<MaleFightControl>();
+				MaleFightControl fc2 = citizen.GetComponent<MaleFightControl>();
 				fc2.StartCoroutine("maleDeath");
-				go11.GetComponent<Animation>().CrossFade("male2_3_death");
+				citizen.GetComponent<Animation>().CrossFade("male2_3_death");
 			
-				WanderMale  wanderMale = go11.GetComponent<WanderMale>();
+				WanderMale  wanderMale = citizen.GetComponent<WanderMale>();
 				wanderMale.enabled = false;
 				
 				GameObject forSound = GameObject.Find("ForSound");
@@ -312,7 +307,7 @@ public class DestroyBullet : MonoBehaviour
 				Vector3 poss1 = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y+0.1f,col.gameObject.transform.position.z);
 				GameObject moneyObject = Instantiate(money, poss1, Quaternion.identity) as GameObject;
 				
-				Destroy(go11.GetComponent<CharacterController>());
+				Destroy(citizen.GetComponent<CharacterController>());
 				Destroy(col.gameObject,5.0f);
 				PlayerPrefs.SetInt("Total_Money",PlayerPrefs.GetInt("Total_Money")+100);
 			}
@@ -321,13 +316,13 @@ public class DestroyBullet : MonoBehaviour
 				
 				lastHitCharacter=col.gameObject;
 				characterPath = "Citizen_character/"+col.gameObject.name;
-				GameObject go12 = GameObject.Find(characterPath);
-				womanFightControl1 fc3 = go12.GetComponent<womanFightControl1>();
+				GameObject citizen = GameObject.Find(characterPath);
+				womanFightControl1 fc3 = citizen.GetComponent<womanFightControl1>();
 				fc3.StartCoroutine("maleDeath");
-				go12.GetComponent<Animation>().CrossFade("woman2_death");
+				citizen.GetComponent<Animation>().CrossFade("woman2_death");
 				
 				
-				WanderMale wanderMale = go12.GetComponent<WanderMale>();
+				WanderMale wanderMale = citizen.GetComponent<WanderMale>();
 				wanderMale.enabled = false;
 				
 				GameObject forSound = GameObject.Find("ForSound");
@@ -339,7 +334,7 @@ public class DestroyBullet : MonoBehaviour
 				Vector3 poss1 = new Vector3(col.gameObject.transform.position.x,col.gameObject.transform.position.y+0.1f,col.gameObject.transform.position.z);
 				GameObject moneyObject = Instantiate(money, poss1, Quaternion.identity) as GameObject;
 				
-				Destroy(go12.GetComponent<CharacterController>());
+				Destroy(citizen.GetComponent<CharacterController>());
 				PlayerPrefs.SetInt("Total_Money",PlayerPrefs.GetInt("Total_Money")+100);
 				Destroy(col.gameObject,5.0f);
 			}
@@ -385,19 +380,17 @@ public class DestroyBullet : MonoBehaviour
 		yield return new WaitForSeconds(5);
 		
 		#region Mafia
-		GameObject []MyGameObjectArray1 = GameObject.FindGameObjectsWithTag("mafia");
-		foreach(GameObject gg1 in MyGameObjectArray1)
+		foreach(GameObject character in GameObject.FindGameObjectsWithTag("mafia"))
 		{
-			canvasPath="/Male_Character/"+gg1.name+"/canvas";
+			canvasPath="/Male_Character/"+character.name+"/canvas";
 			GameObject mgo = GameObject.Find(canvasPath);
 			Canvas cvv = mgo.GetComponent<Canvas>();
 			cvv.enabled=false;
 		}
 		
-		GameObject []MyGameObjectArray12 = GameObject.FindGameObjectsWithTag("mafia_fight");
-		foreach(GameObject gg1 in MyGameObjectArray12)
+		foreach(GameObject character in GameObject.FindGameObjectsWithTag("mafia_fight"))
 		{
-			canvasPath="/Male_Character/"+gg1.name+"/canvas";
+			canvasPath="/Male_Character/"+character.name+"/canvas";
 			GameObject mgo = GameObject.Find(canvasPath);
 			Canvas cvv = mgo.GetComponent<Canvas>();
 			cvv.enabled=false;
@@ -413,6 +406,6 @@ public class DestroyBullet : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.5f);
 		characterPath = "Male_Character/"+lastHitCharacter.name;
-	GameObject go1 = GameObject.Find(characterPath);
+	GameObject mafia = GameObject.Find(characterPath);
 	}
 }
