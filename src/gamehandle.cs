@@ -3,7 +3,7 @@ using System.Collections;
 using UnityEngine.UI;
 using System.Collections.Generic;
 
-public partial class gamehandle : MonoBehaviour {
+public class gamehandle : MonoBehaviour {
 
 	/// <summary>
 	/// Static, so other scripts can add to these counters directly. Statics survive a scene reload,
