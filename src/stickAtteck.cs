@@ -151,8 +151,9 @@ public class stickAtteck : MonoBehaviour {
 			
 
 
-			// The target's CharacterController goes, as in the citizen branches.
-			Destroy(mafiaFightMale.GetComponent<CharacterController>());
+			// This removes the CharacterController from the weapon's own object, not from the
+			// target, so later calls find none to remove.
+			Destroy(GetComponent<CharacterController>());
 
 
 			

@@ -64,6 +64,9 @@ public class FightTests
 		Assert.True(Play.Obj(Hand + "/stick").activeSelf);
 		Assert.True(Play.Touch("enter", Bat, "Male_Character/mafia_2"));
 		Assert.Equal(50f, Health("Male_Character/mafia_2"));
+		Assert.True(Play.Touch("enter", Bat, "Male_Character/mafia_2"));
+		EngineHost.Step();
+		Assert.False(Play.Get<SphereCollider>("Male_Character/mafia_2/firing_trigger").enabled);
 		Play.Wait(1.9f);
 		Assert.True(Armed(Bat));
 		Play.Wait(0.2f);
